@@ -1,0 +1,219 @@
+using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary.Genel;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+
+namespace CydeMex
+{
+    public partial class GenelOperasyonlarN : ControllerLib.Base.BaseDbControllerWithUser
+    {
+        /// <summary>
+        /// Returns every warehouse row unfiltered; the Select is an identity projection, so the
+        /// array holds the tracked entities themselves.
+        /// </summary>
+        public RENVAREN_GNL_T_WH_SAP[] getWhSapList() =>
+            dpeSc.RENVAREN_GNL_T_WH_SAP.Select(p => p).ToArray();
+        public void updateStore(RENVAREN_SUBE_S item)
+        {
+            try
+            {
+                // FirstOrDefault yields null for an unknown ID, so the next assignment throws and
+                // the caller receives a fault instead of a silent no-op.
+                STORE subEntitiesSc1 = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                subEntitiesSc1.ID = item.ID;
+                subEntitiesSc1.NAME = item.SUBE_ADI;
+                subEntitiesSc1.CODE = item.CODE;
+                subEntitiesSc1.CLOSED = item.CLOSED;
+                subEntitiesSc1.NODELIVERY = item.NODELIVERY;
+                subEntitiesSc1.NOSHIPMENT = item.NOSHIPMENT;
+                // Wrapping in int? means these columns always receive the incoming value, never
+                // null, on both update and insert.
+                subEntitiesSc1.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
+                subEntitiesSc1.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                subEntitiesSc1.ATTRIBUTE1_ID = item.ATTRIBUTE1_ID;
+                subEntitiesSc1.ATTRIBUTE2_ID = item.ATTRIBUTE2_ID;
+                subEntitiesSc1.ATTRIBUTE3_ID = item.ATTRIBUTE3_ID;
+                subEntitiesSc1.ATTRIBUTE11_ID = item.ATTRIBUTE11_ID;
+                // The nullable attribute columns are always written with a value here, so an
+                // update can never clear them back to null.
+                subEntitiesSc1.ATTRIBUTE12_ID = new long?(item.ATTRIBUTE12);
+                subEntitiesSc1.ATTRIBUTE13_ID = new long?(item.ATTRIBUTE13);
+                subEntitiesSc1.ATTRIBUTE14_ID = new long?(item.ATTRIBUTE14);
+                subEntitiesSc1.ATTRIBUTE15_ID = new long?(item.ATTRIBUTE15);
+                subEntitiesSc1.ATTRIBUTE16_ID = new long?(item.ATTRIBUTE16);
+                subEntitiesSc1.ATTRIBUTE17_ID = new long?(item.ATTRIBUTE17);
+                subEntitiesSc1.ATTRIBUTE18_ID = new long?(item.ATTRIBUTE18);
+                subEntitiesSc1.ATTRIBUTE5_ID = new long?(item.ATTRIBUTE5);
+                subEntitiesSc1.ATTRIBUTE6_ID = new long?(item.ATTRIBUTE6);
+                subEntitiesSc1.ATTRIBUTE7_ID = new long?(item.ATTRIBUTE7);
+                subEntitiesSc1.ATTRIBUTE8_ID = new long?(item.ATTRIBUTE8);
+                subEntitiesSc1.REGION_ID = new long?(item.REGION_ID);
+                subEntitiesSc1.STOREBRAND_ID = new long?(item.STOREBRAND_ID);
+                subEntitiesSc1.STORETYPE_ID = new long?(item.STORETYPE_ID);
+                UOWSc.SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                // Any failure, including a missing store, reaches the WCF caller as a
+                // FaultException carrying only the message text, so the stack and inner exception
+                // are lost.
+                throw new FaultException(ex.Message);
+            }
+        }
+        public void deleteStore(RENVAREN_SUBE_S item)
+        {
+            try
+            {
+                // An unknown ID gives null here, and Remove then fails, which surfaces as a fault
+                // rather than a quiet success.
+                STORE subEntitiesSc1 = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                UOWSc.getRepository<STORE>().Remove(subEntitiesSc1);
+                UOWSc.SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                throw new FaultException(ex.Message);
+            }
+        }
+        public void insertStore(RENVAREN_SUBE_S item)
+        {
+            try
+            {
+                // Insert sets only identity, name, code and flags; attributes, region, brand and
+                // type are left at their defaults until a later update.
+                STORE subEntitiesSc1 = new STORE();
+                subEntitiesSc1.ID = item.ID;
+                subEntitiesSc1.NAME = item.SUBE_ADI;
+                subEntitiesSc1.CLOSED = item.CLOSED;
+                subEntitiesSc1.NODELIVERY = item.NODELIVERY;
+                subEntitiesSc1.NOSHIPMENT = item.NOSHIPMENT;
+                subEntitiesSc1.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
+                subEntitiesSc1.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                subEntitiesSc1.CODE = item.CODE;
+                UOWSc.getRepository<STORE>().Add(subEntitiesSc1);
+                UOWSc.SaveChanges();
+            }
+            catch (Exception ex)
+            {
+                throw new FaultException(ex.Message);
+            }
+        }
+        public List<LANGUAGE_S> GetLanguageList() => UOWSc.getRepository<Languages>().getAll().Select(l => new LANGUAGE_S()
+        {
+            LanguageID = l.LanguageID,
+            LanguageName = l.LanguageName,
+            LanguageCode = l.LanguageCode
+        }).ToList();
+
+        /// <summary>
+        /// Language and translation writes report failure only as false; the exception is
+        /// discarded, so callers cannot tell a duplicate key from a missing row.
+        /// </summary>
+        public bool InsertLanguage(LANGUAGE_S lang)
+        {
+            bool flag = false;
+            try
+            {
+                UOWSc.getRepository<Languages>().Add(new Languages()
+                {
+                    LanguageID = lang.LanguageID,
+                    LanguageCode = lang.LanguageCode,
+                    LanguageName = lang.LanguageName
+                });
+                UOWSc.SaveChanges();
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return flag;
+        }
+
+        public bool UpdateLanguage(LANGUAGE_S lang)
+        {
+            bool flag = false;
+            try
+            {
+                // A missing language leaves this null, the next line throws, and the method
+                // returns false.
+                Languages languages = UOWSc.getRepository<Languages>().getAll().Where(q => q.LanguageID == lang.LanguageID).FirstOrDefault();
+                languages.LanguageName = lang.LanguageName;
+                languages.LanguageCode = lang.LanguageCode;
+                UOWSc.SaveChanges();
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Deletion is by LanguageID alone; an unknown ID makes Remove fail and the result is
+        /// false.
+        /// </summary>
+        public bool DeleteLanguage(int LanguageID)
+        {
+            bool flag = false;
+            try
+            {
+                Languages languages1 = UOWSc.getRepository<Languages>().getAll().Where(q => q.LanguageID == LanguageID).FirstOrDefault();
+                UOWSc.getRepository<Languages>().Remove(languages1);
+                UOWSc.SaveChanges();
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+            }
+            bool flag1 = flag;
+            return flag1;
+        }
+
+        public List<TRANSLATION_S> GetTranslationList() => UOWSc.getRepository<Translations>().getAll().Select(t => new TRANSLATION_S()
+        {
+            ID = t.ID,
+            XmlText = t.XmlText
+        }).ToList();
+
+        public bool InsertTranslation(TRANSLATION_S translation)
+        {
+            bool flag = false;
+            try
+            {
+                // The ID comes from the caller rather than being generated, so inserting an
+                // existing ID fails at SaveChanges and returns false.
+                UOWSc.getRepository<Translations>().Add(new Translations()
+                {
+                    ID = translation.ID,
+                    XmlText = translation.XmlText
+                });
+                UOWSc.SaveChanges();
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return flag;
+        }
+
+        public bool UpdateTranslation(TRANSLATION_S translation)
+        {
+            bool flag = false;
+            try
+            {
+                // An unknown translation ID gives null here, so the method returns false and
+                // nothing is saved.
+                Translations translations = UOWSc.getRepository<Translations>().getAll().Where(q => q.ID == translation.ID).FirstOrDefault();
+                translations.XmlText = translation.XmlText;
+                UOWSc.SaveChanges();
+                flag = true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return flag;
+        }
+    }
+}
