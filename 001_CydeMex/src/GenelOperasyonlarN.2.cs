@@ -2,12 +2,7 @@ using System.Linq;
 using ControllerLib.Attributes.Methods;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Genel;
-using EltevanPivotTableLibrary;
-using CydeMex.Helpers;
-using ControllerLib.Constants;
 using EltevanEntityLibrary;
-using EltevanSurrogateLibrary.Genel.Response;
-using EltevanEntitiyLibrarySc.Helpers;
 using System.Data.Entity;
 
 namespace CydeMex

@@ -1,13 +1,12 @@
 using ControllerLib;
 using EltevanEntitiyLibrarySc;
-using EltevanRepositoryLibrary;
 using EltevanSurrogateLibrary.Genel;
 using System.Linq;
 using ControllerLib.Base;
 
 namespace CydeMex
 {
-	public class GenelOperasyonlarN : ControllerLib.Base.BaseDbControllerWithUser
+	public partial class GenelOperasyonlarN : ControllerLib.Base.BaseDbControllerWithUser
 	{
 		/// <summary>
 		/// Returns every store row, closed ones included, since nothing filters on CLOSED. Missing

@@ -69,7 +69,7 @@ namespace RenleRel.Qc
             // through insertDetails afterwards.
             string query = "delete from QC_TESTINFO_DETAIL where Master_Id=" + newRecord.ID.ToString();
             dpe.Database.ExecuteSqlCommand(query);
-            dpe.SaveChanges();
+            dpeSc.SaveChanges();
         }
 
         public long insertMaster (QC_TESTINFO_MASTER newRecord)

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.ServiceModel;
+using CydeMex;
+using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary.Genel;
+
+namespace Server.Servisler
+{
+    [ServiceContract]
+    public interface IServiceGenel
+    {
+        [OperationContract] RENVAREN_SUBE_S[] getStoreList();
+        [OperationContract] RENVAREN_SUBE_S[] getStoreListC(long company);
+        [OperationContract] RENVAREN_GNL_T_WH_SAP[] getWhSapList();
+        [OperationContract] void updateStore(RENVAREN_SUBE_S item);
+        [OperationContract] void deleteStore(RENVAREN_SUBE_S item);
+        [OperationContract] void insertStore(RENVAREN_SUBE_S item);
+        [OperationContract] List<LANGUAGE_S> GetLanguageList();
+        [OperationContract] bool InsertLanguage(LANGUAGE_S lang);
+        [OperationContract] bool UpdateLanguage(LANGUAGE_S lang);
+        [OperationContract] bool DeleteLanguage(int LanguageID);
+        [OperationContract] List<TRANSLATION_S> GetTranslationList();
+        [OperationContract] bool InsertTranslation(TRANSLATION_S translation);
+        [OperationContract] bool UpdateTranslation(TRANSLATION_S translation);
+        [OperationContract] USER getUser(string name);
+    }
+
+    public class ServiceGenel : ServisBase, IServiceGenel
+    {
+        public RENVAREN_SUBE_S[] getStoreList() => Cagir(u => new GenelOperasyonlarN(u).getStoreList());
+        public RENVAREN_SUBE_S[] getStoreListC(long company) => Cagir(u => new GenelOperasyonlarN(u).getStoreList(company));
+        public RENVAREN_GNL_T_WH_SAP[] getWhSapList() => Cagir(u => new GenelOperasyonlarN(u).getWhSapList());
+        public void updateStore(RENVAREN_SUBE_S item) => Cagir(u => new GenelOperasyonlarN(u).updateStore(item));
+        public void deleteStore(RENVAREN_SUBE_S item) => Cagir(u => new GenelOperasyonlarN(u).deleteStore(item));
+        public void insertStore(RENVAREN_SUBE_S item) => Cagir(u => new GenelOperasyonlarN(u).insertStore(item));
+        public List<LANGUAGE_S> GetLanguageList() => Cagir(u => new GenelOperasyonlarN(u).GetLanguageList());
+        public bool InsertLanguage(LANGUAGE_S lang) => Cagir(u => new GenelOperasyonlarN(u).InsertLanguage(lang));
+        public bool UpdateLanguage(LANGUAGE_S lang) => Cagir(u => new GenelOperasyonlarN(u).UpdateLanguage(lang));
+        public bool DeleteLanguage(int LanguageID) => Cagir(u => new GenelOperasyonlarN(u).DeleteLanguage(LanguageID));
+        public List<TRANSLATION_S> GetTranslationList() => Cagir(u => new GenelOperasyonlarN(u).GetTranslationList());
+        public bool InsertTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).InsertTranslation(translation));
+        public bool UpdateTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).UpdateTranslation(translation));
+        public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
+    }
+}
