@@ -1,7 +1,6 @@
 using ControllerLib.Base;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Dagitim;
-using EltevanSurrogateLibrary.Sube;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,10 +1,8 @@
 using ControllerLib;
-using EltevanEntitiyLibrary;
 using EltevanEntitiyLibrarySc;
 using EltevanRepositoryLibrary;
 using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Dagitim;
-using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,8 +10,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
 using System.Linq;
 using ControllerLib.Base;
-using ElroNor.sfClsStockLib;
-using ElroNor.ServiceReference1;
 
 namespace ElroNor
 {

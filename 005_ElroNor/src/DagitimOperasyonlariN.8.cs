@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.Linq.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
-using EltevanEntityLibrary.ServiceApiEntities;
 using ElroNor.sapTransferEmri;
 using EltevanEntityLibrary.ApiEntities;
 using EltevanEntityLibrary.ServiceApiSurrogates;
@@ -24,7 +23,7 @@ using EltevanEntitiyLibrarySc;
 
 namespace ElroNor
 {
-    public class DagitimOperasyonlariN : BaseDbControllerWithUser
+    public partial class DagitimOperasyonlariN : BaseDbControllerWithUser
     {
         #region GetOneDetail
 

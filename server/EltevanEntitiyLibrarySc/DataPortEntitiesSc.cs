@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.Data.Entity;
+using System.Data.SqlClient;
+using ProcedureLibNSc;
 
 namespace EltevanEntitiyLibrarySc
 {
@@ -28,5 +31,29 @@ namespace EltevanEntitiyLibrarySc
         public virtual DbSet<YTK_MENU> YTK_MENU { get; set; }
         public virtual DbSet<YTK_CROSS_MENU> YTK_CROSS_MENU { get; set; }
         public virtual DbSet<YTK_CROSS_COMPANY> YTK_CROSS_COMPANY { get; set; }
+        public virtual DbSet<MATERIAL_PRODUCT> MATERIAL_PRODUCT { get; set; }
+        public virtual DbSet<MATERIAL_OPTION> MATERIAL_OPTION { get; set; }
+        public virtual DbSet<MATERIAL_COLOR> MATERIAL_COLOR { get; set; }
+        public virtual DbSet<MATERIAL_SIZE> MATERIAL_SIZE { get; set; }
+        public virtual DbSet<MATERIAL_STYLE> MATERIAL_STYLE { get; set; }
+        public virtual DbSet<SEASON> SEASON { get; set; }
+        public virtual DbSet<STRMTR_COM> STRMTR_COM { get; set; }
+        public virtual DbSet<DST_SCHEDULE> DST_SCHEDULE { get; set; }
+        public virtual DbSet<DST_SABLON> DST_SABLON { get; set; }
+        public virtual DbSet<STORE_CPC_PLAN> STORE_CPC_PLAN { get; set; }
+        public virtual DbSet<MAIN_SIZE> MAIN_SIZE { get; set; }
+        public virtual DbSet<SOURCE_MIN> SOURCE_MIN { get; set; }
+        public virtual DbSet<DST_DETAIL> DST_DETAIL { get; set; }
+        public virtual DbSet<WAREHOUSE> WAREHOUSE { get; set; }
+        public virtual DbSet<STORE_WH_LOCATION> STORE_WH_LOCATION { get; set; }
+        public virtual DbSet<RENVAREN_SUBE_TANIMLAYICI> RENVAREN_SUBE_TANIMLAYICI { get; set; }
+        public virtual DbSet<SEASON_SALES> SEASON_SALES { get; set; }
+
+        // The stored procedures behind the capacity plan screens (SQL Server).
+        public virtual IEnumerable<INITIAL_STORE_CPC_PLN_Result> INITIAL_STORE_CPC_PLN(long? sTORE_ID) =>
+            Database.SqlQuery<INITIAL_STORE_CPC_PLN_Result>("exec INITIAL_STORE_CPC_PLN @STORE_ID", new SqlParameter("STORE_ID", (object)sTORE_ID ?? System.DBNull.Value));
+
+        public virtual IEnumerable<INITIAL_CPC_PLN_Result> INITIAL_CPC_PLN() =>
+            Database.SqlQuery<INITIAL_CPC_PLN_Result>("exec INITIAL_CPC_PLN");
     }
 }

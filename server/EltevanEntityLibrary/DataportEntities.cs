@@ -1,4 +1,5 @@
 using System.Data.Entity;
+using EltevanEntitiyLibrarySc;
 
 namespace EltevanEntityLibrary
 {
@@ -10,5 +11,17 @@ namespace EltevanEntityLibrary
         public DataportEntities() : base("name=DataportEntities")
         {
         }
+
+        public virtual DbSet<DST_MASTER> DST_MASTER { get; set; }
+        public virtual DbSet<DST_DETAIL> DST_DETAIL { get; set; }
+        public virtual DbSet<DST_FILTERS> DST_FILTERS { get; set; }
+        public virtual DbSet<PARCEL_LIMIT> PARCEL_LIMIT { get; set; }
+        public virtual DbSet<MINMAX_LIMIT> MINMAX_LIMIT { get; set; }
+        public virtual DbSet<MATERIAL_PRODUCT> MATERIAL_PRODUCT { get; set; }
+        public virtual DbSet<INVENTORY> INVENTORY { get; set; }
+        public virtual DbSet<STORE_SALES> STORE_SALES { get; set; }
+        public virtual DbSet<PRODUCT_LIFE> PRODUCT_LIFE { get; set; }
+        public virtual DbSet<SALES_FACTOR> SALES_FACTOR { get; set; }
+        public virtual DbSet<SHIPMENT_PLAN> SHIPMENT_PLAN { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using EltevanSurrogateLibrary.Surrogates;
 
 namespace ElroNor.ExSurrogate
 {

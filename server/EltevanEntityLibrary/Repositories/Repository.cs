@@ -21,6 +21,8 @@ namespace EltevanEntityLibrary.Repositories
 
         public IQueryable<T> SearchFor(Expression<Func<T, bool>> predicate) => set.Where(predicate);
 
+        public IQueryable<T> GetWhere(Expression<Func<T, bool>> predicate) => set.Where(predicate);
+
         public void Add(T entity) => set.Add(entity);
 
         public void Remove(T entity) => set.Remove(entity);

@@ -13,12 +13,11 @@ using System.Data;
 using System.Threading;
 using System.Data.Entity;
 using EltevanEntityLibrary;
-using RestSharp;
 using DagitimKütüphaneSc.Enums;
 
 namespace ElroNor.DagitimOlusturma.Asorti
 {
-    public class DagitimMagazalarArasi : DagitimAsortiBase
+    public partial class DagitimMagazalarArasi : DagitimAsortiBase
     {
         public override int kaydet()
         {

@@ -1,20 +1,16 @@
 using System;
 using System.Data.Entity;
-using System.Data.Entity.Infrastructure.Interception;
 using System.Data.OleDb;
 using System.IO;
 using System.Linq;
 using System.Linq.Dynamic;
 using System.ServiceModel;
 using System.Transactions;
-using ElroNor.DagitimOlusturma.Model;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Dagitim;
 using EltevanSurrogateLibrary.Envanter;
 using EltevanSurrogateLibrary.Genel.Pivot;
-using EltevanSurrogateLibrary.MasterData;
-using RestSharp;
 using File = System.IO.File;
 
 

@@ -6,8 +6,6 @@ using CydeMex;
 using EltevanSurrogateLibrary.Genel;
 using EltevanEntitiyLibrarySc;
 using ElroNor.DBL;
-using EltevanSurrogateLibrary.Surrogate;
-using EltevanRepositoryLibrary.Material;
 using EltevanSurrogateLibrary.Material;
 using EltevanSurrogateLibrary.Envanter;
 using EltevanEntityLibrary;
@@ -15,12 +13,8 @@ using System.Data.SqlClient;
 using System.Data;
 using EltevanSurrogateLibrary.Dagitim;
 using System.Data.Entity.Infrastructure;
-using EltevanSurrogateLibrary.Filtre;
 
 using ControllerLib;
-using RestSharp;
-using RestSharp.Authenticators;
-using EltevanSurrogateLibrary.Siparis;
 
 
 namespace ElroNor.DagitimOlusturma.Asorti

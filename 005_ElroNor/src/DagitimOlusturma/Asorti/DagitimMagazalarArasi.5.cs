@@ -1,21 +1,12 @@
 namespace ElroNor.DagitimOlusturma.Asorti
 {
     using CydeMex;
-    using CydeMex.BrandModel;
-    using CydeMex.Forecast;
-    using CydeMex.Material;
     using EltevanEntitiyLibrarySc;
     using EltevanRepositoryLibrary;
-    using EltevanRepositoryLibrary.File;
     using EltevanSurrogateLibrary;
     using EltevanSurrogateLibrary.Dagitim;
-    using EltevanSurrogateLibrary.Distribution;
     using EltevanSurrogateLibrary.Envanter;
-    using EltevanSurrogateLibrary.Enums;
     using EltevanSurrogateLibrary.Genel.Pivot;
-    using EltevanSurrogateLibrary.Product;
-    using EltevanSurrogateLibrary.Season;
-    using EltevanSurrogateLibrary.Warehouse;
     using System;
     using System.Collections.Generic;
     using System.Linq;

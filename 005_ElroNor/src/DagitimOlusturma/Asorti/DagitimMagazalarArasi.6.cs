@@ -4,7 +4,7 @@ using EltevanEntitiyLibrarySc;
  
 namespace ElroNor.DagitimOlusturma.Asorti
 {
-    public class DagitimMagazalarArasi : DagitimAsortiBase
+    public partial class DagitimMagazalarArasi : DagitimAsortiBase
     {
  
  

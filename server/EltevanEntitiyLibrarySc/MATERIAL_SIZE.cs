@@ -1,0 +1,8 @@
+namespace EltevanEntitiyLibrarySc
+{
+    public class MATERIAL_SIZE
+    {
+        public long ID { get; set; }
+        public string CODE { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace EltevanEntityLibrary.ApiEntities
+{
+    /// <summary>
+    /// Whether an operation ended without errors.
+    /// </summary>
+    public enum BasariDurumu
+    {
+        HataYok,
+        Hata
+    }
+}

@@ -1,0 +1,13 @@
+namespace EltevanSurrogateLibrary
+{
+    /// <summary>
+    /// The distribution method of a distribution order.
+    /// </summary>
+    public enum DagitimYontemiTipi
+    {
+        IhtiyacHesabiMA,
+        SipariseGore,
+        AsortiliRPT,
+        SiparisToplama
+    }
+}

@@ -1,0 +1,13 @@
+namespace EltevanSurrogateLibrary.Genel.Pivot
+{
+    /// <summary>
+    /// What a filter does: ISITLAMA, ISLEM and KISITLAMA are stored with a distribution; HHKISITLAMA is not.
+    /// </summary>
+    public enum FiltreType
+    {
+        ISITLAMA,
+        ISLEM,
+        KISITLAMA,
+        HHKISITLAMA
+    }
+}
