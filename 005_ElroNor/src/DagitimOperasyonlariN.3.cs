@@ -73,7 +73,7 @@ namespace ElroNor
                         }
                         if (v.Count() > 0)
                         {
-                            string dpegSc = "data source=db.example\\SQLSRV;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            string dpegSc = dpeSc.Database.Connection.ConnectionString;
 
                             string p1 = "";
                             // One DELETE per row, all sent as a single batch, removes any record

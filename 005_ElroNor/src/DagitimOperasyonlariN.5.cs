@@ -84,8 +84,7 @@ namespace ElroNor
                         if (newData.Count() > 0)
                         {
                             string mixedDBConnString;
-                            mixedDBConnString = "data source=203.0.113.10\\SQLSRV;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;" +
-                                "multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            mixedDBConnString = dpeSc.Database.Connection.ConnectionString;
 
                             #region Delete Eski Veriler
 
@@ -116,8 +115,8 @@ namespace ElroNor
                             result.Add("Yeni Kayıtlar Ekleniyor...");
 
                             // Distinct compares SOURCE_MIN references, so rows with equal values
-                            // are all inserted unless the type defines equality. The insert uses
-                            // its own connection string rather than the context's connection.
+                            // are all inserted unless the type defines equality. The insert opens
+                            // its own connection on the context\'s connection string.
                             BulkInsertAll(newData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[SOURCE_MIN]", mixedDBConnString);
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dt);
 

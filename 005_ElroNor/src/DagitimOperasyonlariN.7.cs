@@ -254,7 +254,7 @@ namespace ElroNor
                     if (allData.Count() > 0)
                     {
                         var cs =
-                            "data source=sql-server.example\\SQLSRV;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            dpeSc.Database.Connection.ConnectionString;
                         var sqlDelete = "";
                         // With more than 9999 parsed lines the whole table is emptied, removing
                         // records of every option, season and company; otherwise only the keys

@@ -94,7 +94,7 @@ namespace ElroNor
 
                         if (limit.Count() > 0)
                         {
-                            var dbConnStr = $"data source=db-main.example\\INSTANCE,1433;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
 
 
                             var sqlStr = "";
@@ -125,8 +125,8 @@ namespace ElroNor
                                 Console.WriteLine("Delete sql uygulandı. ");
                             }
                             dpManuel.Add("Yeni Kayıtlar Ekleniyor...");
-                            // The bulk insert uses its own connection string, not the context's
-                            // connection.
+                            // The bulk insert opens its own connection on the context's
+                            // connection string.
                             BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", dbConnStr);
 
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dbInsertDt);
@@ -202,7 +202,7 @@ namespace ElroNor
                         if (limit.Count() > 0)
                         {
 
-                            var dbConnStr = $"data source=db-branch.example;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
 
                             var sqlStr = "";
                             // This branch truncates the whole table, so every earlier limit is
@@ -303,7 +303,7 @@ namespace ElroNor
                         if (limit.Count() > 0)
                         {
 
-                            var dbConnStr = $"data source=db-retail.example;initial catalog=DataPortRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
 
                             var sqlStr = "";
 

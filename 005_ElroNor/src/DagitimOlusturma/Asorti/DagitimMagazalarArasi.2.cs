@@ -254,32 +254,32 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 }
 
                 Console.WriteLine("{0} KAYIT INSERT YAPILIYOR", insertDetay.Count());
-                // For the projects listed here, the detail rows go through BulkInsertAll against a
-                // fixed connection string per project, outside the dpe context. They are not
+                // For the projects listed here, the detail rows go through BulkInsertAll on the
+                // context\'s connection string, outside the dpe context. They are not
                 // covered by any SaveChanges on dpe.
                 if (prj == "RENRIREX")
                 {
-                    String connectionToRenvaren = "data source=203.0.113.10\\DESSSQL,1433;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    String connectionToRenvaren = dpe.Database.Connection.ConnectionString;
                     BulkInsertAll(insertDetay, "dst.DST_DETAIL", connectionToRenvaren);
                 }
                 else if (prj == "EREN")
                 {
-                    String connectionToRenvaren = "data source=203.0.113.11;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    String connectionToRenvaren = dpe.Database.Connection.ConnectionString;
                     BulkInsertAll(insertDetay, "dst.DST_DETAIL", connectionToRenvaren);
                 }
                 else if (prj == "BR")
                 {
-                    String connectionToRenvaren = "data source=203.0.113.12;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=sa;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    String connectionToRenvaren = dpe.Database.Connection.ConnectionString;
                     BulkInsertAll(insertDetay, "dst.DST_DETAIL", connectionToRenvaren);
                 }
                 else if (prj == "DEMO")
                 {
-                    String connectionToRenvaren = "data source=demo-db.example;initial catalog=DataportRenvarenDemo;integrated security=False;Password=<password>;User ID=sa;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    String connectionToRenvaren = dpe.Database.Connection.ConnectionString;
                     BulkInsertAll(insertDetay, "dst.DST_DETAIL", connectionToRenvaren);
                 }
                 else if (prj == "ARF")
                 {
-                    String connectionToRenvaren = "data source=203.0.113.13\\DESSSQL2;initial catalog=DataportRenvaren;integrated security=False;Password=<password>;User ID=<user>;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    String connectionToRenvaren = dpe.Database.Connection.ConnectionString;
                     BulkInsertAll(insertDetay, "dst.DST_DETAIL", connectionToRenvaren);
                 }
                 else

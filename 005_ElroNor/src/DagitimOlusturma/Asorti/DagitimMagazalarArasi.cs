@@ -102,11 +102,11 @@ namespace ElroNor.DagitimOlusturma.Asorti
             {
                 Console.Write("Log Yazdırılıyor...");
 
-                // The known prj values send all rows in a single bulk load to their own server.
+                // The known prj values send all rows in a single bulk load.
                 // Any other value inserts the rows one at a time through dpe.
                 if (prj == "RENRIREX")
                 {
-                    var cs = "data source=203.0.113.10\\SQLINST,1433;initial catalog=DataportRenvaren;integrated security=False;Password=YOUR_PASSWORD;User ID=YOUR_USER;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    var cs = dpe.Database.Connection.ConnectionString;
                     List<LOGS> l =new  List<LOGS>();
                     // The row-building loop is the same in each known branch, and an empty NOTES
                     // list produces an empty batch.
@@ -123,7 +123,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 }
                 else if (prj == "VALTATRO")
                 {
-                    var cs = "data source=203.0.113.11\\SQLSRV;initial catalog=DataportRenvaren;integrated security=False;Password=YOUR_PASSWORD;User ID=YOUR_USER;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    var cs = dpe.Database.Connection.ConnectionString;
 
                     List<LOGS> l = new List<LOGS>();
                     foreach (var n in dn.NOTES)
@@ -139,7 +139,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 }
                 else if (prj == "EREN")
                 {
-                    var cs = "data source=203.0.113.12;initial catalog=DataportRenvaren;integrated security=False;Password=YOUR_PASSWORD;User ID=YOUR_USER;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    var cs = dpe.Database.Connection.ConnectionString;
                     List<LOGS> l = new List<LOGS>();
                     foreach (var n in dn.NOTES)
                     {
@@ -155,7 +155,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
 
                 else if (prj == "BR")
                 {
-                    var cs = "data source=203.0.113.13;initial catalog=DataportRenvaren;integrated security=False;Password=YOUR_PASSWORD;User ID=YOUR_USER;multipleactiveresultsets=True;application name=EntityFramework;Connection Timeout=120";
+                    var cs = dpe.Database.Connection.ConnectionString;
                     List<LOGS> l = new List<LOGS>();
                     foreach (var n in dn.NOTES)
                     {
