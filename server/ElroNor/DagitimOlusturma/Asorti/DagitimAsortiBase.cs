@@ -130,8 +130,9 @@ namespace ElroNor.DagitimOlusturma.Asorti
         protected bool sHPlanFilter(long? whId, int tip) => sHInvFilter(whId, tip);
 
         // The scenarios pair each product's sources and targets again, keeping what each source sends
-        // and each target gets, so that fewer source-target pairs ship. They differ in which pairs are
-        // filled first: pairs already shipping other products, then the larger or smaller amounts.
+        // and each target gets, so that fewer source-target pairs ship. Pairs already shipping an
+        // earlier product are filled first; the scenarios differ in whether larger or smaller amounts
+        // of the sources and the targets come next.
         protected DST_DETAIL[] Senaryo1(DST_DETAIL[] d) => yenidenEsle(d, true, true);
         protected DST_DETAIL[] Senaryo2(DST_DETAIL[] d) => yenidenEsle(d, true, false);
         protected DST_DETAIL[] Senaryo3(DST_DETAIL[] d) => yenidenEsle(d, false, true);
@@ -140,14 +141,14 @@ namespace ElroNor.DagitimOlusturma.Asorti
         private DST_DETAIL[] yenidenEsle(DST_DETAIL[] d, bool kaynakBuyukOnce, bool hedefBuyukOnce)
         {
             var sonuc = d.Where(x => x.QTY <= 0).ToList();
-            var ciftler = d.Where(x => x.QTY > 0).Select(x => new { x.SOURCE_WH_ID, x.TARGET_WH_ID }).Distinct().ToList();
+            var ciftler = new HashSet<Tuple<long, long>>();
             foreach (var urun in d.Where(x => x.QTY > 0).GroupBy(x => x.PRODUCT_ID))
             {
                 var veren = urun.GroupBy(x => x.SOURCE_WH_ID).ToDictionary(g => g.Key, g => g.Sum(x => x.QTY));
                 var alan = urun.GroupBy(x => x.TARGET_WH_ID).ToDictionary(g => g.Key, g => g.Sum(x => x.QTY));
                 var sira = (from k in veren.Keys
                             from h in alan.Keys
-                            orderby ciftler.Contains(new { SOURCE_WH_ID = k, TARGET_WH_ID = h }) descending,
+                            orderby ciftler.Contains(Tuple.Create(k, h)) descending,
                                 kaynakBuyukOnce ? -veren[k] : veren[k], hedefBuyukOnce ? -alan[h] : alan[h]
                             select new { k, h }).ToList();
                 foreach (var c in sira)
@@ -156,6 +157,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                     if (miktar <= 0) continue;
                     veren[c.k] -= miktar;
                     alan[c.h] -= miktar;
+                    ciftler.Add(Tuple.Create(c.k, c.h));
                     var kaynak = urun.First(x => x.SOURCE_WH_ID == c.k);
                     var hedef = urun.First(x => x.TARGET_WH_ID == c.h);
                     sonuc.Add(new DST_DETAIL

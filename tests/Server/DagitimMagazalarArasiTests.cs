@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using DagitimKütüphaneSc.Classes;
+using ElroNor;
+using ElroNor.DagitimOlusturma.Asorti;
+using ElroNor.Raporlar;
+using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary.Genel.Pivot;
+using Xunit;
+
+namespace Tests.Server
+{
+    public class DagitimMagazalarArasiTests : TestDb
+    {
+        // Store 1 (warehouse 10) holds 8 of product 1; store 2 (warehouse 20) holds 1 and sold 14 in
+        // the 7 days of the product's sales period.
+        public DagitimMagazalarArasiTests()
+        {
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, STYLE_ID) VALUES (5, 'O5', 7)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (1, 'P1', 5)");
+            Sql("INSERT INTO STORE (ID, CODE, DEFAULT_WH_ID) VALUES (1, 'S1', 10), (2, 'S2', 20)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 1, 3, 1, 1, 8), (20, 1, 3, 1, 1, 1)");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 20, 0, 0, 14)");
+            Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P1', 7, 30)");
+        }
+
+        private static DagitimEmri Emir() => new DagitimEmri
+        {
+            productIDs = new long[] { 1 }, kaynakDepoIds = new long[] { 10 }, hedefDepoIds = new long[] { 20 },
+            hedefFormuller = new TableLinkDagitimFormul[0], ihtiyacGun = 7
+        };
+
+        private static T[] Tablo<T>() where T : class
+        {
+            using (var db = new DataPortEntitiesSc())
+                return db.Set<T>().ToArray();
+        }
+
+        [Fact]
+        public void RunWritesDistributionThenStopsAtSingleAssortmentProcedure()
+        {
+            // tekAsortileriEkle runs "exec RENVAREN_DGT_INSERT", which only SQL Server has.
+            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(Emir()));
+            var satir = Tablo<DST_DETAIL>().Single();
+            Assert.Equal((Tablo<DST_MASTER>().Single().ID, 10L, 20L, 8, 13), (satir.MASTER_ID, satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.REQ_QTY.Value));
+            Assert.Equal(3, Tablo<DST_FILTERS>().Length);
+        }
+
+        [Fact]
+        public void NeedReportKeepsZeroLinesAndLogsThroughBulkInsert()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            var emir = Emir();
+            emir.ihtiyacHesapla = emir.sifirDagitim = true;
+            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            var satir = Tablo<DST_DETAIL>().Single();
+            Assert.Equal((10L, 20L, 0, 1L), (satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.ASORTI_ID.Value));
+            Assert.Contains(Tablo<LOGS>(), l => l.TABLE_NAME == "DST_MASTER" && l.NOTE.StartsWith("SkuId:1"));
+        }
+
+        [Fact]
+        public void NoMatchingStockRemovesTheHeader()
+        {
+            var emir = Emir();
+            emir.kaynakDepoIds = new long[] { 30 };
+            var ex = Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            Assert.Equal("Kriterlere uygun dağıtım oluşmadı !", ex.Message);
+            Assert.Empty(Tablo<DST_MASTER>());
+        }
+
+        [Fact]
+        public void OptimumPairsStoresForFewerShipments()
+        {
+            Func<long, long, long, DST_DETAIL> satir = (urun, k, h) => new DST_DETAIL { PRODUCT_ID = urun, SOURCE_WH_ID = k, TARGET_WH_ID = h, QTY = 1 };
+            var d = new[] { satir(1, 10, 20), satir(1, 11, 21), satir(2, 10, 21), satir(2, 11, 20) };
+            var optimum = new DagitimMagazalarArasi(Emir()).Optimum(d);
+            Assert.Equal(new[] { "10>20", "11>21" }, optimum.Select(x => x.SOURCE_WH_ID + ">" + x.TARGET_WH_ID).Distinct().OrderBy(x => x));
+            Assert.Equal(4, optimum.Sum(x => x.QTY));
+        }
+
+        [Fact]
+        public void LogsAreWrittenOneRowANote()
+        {
+            var notlar = new DST_NOTES("DST_FILTERS") { MASTER_ID = 9 };
+            notlar.NOTES.AddRange(new[] { "a", "b" });
+            new DagitimMagazalarArasi(Emir()).WriteLogToDb(notlar);
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            new DagitimMagazalarArasi(Emir()).WriteLogToDb(notlar);
+            Assert.Equal(new[] { "a", "b", "a", "b" }, Tablo<LOGS>().Where(l => l.MASTER_ID == 9 && l.TABLE_NAME == "DST_FILTERS").Select(l => l.NOTE));
+        }
+
+        [Fact]
+        public void DailyReportHoldsThatDaysLines()
+        {
+            var gun = new DateTime(2026, 12, 1);
+            Sql("INSERT INTO RENVAREN_DGT_DETAY_VIEW (ID, BASLIK_ID, SKU_ID, K_DEPO_ID, H_DEPO_ID, MIKTAR, TARIH) VALUES (1, 5, 1, 10, 20, 3, {0}), (2, 6, 1, 10, 20, 4, {1})", gun, gun.AddDays(1));
+            var rapor = new GenelRaporlar().getGunlukDagitimRaporu(gun);
+            Assert.Equal((5L, 3), rapor.DETAY.Select(d => (d.BASLIK_ID, d.MIKTAR)).Single());
+        }
+    }
+}
