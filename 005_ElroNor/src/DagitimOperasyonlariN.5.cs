@@ -116,7 +116,7 @@ namespace ElroNor
 
                             // Distinct compares SOURCE_MIN references, so rows with equal values
                             // are all inserted unless the type defines equality. The insert opens
-                            // its own connection on the context\'s connection string.
+                            // its own connection on the context's connection string.
                             BulkInsertAll(newData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[SOURCE_MIN]", mixedDBConnString);
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dt);
 

@@ -255,7 +255,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
 
                 Console.WriteLine("{0} KAYIT INSERT YAPILIYOR", insertDetay.Count());
                 // For the projects listed here, the detail rows go through BulkInsertAll on the
-                // context\'s connection string, outside the dpe context. They are not
+                // context's connection string, outside the dpe context. They are not
                 // covered by any SaveChanges on dpe.
                 if (prj == "RENRIREX")
                 {
