@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.SQLite;
 using PeradessSurrogateLibrary;
 using ControllerLib;
-using PeradessEntitiyLibrarySc;
+using EltevanEntitiyLibrarySc;
 using System.Data.Entity;
 
 
@@ -109,7 +109,7 @@ namespace ExternalBusiness
                                       on ed.MASTER_ID equals em.ID
                                       where em.ID == emt.ID //Tabloda karşılığı olan master değeri filitre
                                           && ed.VALUE_ID == m.PRINCIPAL_ID
-                                          && ed.VALUE_ID == m.MATCH_ID
+                                          && ed.VALUE_DISPLAY == m.MATCH_ID.ToString()
                                       select ed).FirstOrDefault();
 
                     //Gönderilen id sini dolduruyorum
@@ -150,20 +150,21 @@ namespace ExternalBusiness
                 cs = dpeSc.Database.Connection.ConnectionString;
 
             WSData[] ret = null;
-            SqlConnection con = new SqlConnection();
+            SQLiteConnection con = new SQLiteConnection();
             try
             {
                 con.ConnectionString = cs;
-                SqlCommand com = new SqlCommand(query, con);
+                SQLiteCommand com = new SQLiteCommand(query, con);
                 con.Open();
 
                 int c = 0;
-                SqlDataReader r = com.ExecuteReader();
+                SQLiteDataReader r = com.ExecuteReader();
                 while (r.Read())
                 {
                     c++;
                 }
 
+                r.Close();
                 con.Close();
                 con.Open();
                 r = com.ExecuteReader();
@@ -175,84 +176,84 @@ namespace ExternalBusiness
                 while (r.Read())
                 {
                     if (fieldC > 0)
-                        ret[s].Val1 = r.GetSqlValue(0).ToString();
+                        ret[s].Val1 = r.GetValue(0).ToString();
                     else
                         ret[s].Val1 = "";
 
                     if (fieldC > 1)
-                        ret[s].Val2 = r.GetSqlValue(1).ToString();
+                        ret[s].Val2 = r.GetValue(1).ToString();
                     else
                         ret[s].Val2 = "";
                     if (fieldC > 2)
-                        ret[s].Val3 = r.GetSqlValue(2).ToString();
+                        ret[s].Val3 = r.GetValue(2).ToString();
                     else
                         ret[s].Val3 = "";
                     if (fieldC > 3)
-                        ret[s].Val4 = r.GetSqlValue(3).ToString();
+                        ret[s].Val4 = r.GetValue(3).ToString();
                     else
                         ret[s].Val4 = "";
                     if (fieldC > 4)
-                        ret[s].Val5 = r.GetSqlValue(4).ToString();
+                        ret[s].Val5 = r.GetValue(4).ToString();
                     else
                         ret[s].Val5 = "";
                     if (fieldC > 5)
-                        ret[s].Val6 = r.GetSqlValue(5).ToString();
+                        ret[s].Val6 = r.GetValue(5).ToString();
                     else
                         ret[s].Val6 = "";
                     if (fieldC > 6)
-                        ret[s].Val7 = r.GetSqlValue(6).ToString();
+                        ret[s].Val7 = r.GetValue(6).ToString();
                     else
                         ret[s].Val7 = "";
                     if (fieldC > 7)
-                        ret[s].Val8 = r.GetSqlValue(7).ToString();
+                        ret[s].Val8 = r.GetValue(7).ToString();
                     else
                         ret[s].Val8 = "";
                     if (fieldC > 8)
-                        ret[s].Val9 = r.GetSqlValue(8).ToString();
+                        ret[s].Val9 = r.GetValue(8).ToString();
                     else
                         ret[s].Val9 = "";
                     if (fieldC > 9)
-                        ret[s].Val10 = r.GetSqlValue(9).ToString();
+                        ret[s].Val10 = r.GetValue(9).ToString();
                     else
                         ret[s].Val10 = "";
                     if (fieldC > 10)
-                        ret[s].Val11 = r.GetSqlValue(10).ToString();
+                        ret[s].Val11 = r.GetValue(10).ToString();
                     else
                         ret[s].Val11 = "";
                     if (fieldC > 11)
-                        ret[s].Val12 = r.GetSqlValue(11).ToString();
+                        ret[s].Val12 = r.GetValue(11).ToString();
                     else
                         ret[s].Val12 = "";
                     if (fieldC > 12)
-                        ret[s].Val13 = r.GetSqlValue(12).ToString();
+                        ret[s].Val13 = r.GetValue(12).ToString();
                     else
                         ret[s].Val13 = "";
                     if (fieldC > 13)
-                        ret[s].Val14 = r.GetSqlValue(13).ToString();
+                        ret[s].Val14 = r.GetValue(13).ToString();
                     else
                         ret[s].Val14 = "";
                     if (fieldC > 14)
-                        ret[s].Val15 = r.GetSqlValue(14).ToString();
+                        ret[s].Val15 = r.GetValue(14).ToString();
                     else
                         ret[s].Val15 = "";
                     if (fieldC > 15)
-                        ret[s].Val16 = r.GetSqlValue(15).ToString();
+                        ret[s].Val16 = r.GetValue(15).ToString();
                     else
                         ret[s].Val16 = "";
                     if (fieldC > 16)
-                        ret[s].Val17 = r.GetSqlValue(16).ToString();
+                        ret[s].Val17 = r.GetValue(16).ToString();
                     else
                         ret[s].Val17 = "";
                     if (fieldC > 17)
-                        ret[s].Val18 = r.GetSqlValue(17).ToString();
+                        ret[s].Val18 = r.GetValue(17).ToString();
                     else
                         ret[s].Val18 = "";
                     if (fieldC > 18)
-                        ret[s].Val19 = r.GetSqlValue(18).ToString();
+                        ret[s].Val19 = r.GetValue(18).ToString();
                     else
                         ret[s].Val19 = "";
                     if (fieldC > 19)
-                        ret[s].Val20 = r.GetSqlValue(19).ToString();
+                        ret[s].Val20 = r.GetValue(19).ToString();
                     else
                         ret[s].Val20 = "";
                     s++;

@@ -1,4 +1,3 @@
-using EltevanEntitiyLibrary;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Genel;
 using EltevanSurrogateLibrary.TedarikZinciri;

@@ -55,5 +55,23 @@ namespace EltevanEntitiyLibrarySc
 
         public virtual IEnumerable<INITIAL_CPC_PLN_Result> INITIAL_CPC_PLN() =>
             Database.SqlQuery<INITIAL_CPC_PLN_Result>("exec INITIAL_CPC_PLN");
+        public virtual DbSet<SUPPLIER> SUPPLIER { get; set; }
+        public virtual DbSet<SUPPLIER_BUFFER_TIME> SUPPLIER_BUFFER_TIME { get; set; }
+        public virtual DbSet<SALES_CHANNEL> SALES_CHANNEL { get; set; }
+        public virtual DbSet<CALENDAR> CALENDAR { get; set; }
+        public virtual DbSet<CONSUMPTION_MASTER> CONSUMPTION_MASTER { get; set; }
+        public virtual DbSet<CONSUMPTION_DETAIL> CONSUMPTION_DETAIL { get; set; }
+        public virtual DbSet<PLN_PLAN> PLN_PLAN { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_DETAY_BIRIM> RENVAREN_BUTCE_DETAY_BIRIM { get; set; }
+
+        // The stored procedures the model imports as functions; SQLite has none, so a call fails at EXEC.
+        public virtual IEnumerable<RENVAREN_GET_MOVEMENT_POS_Result> RENVAREN_GET_MOVEMENT_POS(int sEZON_ID, int tEDARIKCI_ID, string oPTION_NAME) =>
+            Database.SqlQuery<RENVAREN_GET_MOVEMENT_POS_Result>("EXEC RENVAREN_GET_MOVEMENT_POS {0}, {1}, {2}", sEZON_ID, tEDARIKCI_ID, oPTION_NAME);
+        public virtual IEnumerable<RENVAREN_GET_OPTION_PATH_Result> RENVAREN_GET_OPTION_PATH(int sEZON_ID, int oPTION_ID, int tEDARIKCI_ID) =>
+            Database.SqlQuery<RENVAREN_GET_OPTION_PATH_Result>("EXEC RENVAREN_GET_OPTION_PATH {0}, {1}, {2}", sEZON_ID, oPTION_ID, tEDARIKCI_ID);
+        public virtual IEnumerable<RENVAREN_GET_ORDER_STATUS_Result> RENVAREN_GET_ORDER_STATUS(int sEZON_ID, int tEDARIKCI_ID, int sTYLE_ID) =>
+            Database.SqlQuery<RENVAREN_GET_ORDER_STATUS_Result>("EXEC RENVAREN_GET_ORDER_STATUS {0}, {1}, {2}", sEZON_ID, tEDARIKCI_ID, sTYLE_ID);
+        public virtual IEnumerable<GET_PLAN_REPORT_Result> GET_PLAN_REPORT(int sEZON_ID) =>
+            Database.SqlQuery<GET_PLAN_REPORT_Result>("EXEC GET_PLAN_REPORT {0}", sEZON_ID);
     }
 }

@@ -8,5 +8,7 @@ namespace EltevanEntitiyLibrarySc
         public long? STYLE_ID { get; set; }
         public long? COLOR_ID { get; set; }
         public long? ATTRIBUTE3_ID { get; set; }
+        public long SEASON_ID { get; set; }
+        public long SUPPLIER_ID { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace EltevanEntitiyLibrarySc
         public string NAME { get; set; }
         public string USER_NAME { get; set; }
         public string PASS { get; set; }
+        public long ATTRIBUTE1 { get; set; }
     }
 }

@@ -23,5 +23,11 @@ namespace EltevanEntityLibrary
         public virtual DbSet<PRODUCT_LIFE> PRODUCT_LIFE { get; set; }
         public virtual DbSet<SALES_FACTOR> SALES_FACTOR { get; set; }
         public virtual DbSet<SHIPMENT_PLAN> SHIPMENT_PLAN { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_BASLIK> RENVAREN_BUTCE_BASLIK { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_REVIZYON> RENVAREN_BUTCE_REVIZYON { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_DETAY_DONEM> RENVAREN_BUTCE_DETAY_DONEM { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_DETAY_BIRIM> RENVAREN_BUTCE_DETAY_BIRIM { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_LINK_BASLIK> RENVAREN_BUTCE_LINK_BASLIK { get; set; }
+        public virtual DbSet<RENVAREN_BUTCE_SECILEN_DEGER> RENVAREN_BUTCE_SECILEN_DEGER { get; set; }
     }
 }

@@ -17,6 +17,7 @@ namespace Server.Servisler
             (typeof(ServiceButce), typeof(IServiceButce), "Butce"),
             (typeof(Yetki), typeof(IYetki), "Yetki"),
             (typeof(ServiceQc), typeof(IServiceQc), "Qc"),
+            (typeof(ServiceExternal), typeof(IServiceExternal), "External"),
         };
 
         public static BasicHttpBinding Baglanti()

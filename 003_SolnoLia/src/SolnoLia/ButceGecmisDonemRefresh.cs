@@ -1,4 +1,3 @@
-using EltevanBusinesEntityLibrary;
 using CydeMex;
 using SolnoLia.Log;
 using EltevanEntitiyLibrarySc;

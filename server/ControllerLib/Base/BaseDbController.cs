@@ -9,19 +9,21 @@ using EltevanEntitiyLibrarySc;
 namespace ControllerLib.Base
 {
     /// <summary>
-    /// Base of every controller: the two database contexts and the unit of work over the Sc context.
+    /// Base of every controller: the two database contexts and a unit of work over each.
     /// </summary>
     public abstract class BaseDbController
     {
         protected DataportEntities dpe;
         protected DataPortEntitiesSc dpeSc;
         protected UnitOfWork UOWSc;
+        protected UnitOfWork UOW;
 
         public BaseDbController()
         {
             dpe = new DataportEntities();
             dpeSc = new DataPortEntitiesSc();
             UOWSc = new UnitOfWork(dpeSc);
+            UOW = new UnitOfWork(dpe);
         }
 
         /// <summary>

@@ -2,10 +2,8 @@ using SolnoLia.Dynamic;
 using EltevanEntitiyLibrarySc;
 using EltevanEntityLibrary;
 using EltevanSurrogateLibrary.Butce;
-using EltevanSurrogateLibrary.Entity;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Global;
 using System.Reflection.Emit;
 
 namespace SolnoLia.ButceOlusturma

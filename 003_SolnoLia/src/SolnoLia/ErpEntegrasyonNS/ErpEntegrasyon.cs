@@ -3,21 +3,13 @@ using SolnoLia.ButceOlusturma;
 using EltevanEntityLibrary;
 using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Butce;
-using EltevanSurrogateLibrary.Demand;
 using System;
 using System.Linq;
 using System.Data.Entity;
-using System.Global;
-using System.Global.Exception;
-using System.Global.Exception.UserInputs;
 using EltevanEntitiyLibrarySc;
-using Eltevan_Data;
-using EltevanSurrogateLibrary.Entity;
 using System.Data.SqlClient;
 using System.ServiceModel;
-using System.Data.Entity.Core.EntityClient;
 using System.Reflection.Emit;
-using EltevanPivotTableLibrary;
 
 namespace SolnoLia.ErpEntegrasyonNS
 {

@@ -1,0 +1,7 @@
+namespace EltevanEntitiyLibrarySc
+{
+    public class SALES_CHANNEL
+    {
+        public long ID { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace EltevanSurrogateLibrary.Genel
+{
+    [DataContract]
+    public class CALENDAR_S
+    {
+        [DataMember]
+        public System.DateTime DATE { get; set; }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using CydeMex;
+using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary.Butce;
+using SolnoLia;
+using SolnoLia.Dynamic;
+using SolnoLia.ErpEntegrasyonNS;
+using Xunit;
+
+namespace Tests.Server
+{
+    public class ButceTests : TestDb
+    {
+        private static ButceOperasyonlari Butce() => new ButceOperasyonlari(1);
+
+        private static double[] Rakamlar(Func<RENVAREN_BUTCE_DETAY_BIRIM, double> alan) =>
+            Butce().getButce(1, 2, false, 0).rakamlar.OrderBy(r => r.ID).Select(alan).ToArray();
+
+        /// <summary>Budget 1, revisions 1 and 2: region B1 above stores M1 and M2, one period (January 2026), one value (TUTAR).</summary>
+        public ButceTests()
+        {
+            Sql("INSERT INTO RENVAREN_BUTCE_BASLIK (ID, ADI, BAS_TAR, BIT_TAR, SIRKET_NO, USER_ID, EKLEME_TARIHI) VALUES (1, 'B', '2026-01-01', '2026-12-31', 1, 1, '2025-12-01')");
+            Sql("INSERT INTO RENVAREN_BUTCE_REVIZYON (BASLIK_ID, REVIZYON_ID, DURUM, ACIKLAMA) VALUES (1, 1, 0, 'R1'), (1, 2, 1, 'R2')");
+            Sql("INSERT INTO RENVAREN_BUTCE_KIRILIM (ID, BASLIK_ID, GROUP_NAME, FIELD_NAME) VALUES (1, 1, 'G', 'BOLGE'), (2, 1, 'G', 'MAGAZA')");
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY (BASLIK_ID, SIRA_ID, ROOT_ID, DUZEY_ID, KIRILIM_ID, KIRILIMDB_ID, BOYUT_ADI) VALUES (1, 1, 1, 1, 0, 1, 'B1'), (1, 2, 1, 2, 1, 2, 'M1'), (1, 3, 1, 2, 1, 2, 'M2')");
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY_DONEM (BASLIK_ID, SIRA_ID, DETAY_SIRA_ID, BAS_TARIH, BIT_TARIH) VALUES (1, 1, 1, '2026-01-01', '2026-01-31'), (1, 1, 2, '2026-01-01', '2026-01-31'), (1, 1, 3, '2026-01-01', '2026-01-31')");
+            Sql("INSERT INTO RENVAREN_BUTCE_DEGERLER (ID, TABLE_NAME, FIELD_NAME, GROUP_NAME, FORMUL_TYPE) VALUES (1, 'SATIS', 'TUTAR', 'SATIS', 'TOPLAM')");
+            Sql("INSERT INTO RENVAREN_BUTCE_SECILEN_DEGER (BASLIK_ID, DEGERLER_ID, ALT_GRUP, ONCEKI_DONEM) VALUES (1, 1, 1, 1)");
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY_BIRIM (ID, BASLIK_ID, REVIZYON_ID, DETAY_SIRA_ID, DETAY_DONEM_SIRA_ID, DEGERLER_ID, DEGER, DEGER_GD, DEGER_OD) VALUES (1, 1, 2, 1, 1, 1, 10, 9, 9), (2, 1, 2, 2, 1, 1, 5, 9, 9), (3, 1, 2, 3, 1, 1, 7, 9, 9)");
+        }
+
+        [Fact]
+        public void ListsGiveOneRowPerBudgetAndOnePerRevision()
+        {
+            var b = Butce().getButceBaslikListesi().Single();
+            Assert.Equal("2026 - Administrator", b.USER_NAME);
+            Assert.Equal("Company 1", b.SIRKET_ADI);
+            Assert.Equal(ButceDurum.KAPALI, b.BUTCE_DURUM);
+            Assert.Equal(new[] { "R1", "R2" }, Butce().getButceBaslikveRevizyonListesi().Select(r => r.ACIKLAMA).OrderBy(a => a));
+        }
+
+        [Fact]
+        public void FiguresAndRowOrderAreSaved()
+        {
+            Butce().updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20, KUL_NOTU = "n", RENK_ID = 3 } });
+            Assert.Equal(new[] { 10.0, 20, 7 }, Rakamlar(r => r.DEGER));
+            Assert.Equal("n", Butce().getButce(1, 2, false, 0).rakamlar[1].KUL_NOTU);
+
+            Butce().updateButceDetayKulSiraNo(1, 2, 1);
+            Assert.Equal(new[] { 1, 1, 2 }, Butce().getButce(1, 2, false, 0).butceBoyutlari.Select(d => d.KUL_SIRA_ID));
+
+            Butce().updateButceDetayKulSiraNo(new[] { new ButceDetaySurrogate { BASLIK_ID = 1, SIRA_ID = 3, KUL_SIRA_ID = 9 } });
+            Assert.Equal(9, Butce().getButce(1, 2, false, 0).butceBoyutlari[2].KUL_SIRA_ID);
+        }
+
+        [Fact]
+        public void AFailingRowUndoesTheWholeBatch()
+        {
+            Assert.Throws<FaultException>(() => Butce().updateButceDetayKulSiraNo(new[] { new ButceDetaySurrogate { BASLIK_ID = 1, SIRA_ID = 3, KUL_SIRA_ID = 9 }, null }));
+            Assert.Equal(0, Butce().getButce(1, 2, false, 0).butceBoyutlari[2].KUL_SIRA_ID);
+            Assert.Throws<FaultException>(() => Butce().updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20 }, new ButceDetayBirimSurrogate { ID = 99 } }));
+            Assert.Equal(new[] { 10.0, 5, 7 }, Rakamlar(r => r.DEGER));
+        }
+
+        [Fact]
+        public void ALinkedBudgetsRefreshFailingLeavesTheSavedFigures()
+        {
+            // The refresh runs after the commit and stops at its INFORMATION_SCHEMA.VIEWS check, which SQLite lacks.
+            Sql("INSERT INTO RENVAREN_BUTCE_LINK_BASLIK (BASLIK_ID, REVIZYON_ID, LINK_BASLIK_ID, LINK_REVIZYON_ID) VALUES (1, 2, 1, 2)");
+            var ex = Assert.ThrowsAny<Exception>(() => Butce().updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20 } }));
+            Assert.Contains("INFORMATION_SCHEMA", ex.Message);
+            Assert.Equal(new[] { 10.0, 20, 7 }, Rakamlar(r => r.DEGER));
+        }
+
+        [Fact]
+        public void PastPeriodRefreshZeroesTheColumnThenStopsAtDateadd()
+        {
+            // Without chosen values the view check passes; the period query's DATEADD(year, ...) is SQL Server's.
+            Sql("DELETE FROM RENVAREN_BUTCE_SECILEN_DEGER");
+            var ex = Assert.ThrowsAny<Exception>(() => new ButceGecmisDonemRefresh(1, 2, new DataPortEntitiesSc(), true));
+            Assert.Contains("no such column: year", ex.Message);
+            Assert.Equal(new[] { 0.0, 0, 0 }, Rakamlar(r => r.DEGER_OD));
+            Assert.Equal(new[] { 9.0, 9, 9 }, Rakamlar(r => r.DEGER_GD));
+        }
+
+        [Fact]
+        public void ErpIntegrationFillsTheLeafRowsFromTheSalesTable()
+        {
+            Sql("CREATE TABLE BUTCE_G_SATIS_T (BOLGE TEXT, MAGAZA TEXT, SIRKET_NO INTEGER, TARIH TEXT, TUTAR REAL)");
+            Sql("INSERT INTO BUTCE_G_SATIS_T VALUES ('B1', 'M1', 1, '2026-01-10', 100), ('B1', 'M1', 1, '2026-01-20', 50), ('B1', 'M2', 1, '2026-01-05', 30), " +
+                "('B1', 'M1', 1, '2026-02-01', 999), ('B1', 'M1', 2, '2026-01-10', 999), ('B2', 'M1', 1, '2026-01-10', 999), ('B1', 'M1', 1, '2025-01-10', 40)");
+            new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE, true);
+            Assert.Equal(new[] { 0.0, 150, 30 }, Rakamlar(r => r.DEGER_GD));
+            new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.ONCEKI_DONEM_GUNCELLE, true);
+            Assert.Equal(new[] { 0.0, 40, 0 }, Rakamlar(r => r.DEGER_OD));
+
+            // A weekly budget matches on year(TARIH), which only SQL Server has: nothing is written.
+            Sql("UPDATE RENVAREN_BUTCE_BASLIK SET DONEM = 1");
+            var ex = Assert.ThrowsAny<Exception>(() => new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE, true));
+            Assert.Contains("no such function: year", ex.Message);
+            Assert.Equal(new[] { 0.0, 150, 30 }, Rakamlar(r => r.DEGER_GD));
+        }
+
+        [Fact]
+        public void LimitCountsTheRowsOfEveryQuery()
+        {
+            var limit = new ButceLimit();
+            limit.addquery("select ID from RENVAREN_BUTCE_DETAY", new DataPortEntitiesSc());
+            limit.addquery("select ID from USER", new DataPortEntitiesSc());
+            Assert.Equal(4, limit.detaySayisi);
+        }
+
+        [Fact]
+        public void DynamicClassBuildsATypeWithProperties()
+        {
+            var dc = new DynamicClass();
+            var tb = dc.CreateTypeBuilder("A", "M", "T");
+            dc.CreateAutoImplementedProperty(tb, "ADI", typeof(string));
+            var o = Activator.CreateInstance(tb.CreateType());
+            o.GetType().GetProperty("ADI").SetValue(o, "x");
+            Assert.Equal("x", DynamicClass.GetPropValue(o, "ADI"));
+        }
+    }
+}
