@@ -40,10 +40,13 @@ namespace System.Data.Entity.Validation
 
     public class DbEntityValidationResult
     {
-        public DbEntityValidationResult(IEnumerable<DbValidationError> validationErrors)
+        public DbEntityValidationResult(Infrastructure.DbEntityEntry entry, IEnumerable<DbValidationError> validationErrors)
         {
+            Entry = entry;
             ValidationErrors = validationErrors.ToList();
         }
+
+        public Infrastructure.DbEntityEntry Entry { get; }
 
         public ICollection<DbValidationError> ValidationErrors { get; }
 
@@ -61,5 +64,19 @@ namespace System.Data.Entity.Validation
         public string PropertyName { get; }
 
         public string ErrorMessage { get; }
+    }
+}
+
+namespace System.Data.Entity.Infrastructure
+{
+    /// <summary>The entity a validation result speaks of.</summary>
+    public class DbEntityEntry
+    {
+        public DbEntityEntry(object entity)
+        {
+            Entity = entity;
+        }
+
+        public object Entity { get; }
     }
 }
