@@ -1,0 +1,17 @@
+namespace CalmeVel.PeradessServiceReferenceCL {
+    public class ServiceButceClient : System.ServiceModel.ClientBase<IServiceButce>, IServiceButce {
+        
+        public ServiceButceClient() {
+        }
+        
+        public ServiceButceClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public ServiceButceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public GenelAyarlarSurrogate[] getGenelAyarlar() => base.Channel.getGenelAyarlar();
+    }
+}

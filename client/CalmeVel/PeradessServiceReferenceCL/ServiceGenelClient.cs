@@ -1,0 +1,17 @@
+namespace CalmeVel.PeradessServiceReferenceCL {
+    public class ServiceGenelClient : System.ServiceModel.ClientBase<IServiceGenel>, IServiceGenel {
+        
+        public ServiceGenelClient() {
+        }
+        
+        public ServiceGenelClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public ServiceGenelClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public USER getUser(string name) => base.Channel.getUser(name);
+    }
+}

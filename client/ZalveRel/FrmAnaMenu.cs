@@ -1,0 +1,57 @@
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ZalveRel.Moduller.Giris;
+
+namespace ZalveRel
+{
+    // The main window. Its menu lists each screen of the build for which the user holds a menu
+    // right, and opens the screen inside this window.
+    public class FrmAnaMenu : RibbonForm
+    {
+        // One line a screen: the MENU_KODU of the right that shows it, its caption, and how it is
+        // made.
+        private static readonly (string kod, string baslik, Func<Form> yap)[] ekranlar =
+        {
+        };
+
+        public FrmAnaMenu()
+        {
+            Text = "Dağıtım Planlama " + Kullanici.versiyon + " - " + Kullanici.Instance.getKullaniciAdi();
+            IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 700);
+            WindowState = FormWindowState.Maximized;
+
+            RibbonPageGroup grpEkranlar = new RibbonPageGroup();
+            foreach (var ekran in ekranlar)
+            {
+                if (!Kullanici.Instance.menuYetkiler.Any(y => y.MENU_KODU == ekran.kod))
+                    continue;
+                BarButtonItem item = new BarButtonItem { Caption = ekran.baslik };
+                item.ItemClick += (s, e) => ekranAc(ekran.yap());
+                grpEkranlar.ItemLinks.Add(item);
+            }
+
+            RibbonPageGroup grpProgram = new RibbonPageGroup();
+            BarButtonItem cikis = new BarButtonItem { Caption = "Çıkış" };
+            cikis.ItemClick += (s, e) => Close();
+            grpProgram.ItemLinks.Add(cikis);
+
+            RibbonPage page = new RibbonPage { Text = "Menü" };
+            page.Groups.Add(grpEkranlar);
+            page.Groups.Add(grpProgram);
+            RibbonControl ribbon = new RibbonControl();
+            ribbon.Pages.Add(page);
+            Controls.Add(ribbon);
+            MainMenuStrip = ribbon;
+        }
+
+        private void ekranAc(Form frm)
+        {
+            frm.MdiParent = this;
+            frm.Show();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalveRel.Moduller.Genel.LangPack
+{
+    public enum Lang
+    {
+        En
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalveRel.Moduller.Giris
+{
+    public enum KullaniciMod
+    {
+        kullanici
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using ZalveRel.Moduller.Giris;
+
+namespace ZalveRel
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // The main window opens only after a successful login; closing the login window ends
+            // the program.
+            using (FrmGiris giris = new FrmGiris())
+            {
+                if (giris.ShowDialog() != DialogResult.OK)
+                    return;
+            }
+            Application.Run(new FrmAnaMenu());
+        }
+    }
+}

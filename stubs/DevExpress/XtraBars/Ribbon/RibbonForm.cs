@@ -1,0 +1,10 @@
+// Stands in for DevExpress WinForms: RibbonForm, on System.Windows.Forms.Form. Its RibbonControl
+// is added to Controls like any menu strip.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class RibbonForm : Form
+    {
+    }
+}

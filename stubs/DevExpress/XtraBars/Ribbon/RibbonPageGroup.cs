@@ -1,0 +1,16 @@
+// Stands in for DevExpress WinForms: RibbonPageGroup, a run of bar items within a page's menu.
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class RibbonPageGroup
+    {
+        public RibbonPageGroup()
+        {
+            ItemLinks = new RibbonPageGroupItemLinkCollection(this);
+        }
+
+        public RibbonPageGroupItemLinkCollection ItemLinks { get; }
+
+        // The page the group was added to; null until then.
+        internal RibbonPage Page { get; set; }
+    }
+}
