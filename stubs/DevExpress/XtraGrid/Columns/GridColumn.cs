@@ -1,0 +1,79 @@
+// Stands in for DevExpress WinForms: GridColumn, on a DataGridViewColumn. VisibleIndex is the
+// display position (-1 hides the column); ColumnEdit puts a repository editor on the column: a
+// check box column for a check edit, a drop-down of the lookup's list for a lookup edit.
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class GridColumn
+    {
+        private readonly DataGridView grid;
+        private RepositoryItem columnEdit;
+
+        internal GridColumn(DataGridView grid, DataGridViewColumn column)
+        {
+            this.grid = grid;
+            Column = column;
+            OptionsColumn = new OptionsColumn(this);
+        }
+
+        internal DataGridViewColumn Column { get; private set; }
+
+        public OptionsColumn OptionsColumn { get; }
+
+        public string FieldName => Column.DataPropertyName;
+
+        public string Caption
+        {
+            get { return Column.HeaderText; }
+            set { Column.HeaderText = value; }
+        }
+
+        public bool Visible
+        {
+            get { return Column.Visible; }
+            set { Column.Visible = value; }
+        }
+
+        public int VisibleIndex
+        {
+            get { return Column.Visible ? Column.DisplayIndex : -1; }
+            set
+            {
+                Column.Visible = value >= 0;
+                if (value >= 0)
+                    Column.DisplayIndex = System.Math.Min(value, grid.Columns.Count - 1);
+            }
+        }
+
+        public int Width
+        {
+            get { return Column.Width; }
+            set { Column.Width = value; }
+        }
+
+        public RepositoryItem ColumnEdit
+        {
+            get { return columnEdit; }
+            set
+            {
+                columnEdit = value;
+                DataGridViewColumn yeni = value?.KolonYap();
+                if (yeni == null)
+                    return;
+                yeni.DataPropertyName = Column.DataPropertyName;
+                yeni.Name = Column.Name;
+                yeni.HeaderText = Column.HeaderText;
+                yeni.Width = Column.Width;
+                yeni.ReadOnly = Column.ReadOnly;
+                yeni.Visible = Column.Visible;
+                int yer = Column.Index, sira = Column.DisplayIndex;
+                grid.Columns.RemoveAt(yer);
+                grid.Columns.Insert(yer, yeni);
+                yeni.DisplayIndex = sira;
+                Column = yeni;
+            }
+        }
+    }
+}
