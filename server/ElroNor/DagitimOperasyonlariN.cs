@@ -30,6 +30,19 @@ namespace ElroNor
             return dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == code).FirstOrDefault();
         }
 
+        public string getProject()
+        {
+            return dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The values of the enum whose ENUM_MASTER.CODE is code.
+        /// </summary>
+        public ENUM_DETAIL[] getEnumDetail(string code)
+        {
+            return dpeSc.ENUM_DETAIL.Where(d => d.MASTER_ID == dpeSc.ENUM_MASTER.Where(m => m.CODE == code).Select(m => m.ID).FirstOrDefault()).ToArray();
+        }
+
         /// <summary>
         /// Runs the inter-store distribution of the order and returns the new distribution's id.
         /// </summary>

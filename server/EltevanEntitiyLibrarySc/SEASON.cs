@@ -1,3 +1,5 @@
+using System;
+
 namespace EltevanEntitiyLibrarySc
 {
     public class SEASON
@@ -8,5 +10,7 @@ namespace EltevanEntitiyLibrarySc
         public int SHELF_LIFE { get; set; }
         public int SALES_MIN_RULE { get; set; }
         public int VSP { get; set; }
+        public DateTime? STARTDATE { get; set; }
+        public DateTime? ENDDATE { get; set; }
     }
 }

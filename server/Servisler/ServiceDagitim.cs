@@ -15,6 +15,8 @@ namespace Server.Servisler
     public interface IServiceDagitim
     {
         [OperationContract] GENERAL_SETTINGS getGeneralSettings(string code);
+        [OperationContract] string getProject();
+        [OperationContract] ENUM_DETAIL[] getEnumDetail(string code);
         [OperationContract] int createDagitim(DagitimEmri de);
         [OperationContract] bool setDstFiltersToDb(long masterId, DagitimEmri de);
         [OperationContract] List<string> importMinMaxLimit(object[][] xldata);
@@ -48,6 +50,8 @@ namespace Server.Servisler
     public class ServiceDagitim : ServisBase, IServiceDagitim
     {
         public GENERAL_SETTINGS getGeneralSettings(string code) => Cagir(u => new DagitimOperasyonlariN(u).getGeneralSettings(code));
+        public string getProject() => Cagir(u => new DagitimOperasyonlariN(u).getProject());
+        public ENUM_DETAIL[] getEnumDetail(string code) => Cagir(u => new DagitimOperasyonlariN(u).getEnumDetail(code));
         public int createDagitim(DagitimEmri de) => Cagir(u => new DagitimOperasyonlariN(u).createDagitim(de));
         public bool setDstFiltersToDb(long masterId, DagitimEmri de) => Cagir(u => new DagitimOperasyonlariN(u).setDstFiltersToDb(masterId, de));
         public List<string> importMinMaxLimit(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importMinMaxLimit(xldata));

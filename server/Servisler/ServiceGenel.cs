@@ -23,6 +23,8 @@ namespace Server.Servisler
         [OperationContract] bool InsertTranslation(TRANSLATION_S translation);
         [OperationContract] bool UpdateTranslation(TRANSLATION_S translation);
         [OperationContract] USER getUser(string name);
+        [OperationContract] COMPANY_S[] getCompanyList();
+        [OperationContract] SEASON_S[] getSeasonList();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -41,5 +43,7 @@ namespace Server.Servisler
         public bool InsertTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).InsertTranslation(translation));
         public bool UpdateTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).UpdateTranslation(translation));
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
+        public COMPANY_S[] getCompanyList() => Cagir(u => new GenelOperasyonlarN(u).getCompanyList());
+        public SEASON_S[] getSeasonList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
     }
 }

@@ -4,5 +4,11 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         GENERAL_SETTINGS getGeneralSettings(string code);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string getProject();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        ENUM_DETAIL[] getEnumDetail(string code);
     }
 }

@@ -13,5 +13,9 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         }
         
         public GENERAL_SETTINGS getGeneralSettings(string code) => base.Channel.getGeneralSettings(code);
+        
+        public string getProject() => base.Channel.getProject();
+        
+        public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
     }
 }

@@ -1,3 +1,5 @@
+using CalmeVel.EltevanServiceReferenceCL;
+
 namespace CalmeVel.PeradessServiceReferenceCL {
     public class ServiceGenelClient : System.ServiceModel.ClientBase<IServiceGenel>, IServiceGenel {
         
@@ -13,5 +15,11 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         }
         
         public USER getUser(string name) => base.Channel.getUser(name);
+        
+        public RENVAREN_SUBE_S[] getStoreList() => base.Channel.getStoreList();
+        
+        public COMPANY_S[] getCompanyList() => base.Channel.getCompanyList();
+        
+        public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
     }
 }
