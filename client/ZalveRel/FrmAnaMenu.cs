@@ -4,6 +4,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZalveRel.Moduller.Giris;
+using ZalveRel.Moduller.Genel.TanimSiniflari;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
 namespace ZalveRel
 {
@@ -15,6 +17,9 @@ namespace ZalveRel
         // made.
         private static readonly (string kod, string baslik, Func<Form> yap)[] ekranlar =
         {
+            ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
+            ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
+            ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
         };
 
         public FrmAnaMenu()

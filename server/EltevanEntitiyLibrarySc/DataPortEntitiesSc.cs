@@ -58,6 +58,8 @@ namespace EltevanEntitiyLibrarySc
         public virtual DbSet<SUPPLIER> SUPPLIER { get; set; }
         public virtual DbSet<SUPPLIER_BUFFER_TIME> SUPPLIER_BUFFER_TIME { get; set; }
         public virtual DbSet<SALES_CHANNEL> SALES_CHANNEL { get; set; }
+        public virtual DbSet<MATERIAL_ASORTI_MASTER> MATERIAL_ASORTI_MASTER { get; set; }
+        public virtual DbSet<MATERIAL_ASORTI_DETAIL> MATERIAL_ASORTI_DETAIL { get; set; }
         public virtual DbSet<CALENDAR> CALENDAR { get; set; }
         public virtual DbSet<CONSUMPTION_MASTER> CONSUMPTION_MASTER { get; set; }
         public virtual DbSet<CONSUMPTION_DETAIL> CONSUMPTION_DETAIL { get; set; }

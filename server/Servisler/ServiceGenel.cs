@@ -25,6 +25,14 @@ namespace Server.Servisler
         [OperationContract] USER getUser(string name);
         [OperationContract] COMPANY_S[] getCompanyList();
         [OperationContract] SEASON_S[] getSeasonList();
+        [OperationContract] ENUM_MASTER_S[] getEnumMaster();
+        [OperationContract] ENUM_DETAIL[] getEnumDetailwithMid(long mid);
+        [OperationContract] MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId);
+        [OperationContract] MATERIAL_ASORTI_DETAIL_S[] GetAsortiDetail(long masterId);
+        [OperationContract] void insertAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        [OperationContract] void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        [OperationContract] void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        [OperationContract] List<string> importAsorti(object[][] xldata);
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -45,5 +53,13 @@ namespace Server.Servisler
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
         public COMPANY_S[] getCompanyList() => Cagir(u => new GenelOperasyonlarN(u).getCompanyList());
         public SEASON_S[] getSeasonList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
+        public ENUM_MASTER_S[] getEnumMaster() => Cagir(u => new GenelOperasyonlarN(u).getEnumMaster());
+        public ENUM_DETAIL[] getEnumDetailwithMid(long mid) => Cagir(u => new GenelOperasyonlarN(u).getEnumDetailwithMid(mid));
+        public MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId) => Cagir(u => new GenelOperasyonlarN(u).GetAsortiMaster(companyId));
+        public MATERIAL_ASORTI_DETAIL_S[] GetAsortiDetail(long masterId) => Cagir(u => new GenelOperasyonlarN(u).GetAsortiDetail(masterId));
+        public void insertAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).insertAsortiMaster(item));
+        public void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).updateAsortiMaster(item));
+        public void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).deleteAsortiMaster(item));
+        public List<string> importAsorti(object[][] xldata) => Cagir(u => new GenelOperasyonlarN(u).importAsorti(xldata));
     }
 }

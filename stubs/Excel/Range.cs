@@ -39,7 +39,7 @@ namespace Microsoft.Office.Interop.Excel
             return kolon is string harf ? XLHelper.GetColumnNumberFromLetter(harf) : Convert.ToInt32(kolon);
         }
 
-        public Range this[object RowIndex, object ColumnIndex = null]
+        public dynamic this[object RowIndex, object ColumnIndex = null]
         {
             get
             {
@@ -57,7 +57,7 @@ namespace Microsoft.Office.Interop.Excel
                         return new Range(ws, r, c, r, c, Tur.Hucre);
                 }
             }
-            set { this[RowIndex, ColumnIndex].Value2 = value; }
+            set { ((Range)this[RowIndex, ColumnIndex]).Value2 = value; }
         }
 
         private IXLRange xlRange => ws.Range(satir1, kolon1, satir2, kolon2);
@@ -172,7 +172,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public EndIndexer End => new EndIndexer(this);
 
-        public string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1)
+        public string get_Address(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1, object External = null, object RelativeTo = null)
         {
             bool sa = !(RowAbsolute is bool b1) || b1, ka = !(ColumnAbsolute is bool b2) || b2;
             Func<int, int, string> ad = (r, c) => (ka ? "$" : "") + XLHelper.GetColumnLetterFromNumber(c) + (sa ? "$" : "") + r;

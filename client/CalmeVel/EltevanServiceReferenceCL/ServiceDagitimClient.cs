@@ -17,5 +17,13 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public string getProject() => base.Channel.getProject();
         
         public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
+        
+        public GENERIC_SURROGATE[] getOptions() => base.Channel.getOptions();
+        
+        public void updateOption(GENERIC_SURROGATE item) => base.Channel.updateOption(item);
+        
+        public void deleteOptions() => base.Channel.deleteOptions();
+        
+        public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
     }
 }

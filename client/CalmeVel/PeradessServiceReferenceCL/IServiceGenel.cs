@@ -15,5 +15,38 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         SEASON_S[] getSeasonList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        ENUM_MASTER_S[] getEnumMaster();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        ENUM_DETAIL[] getEnumDetailwithMid(long mid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MATERIAL_ASORTI_DETAIL_S[] GetAsortiDetail(long masterId);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importAsorti(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateStore(RENVAREN_SUBE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void deleteStore(RENVAREN_SUBE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertStore(RENVAREN_SUBE_S item);
     }
 }

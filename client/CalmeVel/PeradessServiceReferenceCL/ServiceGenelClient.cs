@@ -21,5 +21,27 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public COMPANY_S[] getCompanyList() => base.Channel.getCompanyList();
         
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
+        
+        public ENUM_MASTER_S[] getEnumMaster() => base.Channel.getEnumMaster();
+        
+        public ENUM_DETAIL[] getEnumDetailwithMid(long mid) => base.Channel.getEnumDetailwithMid(mid);
+        
+        public MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId) => base.Channel.GetAsortiMaster(companyId);
+        
+        public MATERIAL_ASORTI_DETAIL_S[] GetAsortiDetail(long masterId) => base.Channel.GetAsortiDetail(masterId);
+        
+        public void insertAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => base.Channel.insertAsortiMaster(item);
+        
+        public void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => base.Channel.updateAsortiMaster(item);
+        
+        public void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => base.Channel.deleteAsortiMaster(item);
+        
+        public string[] importAsorti(object[][] xldata) => base.Channel.importAsorti(xldata);
+        
+        public void updateStore(RENVAREN_SUBE_S item) => base.Channel.updateStore(item);
+        
+        public void deleteStore(RENVAREN_SUBE_S item) => base.Channel.deleteStore(item);
+        
+        public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
     }
 }

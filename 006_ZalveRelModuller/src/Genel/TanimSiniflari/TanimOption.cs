@@ -184,7 +184,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm = sender as FrmEditInsertForm;
 
             // Cancelling skips both saving and reloading the grid.
-            if (frm.secim == Secim.Vazgec)
+            if (frm.secim == Secim.IPTAL)
                 return;
 
             item = (GENERIC_SURROGATE)frm.bindingSource1.Current;
@@ -387,7 +387,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             if (SplashScreenManager.Default == null)
                 SplashScreenManager.ShowForm(typeof(WaitForm2), true, true);
 
-            var excel = (Microsoft.Office.Interop.Excel._Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            var excel = new Microsoft.Office.Interop.Excel.Application();
 
             var workbook = excel.Workbooks.Add();
 

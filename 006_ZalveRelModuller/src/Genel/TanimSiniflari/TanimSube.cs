@@ -309,7 +309,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm = sender as FrmEditInsertForm;
             // A cancelled dialog returns at once, so nothing is sent to the service and the list
             // is not reloaded.
-            if (frm.secim == ClientRepository.Secim.Iptal)
+            if (frm.secim == ClientRepository.Secim.IPTAL)
                 return;
 
             // The record is read back from the form's own binding source, which is the same object
@@ -595,7 +595,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             // Rows are configured only in INSERT or NULL mode. In EDIT mode the form keeps the
             // vertical grid's default rows and captions.
-            if (Mode == Islem.NULL || Mode == Islem.INSERT)
+            if (Mode == Islem.NONE || Mode == Islem.INSERT)
             {
                 // The row setup is skipped while the grid has no rows yet, since the name indexers
                 // below need existing rows.

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace CalmeVel.EltevanServiceReferenceCL {
+    [DataContract(Name="MATERIAL_ASORTI_DETAIL_S", Namespace="http://schemas.datacontract.org/2004/07/EltevanSurrogateLibrary.Genel")]
+    public class MATERIAL_ASORTI_DETAIL_S {
+        [DataMember] public long ID { get; set; }
+        [DataMember] public long MASTER_ID { get; set; }
+        [DataMember] public string COMPANY_CODE { get; set; }
+        [DataMember] public string ASORTI_CODE { get; set; }
+        [DataMember] public long SIZE_ID { get; set; }
+        [DataMember] public string SIZE_CODE { get; set; }
+        [DataMember] public int QUANTITY { get; set; }
+        [DataMember] public string GENDER { get; set; }
+        [DataMember] public string BRAND { get; set; }
+    }
+}
