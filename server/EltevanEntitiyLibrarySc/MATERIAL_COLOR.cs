@@ -4,5 +4,6 @@ namespace EltevanEntitiyLibrarySc
     {
         public long ID { get; set; }
         public string CODE { get; set; }
+        public string NAME { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ControllerLib.Base;
 using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary.Material;
 
 namespace RenleRel
 {
@@ -17,6 +18,19 @@ namespace RenleRel
         public List<MATERIAL_OPTION> getSupplierOptions(int seasonId, long supplierId)
         {
             return dpeSc.MATERIAL_OPTION.Where(p => p.SEASON_ID == seasonId && p.SUPPLIER_ID == supplierId).ToList();
+        }
+
+        /// <summary>
+        /// The colours, with their names.
+        /// </summary>
+        public MATERIAL_COLOR_S[] getRenkList()
+        {
+            return dpeSc.MATERIAL_COLOR.Select(p => new MATERIAL_COLOR_S { ID = p.ID, CODE = p.CODE, ADI = p.NAME }).ToArray();
+        }
+
+        public MATERIAL_SIZE[] getSizeList()
+        {
+            return dpeSc.MATERIAL_SIZE.ToArray();
         }
     }
 }

@@ -45,6 +45,19 @@ namespace Server.Servisler
         [OperationContract] object GetValue(string id, object p);
         [OperationContract] OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
         [OperationContract] OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
+        [OperationContract] PARCEL_LIMIT_S[] getParcelLimitList();
+        [OperationContract] void insertParcelLimit(PARCEL_LIMIT_S item);
+        [OperationContract] void updateParcelLimit(PARCEL_LIMIT_S item);
+        [OperationContract] int deleteParcelLimit(PARCEL_LIMIT_S item);
+        [OperationContract] List<string> importParcelLimit(object[][] xldata);
+        [OperationContract] SOURCE_MIN_S[] getSourceMinList();
+        [OperationContract] MINMAX_LIMIT_S[] getMinMaxLimitList();
+        [OperationContract] void insertMinMaxLimit(MINMAX_LIMIT_S item);
+        [OperationContract] void updateMinMaxLimit(MINMAX_LIMIT_S item);
+        [OperationContract] int deleteMinMaxLimit(MINMAX_LIMIT_S item);
+        [OperationContract] MATERIAL_SIZE_PLN_S[] getMaterialSizePln(long season, long company);
+        [OperationContract] void updateDgtMinMax(MATERIAL_SIZE_QTY_S item);
+        [OperationContract] List<string> importMaterialSizeQty(object[][] xldata);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -80,5 +93,18 @@ namespace Server.Servisler
         public object GetValue(string id, object p) => Cagir(u => (object)new DagitimOperasyonlariN(u).GetValue(id, p));
         public OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridProduct(seasonSummaryTransferFis));
         public OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridPagedProduct(seasonSummaryTransferFis));
+        public PARCEL_LIMIT_S[] getParcelLimitList() => Cagir(u => new DagitimOperasyonlariN(u).getParcelLimitList());
+        public void insertParcelLimit(PARCEL_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).insertParcelLimit(item));
+        public void updateParcelLimit(PARCEL_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateParcelLimit(item));
+        public int deleteParcelLimit(PARCEL_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).deleteParcelLimit(item));
+        public List<string> importParcelLimit(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importParcelLimit(xldata));
+        public SOURCE_MIN_S[] getSourceMinList() => Cagir(u => new DagitimOperasyonlariN(u).getSourceMinList());
+        public MINMAX_LIMIT_S[] getMinMaxLimitList() => Cagir(u => new DagitimOperasyonlariN(u).getMinMaxLimitList());
+        public void insertMinMaxLimit(MINMAX_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).insertMinMaxLimit(item));
+        public void updateMinMaxLimit(MINMAX_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateMinMaxLimit(item));
+        public int deleteMinMaxLimit(MINMAX_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).deleteMinMaxLimit(item));
+        public MATERIAL_SIZE_PLN_S[] getMaterialSizePln(long season, long company) => Cagir(u => new DagitimOperasyonlariN(u).getMaterialSizePln(season, company));
+        public void updateDgtMinMax(MATERIAL_SIZE_QTY_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateDgtMinMax(item));
+        public List<string> importMaterialSizeQty(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importMaterialSizeQty(xldata));
     }
 }

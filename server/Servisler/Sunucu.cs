@@ -18,6 +18,7 @@ namespace Server.Servisler
             (typeof(Yetki), typeof(IYetki), "Yetki"),
             (typeof(ServiceQc), typeof(IServiceQc), "Qc"),
             (typeof(ServiceExternal), typeof(IServiceExternal), "External"),
+            (typeof(ServiceScm), typeof(IServiceScm), "Scm"),
         };
 
         public static BasicHttpBinding Baglanti()
