@@ -10,5 +10,59 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         ENUM_DETAIL[] getEnumDetail(string code);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        PARCEL_LIMIT_S[] getParcelLimitList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertParcelLimit(PARCEL_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateParcelLimit(PARCEL_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        int deleteParcelLimit(PARCEL_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importParcelLimit(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        SOURCE_MIN_S[] getSourceMinList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertSourceMin(SOURCE_MIN_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateSourceMin(SOURCE_MIN_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        int deleteSourceMin(SOURCE_MIN_S msdet);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importSourceMin(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MINMAX_LIMIT_S[] getMinMaxLimitList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertMinMaxLimit(MINMAX_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateMinMaxLimit(MINMAX_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        int deleteMinMaxLimit(MINMAX_LIMIT_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importMinMaxLimit(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MATERIAL_SIZE_PLN_S[] getMaterialSizePln(long season, long company);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateDgtMinMax(MATERIAL_SIZE_QTY_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importMaterialSizeQty(object[][] xldata);
     }
 }

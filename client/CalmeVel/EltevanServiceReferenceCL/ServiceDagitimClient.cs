@@ -17,5 +17,41 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public string getProject() => base.Channel.getProject();
         
         public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
+        
+        public PARCEL_LIMIT_S[] getParcelLimitList() => base.Channel.getParcelLimitList();
+        
+        public void insertParcelLimit(PARCEL_LIMIT_S item) => base.Channel.insertParcelLimit(item);
+        
+        public void updateParcelLimit(PARCEL_LIMIT_S item) => base.Channel.updateParcelLimit(item);
+        
+        public int deleteParcelLimit(PARCEL_LIMIT_S item) => base.Channel.deleteParcelLimit(item);
+        
+        public string[] importParcelLimit(object[][] xldata) => base.Channel.importParcelLimit(xldata);
+        
+        public SOURCE_MIN_S[] getSourceMinList() => base.Channel.getSourceMinList();
+        
+        public void insertSourceMin(SOURCE_MIN_S item) => base.Channel.insertSourceMin(item);
+        
+        public void updateSourceMin(SOURCE_MIN_S item) => base.Channel.updateSourceMin(item);
+        
+        public int deleteSourceMin(SOURCE_MIN_S msdet) => base.Channel.deleteSourceMin(msdet);
+        
+        public string[] importSourceMin(object[][] xldata) => base.Channel.importSourceMin(xldata);
+        
+        public MINMAX_LIMIT_S[] getMinMaxLimitList() => base.Channel.getMinMaxLimitList();
+        
+        public void insertMinMaxLimit(MINMAX_LIMIT_S item) => base.Channel.insertMinMaxLimit(item);
+        
+        public void updateMinMaxLimit(MINMAX_LIMIT_S item) => base.Channel.updateMinMaxLimit(item);
+        
+        public int deleteMinMaxLimit(MINMAX_LIMIT_S item) => base.Channel.deleteMinMaxLimit(item);
+        
+        public string[] importMinMaxLimit(object[][] xldata) => base.Channel.importMinMaxLimit(xldata);
+        
+        public MATERIAL_SIZE_PLN_S[] getMaterialSizePln(long season, long company) => base.Channel.getMaterialSizePln(season, company);
+        
+        public void updateDgtMinMax(MATERIAL_SIZE_QTY_S item) => base.Channel.updateDgtMinMax(item);
+        
+        public string[] importMaterialSizeQty(object[][] xldata) => base.Channel.importMaterialSizeQty(xldata);
     }
 }

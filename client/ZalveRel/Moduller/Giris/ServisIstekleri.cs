@@ -46,6 +46,13 @@ namespace ZalveRel.Moduller.Giris
             return client;
         }
 
+        public ServiceScmClient getScmClient()
+        {
+            ServiceScmClient client = new ServiceScmClient("BasicHttpBinding_IServiceScm");
+            kimlikVer(client.Endpoint, client.ClientCredentials);
+            return client;
+        }
+
         private void kimlikVer(ServiceEndpoint endpoint, ClientCredentials credentials)
         {
             credentials.UserName.UserName = adi;
