@@ -1,6 +1,4 @@
-using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSpreadsheet.Model;
 using DevExpress.XtraVerticalGrid;
 using Microsoft.Office.Interop.Excel;
 using ZalveRel.Global;
@@ -14,16 +12,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DataTable = System.Data.DataTable;
-using Border = DevExpress.Spreadsheet.Border;
-using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraEditors.Repository;
-using ZalveRel.Moduller.Genel.Raporlar;
 using DevExpress.XtraSplashScreen;
 using System.Data;
-using BriteTra.Global;
-using ZalveRel.Moduller.Dagitim.Conf;
-using ZalveRel.Moduller.Genel.Tanimlar;
 
 namespace ZalveRel.Moduller.Genel.TanimSiniflari
 {

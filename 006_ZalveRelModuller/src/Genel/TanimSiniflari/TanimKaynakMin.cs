@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
@@ -11,7 +10,6 @@ using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using CalmeVel.EltevanServiceReferenceCL;
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraBars;
