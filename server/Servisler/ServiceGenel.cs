@@ -33,6 +33,7 @@ namespace Server.Servisler
         [OperationContract] void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
         [OperationContract] void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
         [OperationContract] List<string> importAsorti(object[][] xldata);
+        [OperationContract] COMPANY_S[] getBrandList();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -61,5 +62,6 @@ namespace Server.Servisler
         public void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).updateAsortiMaster(item));
         public void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).deleteAsortiMaster(item));
         public List<string> importAsorti(object[][] xldata) => Cagir(u => new GenelOperasyonlarN(u).importAsorti(xldata));
+        public COMPANY_S[] getBrandList() => Cagir(u => new GenelOperasyonlarN(u).getBrandList());
     }
 }

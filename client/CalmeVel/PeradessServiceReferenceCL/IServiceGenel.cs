@@ -48,5 +48,6 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         void insertStore(RENVAREN_SUBE_S item);
+        COMPANY_S[] getBrandList();
     }
 }

@@ -43,5 +43,6 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public void deleteStore(RENVAREN_SUBE_S item) => base.Channel.deleteStore(item);
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
+        public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
     }
 }
