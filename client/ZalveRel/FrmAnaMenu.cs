@@ -20,6 +20,10 @@ namespace ZalveRel
             ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
             ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
             ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
+            ("TanimDgtMinMax", "Ürün Beden Min-Max", () => new FrmTanimPivotForm(new TanimDgtMinMax())),
+            ("TanimKaynakMin", "Kaynak Minimum", () => new FrmTanimForm(new TanimKaynakMin())),
+            ("TanimKoliLimit", "Koli Limit", () => new FrmTanimForm(new TanimKoliLimit())),
+            ("TanimMinMaxLimit", "Min-Max Limit", () => new FrmTanimForm(new TanimMinMaxLimit())),
         };
 
         public FrmAnaMenu()

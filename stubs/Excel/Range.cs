@@ -195,5 +195,11 @@ namespace Microsoft.Office.Interop.Excel
             internal AddressIndexer(Range r) { this.r = r; }
             public string this[object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1] => r.get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle);
         }
+
+        // The address as Excel shows it in the user's language; A1 references are the same.
+        public string get_AddressLocal(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1)
+        {
+            return get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle);
+        }
     }
 }

@@ -248,7 +248,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             frm = sender as FrmEditInsertForm;
             // Choosing GERI closes the dialog without saving and without reloading the list.
-            if (frm.secim == ClientRepository.Secim.GERI)
+            if (frm.secim == ClientRepository.Secim.IPTAL)
                 return;
             // Reads the row back from the dialog's binding, so edits made in the vertical grid are
             // the ones saved.

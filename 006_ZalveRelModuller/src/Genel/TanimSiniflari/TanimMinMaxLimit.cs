@@ -360,7 +360,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             frm = sender as FrmEditInsertForm;
             // A cancelled form saves nothing and skips the reload.
-            if (frm.secim == ClientRepository.Secim.Iptal) return;
+            if (frm.secim == ClientRepository.Secim.IPTAL) return;
 
             item = (MINMAX_LIMIT_S)frm.bindingSource1.Current;
             try
