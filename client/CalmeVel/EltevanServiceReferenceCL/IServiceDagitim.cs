@@ -22,6 +22,8 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         string[] importOption(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
         PARCEL_LIMIT_S[] getParcelLimitList();
         
         [System.ServiceModel.OperationContractAttribute()]
