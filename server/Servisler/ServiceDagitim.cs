@@ -27,6 +27,8 @@ namespace Server.Servisler
         [OperationContract] void insertMainSize(MAIN_SIZE_S item);
         [OperationContract] void updateMainSize(MAIN_SIZE_S item);
         [OperationContract] int deleteMainSize(MAIN_SIZE_S msdet);
+        [OperationContract] MAIN_SIZE_S[] getMainSizeList();
+        [OperationContract] GENERIC_SURROGATE[] getBgmSizeList();
         [OperationContract] void insertSourceMin(SOURCE_MIN_S item);
         [OperationContract] void updateSourceMin(SOURCE_MIN_S item);
         [OperationContract] int deleteSourceMin(SOURCE_MIN_S msdet);
@@ -75,6 +77,8 @@ namespace Server.Servisler
         public void insertMainSize(MAIN_SIZE_S item) => Cagir(u => new DagitimOperasyonlariN(u).insertMainSize(item));
         public void updateMainSize(MAIN_SIZE_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateMainSize(item));
         public int deleteMainSize(MAIN_SIZE_S msdet) => Cagir(u => new DagitimOperasyonlariN(u).deleteMainSize(msdet));
+        public MAIN_SIZE_S[] getMainSizeList() => Cagir(u => new DagitimOperasyonlariN(u).getMainSizeList());
+        public GENERIC_SURROGATE[] getBgmSizeList() => Cagir(u => new DagitimOperasyonlariN(u).getBgmSizeList());
         public void insertSourceMin(SOURCE_MIN_S item) => Cagir(u => new DagitimOperasyonlariN(u).insertSourceMin(item));
         public void updateSourceMin(SOURCE_MIN_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateSourceMin(item));
         public int deleteSourceMin(SOURCE_MIN_S msdet) => Cagir(u => new DagitimOperasyonlariN(u).deleteSourceMin(msdet));

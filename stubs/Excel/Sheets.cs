@@ -15,6 +15,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count => wb.xl.Worksheets.Count;
 
+        [System.Runtime.CompilerServices.IndexerName("Sayfa")]
         public Worksheet this[object Index]
         {
             get
@@ -28,6 +29,11 @@ namespace Microsoft.Office.Interop.Excel
         public Worksheet Add()
         {
             return new Worksheet(wb.xl.Worksheets.Add("Sheet" + (Count + 1)));
+        }
+
+        public Worksheet get_Item(object Index)
+        {
+            return this[Index];
         }
     }
 }

@@ -74,5 +74,23 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         string[] importMaterialSizeQty(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MAIN_SIZE_S[] getMainSizeList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        GENERIC_SURROGATE[] getBgmSizeList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertMainSize(MAIN_SIZE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateMainSize(MAIN_SIZE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        int deleteMainSize(MAIN_SIZE_S msdet);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importMainSize(object[][] xldata);
     }
 }

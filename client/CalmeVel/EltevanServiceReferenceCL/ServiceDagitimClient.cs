@@ -60,5 +60,17 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public void updateDgtMinMax(MATERIAL_SIZE_QTY_S item) => base.Channel.updateDgtMinMax(item);
         
         public string[] importMaterialSizeQty(object[][] xldata) => base.Channel.importMaterialSizeQty(xldata);
+        
+        public MAIN_SIZE_S[] getMainSizeList() => base.Channel.getMainSizeList();
+        
+        public GENERIC_SURROGATE[] getBgmSizeList() => base.Channel.getBgmSizeList();
+        
+        public void insertMainSize(MAIN_SIZE_S item) => base.Channel.insertMainSize(item);
+        
+        public void updateMainSize(MAIN_SIZE_S item) => base.Channel.updateMainSize(item);
+        
+        public int deleteMainSize(MAIN_SIZE_S msdet) => base.Channel.deleteMainSize(msdet);
+        
+        public string[] importMainSize(object[][] xldata) => base.Channel.importMainSize(xldata);
     }
 }

@@ -17,5 +17,21 @@ namespace EltevanSurrogateLibrary.Dagitim
         public long? SIZE_ID { get; set; }
         [DataMember]
         public int? MAIN_SIZE { get; set; }
+        [DataMember]
+        public string MATERIAL_ATTRIBUTE1 { get; set; }
+        [DataMember]
+        public string MATERIAL_ATTRIBUTE2 { get; set; }
+        [DataMember]
+        public string MATERIAL_ATTRIBUTE3 { get; set; }
+        [DataMember]
+        public long? MATERIAL_ATTRIBUTE4_ID { get; set; }
+        [DataMember]
+        public string MATERIAL_ATTRIBUTE4 { get; set; }
+        [DataMember]
+        public string SIZE { get; set; }
+        [DataMember]
+        public long? COMPANY_ID { get; set; }
+        [DataMember]
+        public string COMPANY { get; set; }
     }
 }

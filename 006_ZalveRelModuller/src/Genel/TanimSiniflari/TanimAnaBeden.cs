@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using ZalveRel.Moduller.GenelTanimFormu;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using DevExpress.XtraGrid.Views.Grid;
-using CalmeVel;
+using EltevanServiceReferenceCL = CalmeVel.EltevanServiceReferenceCL;
 using ZalveRel.Moduller.Giris;
 using System.Reflection;
 using CalmeVel.EltevanServiceReferenceCL;
@@ -15,18 +15,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid.Rows;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
-using DevExpress.XtraPivotGrid;
-using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.StyleFormatConditions;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraSplashScreen;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraTreeList.Columns;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraVerticalGrid.Events;
 
 namespace ZalveRel.Moduller.Genel.TanimSiniflari
