@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count => wb.xl.Worksheets.Count;
 
-        [System.Runtime.CompilerServices.IndexerName("_Default")]
+        [System.Runtime.CompilerServices.IndexerName("Sayfa")]
         public Worksheet this[object Index]
         {
             get
