@@ -11,6 +11,10 @@ namespace ZalveRel
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Under Mono a service call made on a window's thread with WinForms' synchronization
+            // context installed now and then never gets its reply (it waits out the send timeout),
+            // so the windows run without one.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             // The main window opens only after a successful login; closing the login window ends
             // the program.
             using (FrmGiris giris = new FrmGiris())

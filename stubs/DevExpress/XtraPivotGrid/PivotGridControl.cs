@@ -54,7 +54,7 @@ namespace DevExpress.XtraPivotGrid
             Type tip = dataSource?.GetType().GetElementType() ?? kayitlar.FirstOrDefault()?.GetType();
             if (tip != null)
                 foreach (var p in tip.GetProperties())
-                    Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea));
+                    Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea) { Grid = this });
             RefreshData();
         }
 
@@ -77,7 +77,8 @@ namespace DevExpress.XtraPivotGrid
                         Tag = Tuple.Create(k, f),
                         ValueType = typeof(decimal)
                     });
-            foreach (var grup in kayitlar.GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
+            // With no field in the row, column or data area there is nothing to show.
+            foreach (var grup in kayitlar.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
             {
                 var satir = Rows[Rows.Add()];
                 var ilk = grup.First();
@@ -109,7 +110,7 @@ namespace DevExpress.XtraPivotGrid
                 BeginInvoke((Action)RefreshData);
         }
 
-        private List<PivotGridField> alanlar(PivotArea alan) => Fields.Where(f => f.Visible && f.Area == alan).ToList();
+        private List<PivotGridField> alanlar(PivotArea alan) => Fields.Where(f => f.Visible && f.Area == alan).OrderBy(f => f.AreaIndex).ToList();
 
         private static object deger(object kayit, PivotGridField f) => kayit.GetType().GetProperty(f.FieldName)?.GetValue(kayit, null);
 

@@ -13,15 +13,44 @@ namespace DevExpress.XtraPivotGrid
             Area = area;
         }
 
+        private string caption;
+        private PivotArea area;
+        private bool visible = true;
+        private RepositoryItem fieldEdit;
+
+        private static int sayac;
+
+        // A field put in an area goes after the fields put there before it.
+        internal int AreaIndex { get; private set; }
+
+        // The grid showing the field, laid out again when the field changes.
+        internal PivotGridControl Grid { get; set; }
+
         public string FieldName { get; set; }
 
-        public string Caption { get; set; }
+        public string Caption
+        {
+            get { return caption; }
+            set { caption = value; Grid?.RefreshData(); }
+        }
 
-        public PivotArea Area { get; set; }
+        public PivotArea Area
+        {
+            get { return area; }
+            set { area = value; AreaIndex = ++sayac; Grid?.RefreshData(); }
+        }
 
-        public bool Visible { get; set; } = true;
+        public bool Visible
+        {
+            get { return visible; }
+            set { visible = value; Grid?.RefreshData(); }
+        }
 
         // The editor of the field's data cells; a data field without one is read-only.
-        public RepositoryItem FieldEdit { get; set; }
+        public RepositoryItem FieldEdit
+        {
+            get { return fieldEdit; }
+            set { fieldEdit = value; Grid?.RefreshData(); }
+        }
     }
 }

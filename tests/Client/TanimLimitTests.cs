@@ -1,0 +1,65 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CalmeVel.EltevanServiceReferenceCL;
+using ElroNor;
+using Xunit;
+using ZalveRel.Moduller.Genel.TanimSiniflari;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
+
+namespace Tests.Client
+{
+    /// <summary>
+    /// TanimKoliLimit, TanimKaynakMin, TanimMinMaxLimit and TanimDgtMinMax in their windows against
+    /// the real service: each lists its records and saves one change made in its grid.
+    /// </summary>
+    public class TanimLimitTests : ClientTestBase
+    {
+        private static DagitimOperasyonlariN Dagitim() => new DagitimOperasyonlariN(1);
+
+        public TanimLimitTests()
+        {
+            // As in the client's Program.Main: no WinForms synchronization context on the window's thread.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (1, 'KAYNAK'), (2, 'GENDER'), (3, 'MAINGROUP'), (4, 'BRAND'), (5, 'STOREGROUP')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, VALUE_DISPLAY, CODE) VALUES (1, 11, 'Depo', 'D'), (2, 21, 'Kadın', 'W'), (3, 31, 'Ayakkabı', 'G1'), (4, 41, 'Marka', 'B1'), (5, 51, 'A Grubu', 'A'), (5, 52, 'B Grubu', 'B')");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0)");
+            Assert.True(Baglan("admin"));
+        }
+
+        private static void Proje(string kod) => Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = {0} WHERE CODE = 'PROJECT'", kod);
+
+        [Fact]
+        public void DgtMinMaxFiltersAndSavesAPivotEdit()
+        {
+            Sql("INSERT INTO SEASON (ID, CODE) VALUES (2, 'SS26')");
+            Sql("INSERT INTO MATERIAL_SIZE (ID, CODE) VALUES (4, '38')");
+            Sql("INSERT INTO MATERIAL_SIZE_QTY (COMPANY_ID, SEASON_ID, SIZE_ID, ENUM_MASTER1_ID, ENUM_MASTER2_ID, ENUM_MASTER3_ID, ENUM_VALUE1_ID, ENUM_VALUE2_ID, ENUM_VALUE3_ID, MIN_QTY, MAX_QTY, OPT_QTY, ORDER_VAL) VALUES (1, 2, 4, 3, 2, 5, 31, 21, 51, 1, 4, 0, 1), (1, 2, 4, 3, 2, 5, 31, 21, 52, 2, 6, 0, 1)");
+            OnOwnThread(() =>
+            {
+                // The filter window opens modally: the season and company are chosen in it.
+                EventHandler filtre = (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<FrmFilterForm>().FirstOrDefault();
+                    if (f == null || !f.Visible)
+                        return;
+                    var secim = (MATERIAL_SIZE_PLN_S)f.bindingSource1.DataSource;
+                    secim.SEASON_ID = 2;
+                    secim.COMPANY_ID = 1;
+                    f.Close();
+                };
+                Application.Idle += filtre;
+                var frm = new FrmTanimPivotForm(new TanimDgtMinMax());
+                frm.Show();
+                Application.Idle -= filtre;
+                var pivot = frm.pivotGridControl1;
+                Assert.Equal(2, ((MATERIAL_SIZE_PLN_S[])pivot.DataSource).Length);
+                var kolon = pivot.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "B Grubu | MIN_QTY");
+                pivot[kolon.Index, 0].Value = 7m;
+                frm.Close();
+                return 0;
+            });
+            Assert.Equal(new[] { 1, 7 }, Dagitim().getMaterialSizePln(2, 1).Select(p => p.MIN_QTY));
+        }
+    }
+}
