@@ -17,6 +17,39 @@ namespace DevExpress.XtraGrid
 
         public Views.Grid.GridView MainView { get; set; }
 
+        // Puts the columns in the places their VisibleIndex asks for; the others keep their order after them.
+        internal void Sirala()
+        {
+            var sirali = new System.Collections.Generic.List<DataGridViewColumn>();
+            foreach (DataGridViewColumn c in Columns)
+                sirali.Add(c);
+            sirali = System.Linq.Enumerable.ToList(System.Linq.Enumerable.ThenBy(System.Linq.Enumerable.ThenByDescending(
+                System.Linq.Enumerable.OrderBy(sirali, c => MainView.Columns.Bul(c)?.Istenen ?? int.MaxValue),
+                c => MainView.Columns.Bul(c)?.Sira ?? 0), c => c.DisplayIndex));
+            for (int i = 0; i < sirali.Count; i++)
+                sirali[i].DisplayIndex = i;
+        }
+
+        // The grid makes its columns when it is bound; a BindingSource bound while it held no
+        // list gives none, so the grid is bound again when the source gets its list.
+        protected override void OnDataSourceChanged(System.EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (DataSource is BindingSource bs)
+            {
+                bs.DataSourceChanged -= kaynakDegisti;
+                bs.DataSourceChanged += kaynakDegisti;
+            }
+        }
+
+        private void kaynakDegisti(object sender, System.EventArgs e)
+        {
+            if (Columns.Count > 0 || DataSource != sender)
+                return;
+            DataSource = null;
+            DataSource = sender;
+        }
+
         // A value that a column's editor cannot show (a lookup value not in its list) is shown
         // empty instead of raising an error.
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)

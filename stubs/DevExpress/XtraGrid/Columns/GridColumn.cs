@@ -36,14 +36,24 @@ namespace DevExpress.XtraGrid.Columns
             set { Column.Visible = value; }
         }
 
+        private static int sayac;
+
+        // The place asked for, and when: a column given a place later goes before one given the
+        // same place earlier, as in DevExpress.
+        internal int Istenen { get; private set; } = int.MaxValue;
+        internal int Sira { get; private set; }
+
         public int VisibleIndex
         {
             get { return Column.Visible ? Column.DisplayIndex : -1; }
             set
             {
                 Column.Visible = value >= 0;
-                if (value >= 0)
-                    Column.DisplayIndex = System.Math.Min(value, grid.Columns.Count - 1);
+                if (value < 0)
+                    return;
+                Istenen = value;
+                Sira = ++sayac;
+                ((GridControl)grid).Sirala();
             }
         }
 

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalmeVel.EltevanServiceReferenceCL;
+using ClientRepository;
+using EltevanEntitiyLibrarySc;
+using Xunit;
+using ZalveRel.Moduller.Genel.TanimSiniflari;
+using ZalveRel.Moduller.GenelTanimFormu;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace Tests.Client
+{
+    /// <summary>
+    /// Each screen in its FrmTanimForm against the real services: the list, then one change. A
+    /// window the screen opens as a dialog is answered by a timer on the window's thread.
+    /// </summary>
+    public class TanimTests : ClientTestBase
+    {
+        public TanimTests()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (101, 'BRAND'), (102, 'GENDER'), (103, 'MAINGROUP')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE) VALUES (101, 1, 'BA'), (102, 1, 'W'), (103, 1, 'SH')");
+            Sql("INSERT INTO MATERIAL_SIZE (ID, CODE) VALUES (1, 'S'), (2, 'M')");
+        }
+
+        private static long Deger(string sql)
+        {
+            using (var db = new DataPortEntitiesSc())
+                return db.Database.SqlQuery<long>(sql).First();
+        }
+
+        // Opens the screen as the main window does, runs the action on the window's thread, closes it.
+        private T Ekran<T>(Func<ITanimIslemleri> islem, Func<FrmTanimForm, T> action) => OnOwnThread(() =>
+        {
+            Assert.True(Kullanici().Baglan("admin", "admin", adres, 1));
+            var frm = new FrmTanimForm(islem());
+            frm.Show();
+            try { return action(frm); }
+            finally { frm.Close(); }
+        });
+
+        private static ZalveRel.Moduller.Giris.Kullanici Kullanici() => ZalveRel.Moduller.Giris.Kullanici.Instance;
+
+        // Answers the first window of type F that opens: a watcher thread hands the answer to the
+        // window's own thread.
+        private static void Cevapla<F>(Action<F> cevap) where F : Form
+        {
+            new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 300; i++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    F f = Application.OpenForms.OfType<F>().FirstOrDefault(x => x.Visible && x.IsHandleCreated);
+                    if (f == null) continue;
+                    f.BeginInvoke((Action)(() => cevap(f)));
+                    return;
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private static void Kaydet(FrmEditInsertForm f, string satir, object deger)
+        {
+            f.vGridControl1.Rows[satir].Properties.Value = deger;
+            f.secim = Secim.EVET;
+            f.Close();
+        }
+
+        [Fact]
+        public void AnaBedenListsAndAddsThroughTheEditWindow()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MAIN_SIZE (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, SIZE_ID, MAIN_SIZE1) VALUES (1, 1, 1, 1, 0)");
+            var liste = Ekran(() => new TanimAnaBeden(), frm =>
+            {
+                Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowMAIN_SIZE", 1));
+                frm.bInsert.PerformClick();
+                return (MAIN_SIZE_S[])frm.bindingSource1.DataSource;
+            });
+            Assert.Equal(new[] { "S", null }, liste.Select(m => m.SIZE));
+            Assert.Equal(1, Deger("SELECT MAIN_SIZE1 FROM MAIN_SIZE WHERE ID = 2"));
+        }
+
+        [Fact]
+        public void AsortiMasterListsEditsAndShowsItsSizes()
+        {
+            Sql("INSERT INTO MATERIAL_ASORTI_MASTER (COMPANY_ID, CODE, NAME, ENUM_MASTER1_ID, ENUM_VALUE1_ID, ENUM_MASTER2_ID, ENUM_VALUE2_ID, QUANTITY) VALUES (1, 'A1', 'Asorti', 101, 1, 102, 1, 3)");
+            Sql("INSERT INTO MATERIAL_ASORTI_DETAIL (MASTER_ID, SIZE_ID, QUANTITY) VALUES (1, 1, 1), (1, 2, 2)");
+            var kodlar = Ekran(() => new TanimAsortiMaster(), frm =>
+            {
+                Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowNAME", "Yeni"));
+                frm.bEdit.PerformClick();
+                var m = ((MATERIAL_ASORTI_MASTER_S[])frm.bindingSource1.DataSource).Single();
+                return m.ENUM_VALUE1_CODE + m.ENUM_VALUE2_CODE + m.COMPANY_CODE;
+            });
+            Assert.Equal("BAWC1", kodlar);
+            Assert.Equal(1, Deger("SELECT COUNT(*) FROM MATERIAL_ASORTI_MASTER WHERE NAME = 'Yeni'"));
+
+            var bedenler = Ekran(() => new TanimAsortiDetay(1), frm => (MATERIAL_ASORTI_DETAIL_S[])frm.bindingSource1.DataSource);
+            Assert.Equal(new[] { "S1", "M2" }, bedenler.Select(d => d.SIZE_CODE + d.QUANTITY).OrderByDescending(s => s));
+        }
+
+        [Fact]
+        public void AsortiImportReportsABadRowInFrmImportAndWritesOnlyTheGoodOne()
+        {
+            string dosya = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            var app = new Excel.Application();
+            Excel._Workbook wb = app.Workbooks.Add();
+            object[][] satirlar = { new object[] { "COMPANY", "ASORTI_CODE", "SIZE_CODE", "QUANTITY", "GENDER", "BRAND" },
+                new object[] { "C1", "A9", "M", 4, "W", "BA" }, new object[] { "C1", "A9", "XXL", 1, "W", "BA" } };
+            for (int r = 0; r < 3; r++)
+                for (int c = 0; c < 6; c++)
+                    wb.ActiveSheet.Cells[r + 1, c + 1] = satirlar[r][c];
+            wb.SaveAs(dosya);
+            app.Quit();
+
+            string[] mesajlar = Ekran(() => new TanimAsortiMaster(), frm =>
+            {
+                string[] lines = null;
+                Cevapla<Form>(f => DosyaSec(f, dosya));
+                Cevapla<FrmImport>(f => { lines = f.memoHata.Lines; f.Close(); });
+                frm.bImport.PerformClick();
+                return lines;
+            });
+            Assert.Equal(new[] { "2. satırda hata! SIZE_CODE XXL kayıtlı değil." }, mesajlar);
+            Assert.Equal(4, Deger("SELECT QUANTITY FROM MATERIAL_ASORTI_MASTER WHERE CODE = 'A9'"));
+            Assert.Equal(1, Deger("SELECT COUNT(*) FROM MATERIAL_ASORTI_DETAIL"));
+        }
+
+        // Mono's open-file dialog: the file's path in its name box, then its Open button.
+        private static void DosyaSec(Form f, string dosya)
+        {
+            var kontroller = f.Controls.Cast<Control>().SelectMany(Alt).ToList();
+            kontroller.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
+            kontroller.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
+            new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Alt));
+
+        [Fact]
+        public void SubeListsAndSavesAGridEdit()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0)");
+            var ad = Ekran(() => new TanimSube(), frm =>
+            {
+                var kolon = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "SUBE_ADI");
+                frm.gridControl1.Rows[0].Cells[kolon.Index].Value = "Yeni ad";
+                return ((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE;
+            });
+            Assert.Equal("S1", ad);
+            Assert.Equal(1, Deger("SELECT COUNT(*) FROM STORE WHERE NAME = 'Yeni ad'"));
+        }
+
+        [Fact]
+        public void OptionListsAndSavesTheEditWindow()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MATERIAL_OPTION (CODE, COMPANY_ID, ATTRIBUTE3_ID) VALUES ('O1', 1, 5)");
+            var kod = Ekran(() => new TanimOption(), frm =>
+            {
+                Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowID2", "7"));
+                frm.bEdit.PerformClick();
+                return ((GENERIC_SURROGATE[])frm.bindingSource1.DataSource).Single().STRVAL1;
+            });
+            Assert.Equal("O1", kod);
+            Assert.Equal(7, Deger("SELECT ATTRIBUTE3_ID FROM MATERIAL_OPTION WHERE CODE = 'O1'"));
+        }
+    }
+}
