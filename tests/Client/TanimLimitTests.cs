@@ -29,6 +29,49 @@ namespace Tests.Client
 
         private static void Proje(string kod) => Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = {0} WHERE CODE = 'PROJECT'", kod);
 
+        // Shows the screen's window, edits the first listed record with degistir and hands the
+        // screen its grid edit.
+        private static void GriddeDegistir<T>(ZalveRel.Moduller.GenelTanimFormu.ITanimIslemleri ekran, Action<T> degistir)
+        {
+            OnOwnThread(() =>
+            {
+                var frm = new FrmTanimForm(ekran);
+                frm.Show();
+                Application.DoEvents();
+                Assert.True(frm.gridView1.Columns["ID"] != null, "the list's columns");
+                degistir(((T[])frm.bindingSource1.DataSource)[0]);
+                ekran.updateGrid();
+                frm.Close();
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void KoliLimitSavesAGridEdit()
+        {
+            Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (11, 21, 31, 6)");
+            GriddeDegistir<PARCEL_LIMIT_S>(new TanimKoliLimit(), p => p.QTY = 12);
+            Assert.Equal(12, Dagitim().getParcelLimitList().Single().QTY);
+        }
+
+        [Fact]
+        public void KaynakMinSavesAGridEdit()
+        {
+            Proje("ARF");
+            Sql("INSERT INTO SOURCE_MIN (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, STORE_ID, MAIN_SIZE, MIN_QTY) VALUES (41, 21, 31, 1, 38, 2)");
+            GriddeDegistir<SOURCE_MIN_S>(new TanimKaynakMin(), p => p.MIN_QTY = 5);
+            Assert.Equal(5, Dagitim().getSourceMinList().Single().MIN_QTY);
+        }
+
+        [Fact]
+        public void MinMaxLimitSavesAGridEdit()
+        {
+            Proje("EREN");
+            Sql("INSERT INTO MINMAX_LIMIT (STORE_ID, COMPANY_ID, MIN_QTY, MAX_QTY) VALUES (1, 1, 2, 8)");
+            GriddeDegistir<MINMAX_LIMIT_S>(new TanimMinMaxLimit(), p => p.MAX_QTY = 10);
+            Assert.Equal(10, Dagitim().getMinMaxLimitList().Single().MAX_QTY);
+        }
+
         [Fact]
         public void DgtMinMaxFiltersAndSavesAPivotEdit()
         {
