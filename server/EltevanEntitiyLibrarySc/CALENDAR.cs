@@ -6,5 +6,8 @@ namespace EltevanEntitiyLibrarySc
         public System.DateTime DATE { get; set; }
         public int? MERCH_WEEK { get; set; }
         public int? MERCH_YEAR { get; set; }
+        public int? MONTH { get; set; }
+        public string MONTH_NAME { get; set; }
+        public int? YEAR { get; set; }
     }
 }

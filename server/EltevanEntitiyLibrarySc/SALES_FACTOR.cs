@@ -13,5 +13,10 @@ namespace EltevanEntitiyLibrarySc
         public decimal INV_SALES { get; set; }
         public decimal? AVG_FACTOR { get; set; }
         public decimal? SHM_TREND { get; set; }
+        public long? COMPANY_ID { get; set; }
+        public long? MAINGROUP_ID { get; set; }
+        public long? CALENDAR_ID { get; set; }
+        public long? STORETYPE_ID { get; set; }
+        public decimal? FACTOR { get; set; }
     }
 }

@@ -43,6 +43,21 @@ namespace Server.Servisler
         [OperationContract] object GetValue(string id, object p);
         [OperationContract] OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
         [OperationContract] OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
+        [OperationContract] ORDER_SUMM_S[] getOrderList(long companyid);
+        [OperationContract] void deleteOrderSumm(long seasonId);
+        [OperationContract] void updateOrder(ORDER_SUMM_S item);
+        [OperationContract] List<string> importOrder(object[][] xldata, long companyid);
+        [OperationContract] GENERIC_SURROGATE[] getDstExcel(int tip, long dstId);
+        [OperationContract] SENDING_LIMIT_S[] getSendingLimitDetail(long masterId);
+        [OperationContract] void insertSendingLimitDetail(SENDING_LIMIT_S item);
+        [OperationContract] void updateSendingLimitDetail(SENDING_LIMIT_S item);
+        [OperationContract] void deleteSendingLimitDetail(SENDING_LIMIT_S item);
+        [OperationContract] STR_PHYSICAL_CPC_S[] getStrPhysicalCpc();
+        [OperationContract] void updateStrPhysicalCpc(STR_PHYSICAL_CPC_S item);
+        [OperationContract] List<string> importStrCapacity(object[][] xldata);
+        [OperationContract] SALES_FACTOR_S[] getSalesFactor();
+        [OperationContract] void updateSalesFactor(SALES_FACTOR_S item);
+        [OperationContract] List<string> importSalesFactor(object[][] xldata);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -76,5 +91,20 @@ namespace Server.Servisler
         public object GetValue(string id, object p) => Cagir(u => (object)new DagitimOperasyonlariN(u).GetValue(id, p));
         public OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridProduct(seasonSummaryTransferFis));
         public OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridPagedProduct(seasonSummaryTransferFis));
+        public ORDER_SUMM_S[] getOrderList(long companyid) => Cagir(u => new DagitimOperasyonlariN(u).getOrderList(companyid));
+        public void deleteOrderSumm(long seasonId) => Cagir(u => new DagitimOperasyonlariN(u).deleteOrderSumm(seasonId));
+        public void updateOrder(ORDER_SUMM_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateOrder(item));
+        public List<string> importOrder(object[][] xldata, long companyid) => Cagir(u => new DagitimOperasyonlariN(u).importOrder(xldata, companyid));
+        public GENERIC_SURROGATE[] getDstExcel(int tip, long dstId) => Cagir(u => new DagitimOperasyonlariN(u).getDstExcel(tip, dstId));
+        public SENDING_LIMIT_S[] getSendingLimitDetail(long masterId) => Cagir(u => new DagitimOperasyonlariN(u).getSendingLimitDetail(masterId));
+        public void insertSendingLimitDetail(SENDING_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).insertSendingLimitDetail(item));
+        public void updateSendingLimitDetail(SENDING_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateSendingLimitDetail(item));
+        public void deleteSendingLimitDetail(SENDING_LIMIT_S item) => Cagir(u => new DagitimOperasyonlariN(u).deleteSendingLimitDetail(item));
+        public STR_PHYSICAL_CPC_S[] getStrPhysicalCpc() => Cagir(u => new DagitimOperasyonlariN(u).getStrPhysicalCpc());
+        public void updateStrPhysicalCpc(STR_PHYSICAL_CPC_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateStrPhysicalCpc(item));
+        public List<string> importStrCapacity(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importStrCapacity(xldata));
+        public SALES_FACTOR_S[] getSalesFactor() => Cagir(u => new DagitimOperasyonlariN(u).getSalesFactor());
+        public void updateSalesFactor(SALES_FACTOR_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateSalesFactor(item));
+        public List<string> importSalesFactor(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importSalesFactor(xldata));
     }
 }

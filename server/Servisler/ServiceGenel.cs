@@ -23,6 +23,8 @@ namespace Server.Servisler
         [OperationContract] bool InsertTranslation(TRANSLATION_S translation);
         [OperationContract] bool UpdateTranslation(TRANSLATION_S translation);
         [OperationContract] USER getUser(string name);
+        [OperationContract] MAINGROUP_S[] getMaingroupList();
+        [OperationContract] CALENDAR_S[] getMonthYear();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -41,5 +43,7 @@ namespace Server.Servisler
         public bool InsertTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).InsertTranslation(translation));
         public bool UpdateTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).UpdateTranslation(translation));
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
+        public MAINGROUP_S[] getMaingroupList() => Cagir(u => new GenelOperasyonlarN(u).getMaingroupList());
+        public CALENDAR_S[] getMonthYear() => Cagir(u => new GenelOperasyonlarN(u).getMonthYear());
     }
 }

@@ -44,5 +44,13 @@ namespace EltevanSurrogateLibrary.Dagitim
         public string STRVAL4 { get; set; }
         [DataMember]
         public int? INTVAL1 { get; set; }
+        [DataMember]
+        public string STRVAL5 { get; set; }
+        [DataMember]
+        public string STRVAL6 { get; set; }
+        [DataMember]
+        public string STRVAL7 { get; set; }
+        [DataMember]
+        public string STRVAL8 { get; set; }
     }
 }

@@ -1,0 +1,11 @@
+namespace EltevanEntitiyLibrarySc
+{
+    public class SENDING_LIMIT_DETAIL
+    {
+        public long ID { get; set; }
+        public long MASTER_ID { get; set; }
+        public long? MAINGROUP_ID { get; set; }
+        public long? CALENDAR_ID { get; set; }
+        public int? MAX_QTY { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Runtime.Serialization;
+
+namespace EltevanSurrogateLibrary.Dagitim
+{
+    [DataContract]
+    public class SALES_FACTOR_S
+    {
+        [DataMember]
+        public long ID { get; set; }
+        [DataMember]
+        public long? COMPANY_ID { get; set; }
+        [DataMember]
+        public string COMPANY { get; set; }
+        [DataMember]
+        public long? MAINGROUP_ID { get; set; }
+        [DataMember]
+        public string MAINGROUP { get; set; }
+        [DataMember]
+        public long? CALENDAR_ID { get; set; }
+        [DataMember]
+        public decimal? FACTOR { get; set; }
+        [DataMember]
+        public long? STORETYPE_ID { get; set; }
+    }
+}
