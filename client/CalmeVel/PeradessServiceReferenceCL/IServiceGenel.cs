@@ -4,5 +4,9 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         USER getUser(string name);
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList();
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear();
     }
 }

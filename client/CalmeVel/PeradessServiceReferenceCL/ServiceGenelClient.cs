@@ -13,5 +13,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         }
         
         public USER getUser(string name) => base.Channel.getUser(name);
+        public CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList() => base.Channel.getMaingroupList();
+        public CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear() => base.Channel.getMonthYear();
     }
 }
