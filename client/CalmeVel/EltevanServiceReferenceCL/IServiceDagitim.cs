@@ -4,6 +4,12 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         GENERAL_SETTINGS getGeneralSettings(string code);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string getProject();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        ENUM_DETAIL[] getEnumDetail(string code);
         [System.ServiceModel.OperationContractAttribute()]
         ORDER_SUMM_S[] getOrderList(long companyid);
         [System.ServiceModel.OperationContractAttribute()]

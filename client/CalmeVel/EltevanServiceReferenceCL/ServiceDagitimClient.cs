@@ -13,6 +13,10 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         }
         
         public GENERAL_SETTINGS getGeneralSettings(string code) => base.Channel.getGeneralSettings(code);
+        
+        public string getProject() => base.Channel.getProject();
+        
+        public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
         public ORDER_SUMM_S[] getOrderList(long companyid) => base.Channel.getOrderList(companyid);
         public void deleteOrderSumm(long seasonId) => base.Channel.deleteOrderSumm(seasonId);
         public void updateOrder(ORDER_SUMM_S item) => base.Channel.updateOrder(item);
