@@ -4,6 +4,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZalveRel.Moduller.Giris;
+using ZalveRel.Moduller.Genel.TanimSiniflari;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
 namespace ZalveRel
 {
@@ -15,6 +17,8 @@ namespace ZalveRel
         // made.
         private static readonly (string kod, string baslik, Func<Form> yap)[] ekranlar =
         {
+            ("TanimStrPhysicalCpc", "Mağaza Kapasite", () => new FrmTanimForm(new TanimStrPhysicalCpc())),
+            ("TanimTrendKatsayi", "Trend Katsayı", () => new FrmTanimForm(new TanimTrendKatsayi())),
         };
 
         public FrmAnaMenu()

@@ -129,7 +129,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         private void frm_FormClosing(object sender, FormClosingEventArgs e)
         {
             frm = sender as Tanimlar.GenelTanimFormu.FrmEditInsertForm;
-            if (frm.secim == ClientRepository.Secim.İptal)
+            if (frm.secim == ClientRepository.Secim.IPTAL)
                 return;
             Funcs.showWaitForm("Kayıtlar Güncelleniyor..");
             // The edited object is read back from the form's binding source, which holds the same

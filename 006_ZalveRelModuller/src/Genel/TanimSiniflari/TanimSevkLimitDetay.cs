@@ -202,7 +202,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm = sender as FrmEditInsertForm;
             // If the dialog was cancelled, the handler returns before anything is saved or the
             // list is reloaded.
-            if (frm.secim == Secim.Iptal)
+            if (frm.secim == Secim.IPTAL)
                 return;
             item = (SENDING_LIMIT_S)frm.bindingSource1.Current;
             try

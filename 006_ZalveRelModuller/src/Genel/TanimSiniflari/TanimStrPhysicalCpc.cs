@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.ServiceModel;
 using CalmeVel.EltevanServiceReferenceCL;
-using EltevanClientBusinessLibrary;
 using ZalveRel.Moduller.Giris;
 using ClientRepository;
 using ZalveRel.Global;
@@ -15,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
-using DXL = DevExpress.Spreadsheet;
 
 namespace ZalveRel.Moduller.Genel.TanimSiniflari
 {

@@ -204,7 +204,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             frm = sender as FrmEditInsertForm;
             // When the dialog is cancelled, nothing is saved and the list is not reloaded.
-            if (frm.secim == Secim.cancel)
+            if (frm.secim == Secim.IPTAL)
                 return;
 
 
