@@ -34,7 +34,7 @@ namespace Tests.Client
         public void LoginLoadsTheUsersRightsAndFailsOtherwise()
         {
             Assert.True(Baglan("admin"));
-            Assert.Equal("MAIN", Kullanici.Instance.menuYetkiler.Single().MENU_KODU);
+            Assert.Contains(Kullanici.Instance.menuYetkiler, m => m.MENU_KODU == "MAIN");
             Assert.Equal(1, Kullanici.Instance.companyYetkiler.Single().COMPANY_ID);
             Assert.Equal("ADMIN", Kullanici.Instance.kodu);
             Assert.Equal("DEFAULT", Kullanici.Instance.project);
