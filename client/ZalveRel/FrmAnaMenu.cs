@@ -17,8 +17,15 @@ namespace ZalveRel
         // made.
         private static readonly (string kod, string baslik, Func<Form> yap)[] ekranlar =
         {
+            ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
+            ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
+            ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
+            ("TanimAnaBeden", "Ana Beden Tanım", () => new FrmTanimForm(new TanimAnaBeden())),
             ("TanimStrPhysicalCpc", "Mağaza Kapasite", () => new FrmTanimForm(new TanimStrPhysicalCpc())),
             ("TanimTrendKatsayi", "Trend Katsayı", () => new FrmTanimForm(new TanimTrendKatsayi())),
+            ("TanimOrderList", "Sipariş Listesi", () => new FrmTanimForm(new TanimOrderList())),
+            // The sending limits of master 1: no screen of the sources lists the masters.
+            ("TanimSevkLimitDetay", "Sevk Limit", () => new FrmTanimForm(new TanimSevkLimitDetay(1))),
         };
 
         public FrmAnaMenu()

@@ -94,6 +94,17 @@ INSERT INTO COMPANY (ID, CODE, NAME) VALUES (1, 'C1', 'Company 1');
 INSERT INTO YTK_CROSS_COMPANY (KULLANICI_ID, COMPANY_ID) VALUES (1, 1);
 INSERT INTO YTK_MENU (ID, KODU, ADI) VALUES (1, 'MAIN', 'Main window');
 INSERT INTO YTK_CROSS_MENU (KULLANICI_ID, MENU_ID) VALUES (1, 1);
+-- i7a: definition screens TanimAnaBeden, TanimAsortiMaster, TanimSube, TanimOption (menu rights of user 1) and the assortment tables.
+CREATE TABLE MATERIAL_ASORTI_MASTER (ID INTEGER PRIMARY KEY, COMPANY_ID INTEGER NOT NULL, CODE TEXT, NAME TEXT, ENUM_MASTER1_ID INTEGER, ENUM_VALUE1_ID INTEGER, ENUM_MASTER2_ID INTEGER, ENUM_VALUE2_ID INTEGER, QUANTITY INTEGER);
+CREATE TABLE MATERIAL_ASORTI_DETAIL (ID INTEGER PRIMARY KEY, MASTER_ID INTEGER NOT NULL, SIZE_ID INTEGER NOT NULL, QUANTITY INTEGER NOT NULL);
+INSERT INTO YTK_MENU (KODU, ADI) VALUES ('TanimAnaBeden', 'Ana beden'), ('TanimAsortiMaster', 'Asorti'), ('TanimSube', 'Şube'), ('TanimOption', 'Option');
+INSERT INTO YTK_CROSS_MENU (KULLANICI_ID, MENU_ID) SELECT 1, ID FROM YTK_MENU WHERE KODU IN ('TanimAnaBeden', 'TanimAsortiMaster', 'TanimSube', 'TanimOption');
+-- i7b: material size quantities, colour and size names, menu rights of TanimDgtMinMax, TanimKaynakMin, TanimKoliLimit, TanimMinMaxLimit
+CREATE TABLE MATERIAL_SIZE_QTY (ID INTEGER PRIMARY KEY, CODE TEXT, NAME TEXT, COMPANY_ID INTEGER NOT NULL, SEASON_ID INTEGER NOT NULL, SIZE_ID INTEGER NOT NULL, ENUM_MASTER1_ID INTEGER NOT NULL, ENUM_MASTER2_ID INTEGER NOT NULL, ENUM_MASTER3_ID INTEGER NOT NULL, ENUM_VALUE1_ID INTEGER NOT NULL, ENUM_VALUE2_ID INTEGER NOT NULL, ENUM_VALUE3_ID INTEGER NOT NULL, MIN_QTY INTEGER NOT NULL, MAX_QTY INTEGER NOT NULL, OPT_QTY INTEGER NOT NULL, ORDER_VAL INTEGER NOT NULL);
+ALTER TABLE MATERIAL_COLOR ADD COLUMN NAME TEXT;
+ALTER TABLE MATERIAL_SIZE ADD COLUMN NAME TEXT;
+INSERT INTO YTK_MENU (KODU, ADI) VALUES ('TanimDgtMinMax', 'Ürün beden min-max'), ('TanimKaynakMin', 'Kaynak minimum'), ('TanimKoliLimit', 'Koli limit'), ('TanimMinMaxLimit', 'Min-max limit');
+INSERT INTO YTK_CROSS_MENU (KULLANICI_ID, MENU_ID) SELECT 1, ID FROM YTK_MENU WHERE KODU IN ('TanimDgtMinMax', 'TanimKaynakMin', 'TanimKoliLimit', 'TanimMinMaxLimit');
 
 -- i7c: sending limits (a master per company, season and period type, monthly rows under it), store physical capacities;
 -- orders by company, season, store and product; trend factors by company, main group and day; calendar months; menu rights of
