@@ -352,8 +352,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (xlWorkBook != null)
                     {
                         xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
+                        Marshal.ReleaseComObject(wksheet);
+                        Marshal.ReleaseComObject(xlWorkBook);
                         xlApp.Quit();
                     }
                     xlApp = null;

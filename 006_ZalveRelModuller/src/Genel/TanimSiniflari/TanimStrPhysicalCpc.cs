@@ -440,8 +440,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (!(workbook == null) && !(app == null))
                     {
                         workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                        Marshal.ReleaseComObject(worksheet);
+                        Marshal.ReleaseComObject(workbook);
                         app.Quit();
                     }
                     app = null;

@@ -418,8 +418,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (objWorkbook != null && objExcel != null)
                     {
                         objWorkbook.Close();
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objWorksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objWorkbook);
+                        Marshal.ReleaseComObject(objWorksheet);
+                        Marshal.ReleaseComObject(objWorkbook);
                         objExcel.Quit();
                     }
                     objExcel = null;
