@@ -25,6 +25,11 @@ namespace ZalveRel
             ("TanimKaynakMin", "Kaynak Minimum", () => new FrmTanimForm(new TanimKaynakMin())),
             ("TanimKoliLimit", "Koli Limit", () => new FrmTanimForm(new TanimKoliLimit())),
             ("TanimMinMaxLimit", "Min-Max Limit", () => new FrmTanimForm(new TanimMinMaxLimit())),
+            ("TanimStrPhysicalCpc", "Mağaza Kapasite", () => new FrmTanimForm(new TanimStrPhysicalCpc())),
+            ("TanimTrendKatsayi", "Trend Katsayı", () => new FrmTanimForm(new TanimTrendKatsayi())),
+            ("TanimOrderList", "Sipariş Listesi", () => new FrmTanimForm(new TanimOrderList())),
+            // The sending limits of master 1: no screen of the sources lists the masters.
+            ("TanimSevkLimitDetay", "Sevk Limit", () => new FrmTanimForm(new TanimSevkLimitDetay(1))),
         };
 
         public FrmAnaMenu()

@@ -21,5 +21,9 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         [DataMember] public string STRVAL3 { get; set; }
         [DataMember] public string STRVAL4 { get; set; }
         [DataMember] public int? INTVAL1 { get; set; }
+        [DataMember] public string STRVAL5 { get; set; }
+        [DataMember] public string STRVAL6 { get; set; }
+        [DataMember] public string STRVAL7 { get; set; }
+        [DataMember] public string STRVAL8 { get; set; }
     }
 }

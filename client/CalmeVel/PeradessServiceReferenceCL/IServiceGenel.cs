@@ -51,5 +51,9 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         COMPANY_S[] getBrandList();
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList();
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear();
     }
 }

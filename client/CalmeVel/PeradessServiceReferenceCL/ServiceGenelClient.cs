@@ -44,5 +44,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
         public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
+        public CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList() => base.Channel.getMaingroupList();
+        public CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear() => base.Channel.getMonthYear();
     }
 }

@@ -204,7 +204,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             frm = sender as FrmEditInsertForm;
             // When the dialog is cancelled, nothing is saved and the list is not reloaded.
-            if (frm.secim == Secim.cancel)
+            if (frm.secim == Secim.IPTAL)
                 return;
 
 
@@ -418,8 +418,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (objWorkbook != null && objExcel != null)
                     {
                         objWorkbook.Close();
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objWorksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objWorkbook);
+                        Marshal.ReleaseComObject(objWorksheet);
+                        Marshal.ReleaseComObject(objWorkbook);
                         objExcel.Quit();
                     }
                     objExcel = null;
