@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using DagitimKütüphaneSc.Classes;
@@ -8,6 +9,7 @@ using EltevanEntityLibrary.UtilEntities;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Dagitim;
 using EltevanSurrogateLibrary.Genel;
+using EltevanSurrogateLibrary.Material;
 
 namespace Server.Servisler
 {
@@ -43,6 +45,13 @@ namespace Server.Servisler
         [OperationContract] object GetValue(string id, object p);
         [OperationContract] OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
         [OperationContract] OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
+        [OperationContract] STRMTR_COM_S[] getStrMtrCom(long companyId);
+        [OperationContract] void updateStrMtrCom(STRMTR_COM_S[] list);
+        [OperationContract] SAFETYSTOCK_RULES[] getSafetyStockDatas(long season_id);
+        [OperationContract] bool updateSafetyStockDatas(SAFETYSTOCK_RULES[] list);
+        [OperationContract] PRODUCT_DETAIL_S[] getProductsWithId(long[] ids);
+        [OperationContract] PRODUCT_DETAIL_S[] GetProductsWithCode(string[] names);
+        [OperationContract] PRODUCT_DAY_S[] CalculateSafetyStock(long season_id, DateTime bas, DateTime bit);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -76,5 +85,12 @@ namespace Server.Servisler
         public object GetValue(string id, object p) => Cagir(u => (object)new DagitimOperasyonlariN(u).GetValue(id, p));
         public OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridProduct(seasonSummaryTransferFis));
         public OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridPagedProduct(seasonSummaryTransferFis));
+        public STRMTR_COM_S[] getStrMtrCom(long companyId) => Cagir(u => new DagitimOperasyonlariN(u).getStrMtrCom(companyId));
+        public void updateStrMtrCom(STRMTR_COM_S[] list) => Cagir(u => new DagitimOperasyonlariN(u).updateStrMtrCom(list));
+        public SAFETYSTOCK_RULES[] getSafetyStockDatas(long season_id) => Cagir(u => new DagitimOperasyonlariN(u).getSafetyStockDatas(season_id));
+        public bool updateSafetyStockDatas(SAFETYSTOCK_RULES[] list) => Cagir(u => new DagitimOperasyonlariN(u).updateSafetyStockDatas(list));
+        public PRODUCT_DETAIL_S[] getProductsWithId(long[] ids) => Cagir(u => new DagitimOperasyonlariN(u).getProductsWithId(ids));
+        public PRODUCT_DETAIL_S[] GetProductsWithCode(string[] names) => Cagir(u => new DagitimOperasyonlariN(u).GetProductsWithCode(names));
+        public PRODUCT_DAY_S[] CalculateSafetyStock(long season_id, DateTime bas, DateTime bit) => Cagir(u => new DagitimOperasyonlariN(u).CalculateSafetyStock(season_id, bas, bit));
     }
 }
