@@ -22,7 +22,7 @@ namespace CydeMex
 
         public SEASON_S[] getSeasonList()
         {
-            return dpeSc.SEASON.Select(p => new SEASON_S { ID = p.ID, CODE = p.CODE, STARTDATE = p.STARTDATE, ENDDATE = p.ENDDATE, H_PPW = p.H_PPW, SHELF_LIFE = p.SHELF_LIFE, SALES_MIN_RULE = p.SALES_MIN_RULE, VSP = p.VSP }).ToArray();
+            return dpeSc.SEASON.Select(p => new SEASON_S { ID = p.ID, CODE = p.CODE, STARTDATE = p.STARTDATE, ENDDATE = p.ENDDATE, H_PPW = p.H_PPW, SHELF_LIFE = p.SHELF_LIFE, SALES_MIN_RULE = p.SALES_MIN_RULE, VSP = p.VSP, NAME = p.CODE, PR_SEASON_ID = p.PR_SEASON_ID }).ToArray();
         }
     }
 }

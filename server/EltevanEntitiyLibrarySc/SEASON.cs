@@ -12,5 +12,6 @@ namespace EltevanEntitiyLibrarySc
         public int VSP { get; set; }
         public DateTime? STARTDATE { get; set; }
         public DateTime? ENDDATE { get; set; }
+        public long? PR_SEASON_ID { get; set; }
     }
 }

@@ -25,6 +25,7 @@ namespace Server.Servisler
         [OperationContract] USER getUser(string name);
         [OperationContract] COMPANY_S[] getCompanyList();
         [OperationContract] SEASON_S[] getSeasonList();
+        [OperationContract] SEASON_S[] getSeasonAllList();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -45,5 +46,6 @@ namespace Server.Servisler
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
         public COMPANY_S[] getCompanyList() => Cagir(u => new GenelOperasyonlarN(u).getCompanyList());
         public SEASON_S[] getSeasonList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
+        public SEASON_S[] getSeasonAllList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
     }
 }

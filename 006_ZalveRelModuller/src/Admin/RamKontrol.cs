@@ -1,21 +1,9 @@
 using System;
-using EltevanClientRepositoryLibrary.Cybers.ORM;
-using ClientRepository.Entities.CAPACITY;
 using ZalveRel.Global;
-using ClientRepository.Entities.GENEL;
-using EltevanClientRepositoryLibrary;
-using ZalveRel.Common;
 using ZalveRel.Moduller.MButce.ButceTable;
 using ZalveRel.Moduller.MButce.ButceTable.CalcFields;
-using ZalveRel.Moduller.MButce.ButceTable.CalcFields.Group;
-using ZalveRel.DescriptionLoads.WProjects;
 using ZalveRel.Moduller.MButce;
-using Context = EltevanClientRepositoryLibrary.Context;
-using ClientRepository.Entities.BUTCE;
-using ClientBusinessLibrary;
 using CalmeVel.EltevanServiceReferenceCL;
-using ZalveRel.Moduller.MButce.Import;
-using ZalveRel.Operations;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ZalveRel.Moduller.Admin

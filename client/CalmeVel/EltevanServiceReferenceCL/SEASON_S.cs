@@ -12,5 +12,7 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         [DataMember] public int SHELF_LIFE { get; set; }
         [DataMember] public int SALES_MIN_RULE { get; set; }
         [DataMember] public int VSP { get; set; }
+        [DataMember] public string NAME { get; set; }
+        [DataMember] public long? PR_SEASON_ID { get; set; }
     }
 }

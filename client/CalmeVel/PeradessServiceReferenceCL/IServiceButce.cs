@@ -4,5 +4,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         GenelAyarlarSurrogate[] getGenelAyarlar();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.Butce getButce(int butceId, int revizyonId, bool secim, int secimId);
     }
 }

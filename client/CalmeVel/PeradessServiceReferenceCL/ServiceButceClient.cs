@@ -13,5 +13,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         }
         
         public GenelAyarlarSurrogate[] getGenelAyarlar() => base.Channel.getGenelAyarlar();
+        
+        public CalmeVel.EltevanServiceReferenceCL.Butce getButce(int butceId, int revizyonId, bool secim, int secimId) => base.Channel.getButce(butceId, revizyonId, secim, secimId);
     }
 }

@@ -21,5 +21,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public COMPANY_S[] getCompanyList() => base.Channel.getCompanyList();
         
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
+        
+        public SEASON_S[] getSeasonAllList() => base.Channel.getSeasonAllList();
     }
 }

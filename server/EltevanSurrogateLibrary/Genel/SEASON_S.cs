@@ -22,5 +22,9 @@ namespace EltevanSurrogateLibrary.Genel
         public int SALES_MIN_RULE { get; set; }
         [DataMember]
         public int VSP { get; set; }
+        [DataMember]
+        public string NAME { get; set; }
+        [DataMember]
+        public long? PR_SEASON_ID { get; set; }
     }
 }
