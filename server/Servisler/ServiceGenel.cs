@@ -26,6 +26,7 @@ namespace Server.Servisler
         [OperationContract] COMPANY_S[] getCompanyList();
         [OperationContract] SEASON_S[] getSeasonList();
         [OperationContract] SEASON_S[] getSeasonAllList();
+        [OperationContract] COMPANY_S[] getBrandList();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -47,5 +48,6 @@ namespace Server.Servisler
         public COMPANY_S[] getCompanyList() => Cagir(u => new GenelOperasyonlarN(u).getCompanyList());
         public SEASON_S[] getSeasonList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
         public SEASON_S[] getSeasonAllList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
+        public COMPANY_S[] getBrandList() => Cagir(u => new GenelOperasyonlarN(u).getBrandList());
     }
 }

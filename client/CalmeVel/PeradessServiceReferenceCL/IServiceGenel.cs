@@ -18,5 +18,6 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         SEASON_S[] getSeasonAllList();
+        COMPANY_S[] getBrandList();
     }
 }

@@ -23,5 +23,6 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
         
         public SEASON_S[] getSeasonAllList() => base.Channel.getSeasonAllList();
+        public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
     }
 }
