@@ -20,5 +20,12 @@ namespace DevExpress.XtraBars
             base.OnClick(e);
             ItemClick?.Invoke(this, new ItemClickEventArgs(this));
         }
+
+        public int Id { get; set; }
+
+        // The item's pictures; Image is the menu item's.
+        public BarItemImageOptions ImageOptions => imageOptions ?? (imageOptions = new BarItemImageOptions(this));
+
+        private BarItemImageOptions imageOptions;
     }
 }

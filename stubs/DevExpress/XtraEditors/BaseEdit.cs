@@ -6,5 +6,11 @@ namespace DevExpress.XtraEditors
     public class BaseEdit : Control
     {
         public object EditValue { get; set; }
+
+        // A click on the editor, as the user's.
+        internal void Tikla()
+        {
+            OnClick(System.EventArgs.Empty);
+        }
     }
 }

@@ -23,5 +23,15 @@ namespace DevExpress.XtraGrid
         {
             e.ThrowException = false;
         }
+
+        public System.Collections.Generic.List<Views.Base.BaseView> ViewCollection { get; } = new System.Collections.Generic.List<Views.Base.BaseView>();
+
+        // Shows the changed values of the bound rows.
+        public void RefreshDataSource()
+        {
+            if (DataSource != null)
+                (BindingContext[DataSource] as CurrencyManager)?.Refresh();
+            Refresh();
+        }
     }
 }

@@ -1,9 +1,10 @@
 // Stands in for DevExpress WinForms: the records that make up one pivot cell.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace DevExpress.XtraPivotGrid
 {
-    public class PivotDrillDownDataSource
+    public class PivotDrillDownDataSource : IEnumerable
     {
         private readonly List<object> kayitlar;
 
@@ -15,5 +16,18 @@ namespace DevExpress.XtraPivotGrid
         public int RowCount => kayitlar.Count;
 
         public PivotDrillDownDataRow this[int index] => new PivotDrillDownDataRow(kayitlar[index]);
+
+        public object GetValue(int rowIndex, string fieldName) => this[rowIndex][fieldName];
+
+        public void SetValue(int rowIndex, PivotGridField field, object value)
+        {
+            this[rowIndex][field] = value;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < RowCount; i++)
+                yield return this[i];
+        }
     }
 }

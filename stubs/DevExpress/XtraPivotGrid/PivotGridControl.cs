@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraPivotGrid
 {
@@ -93,6 +94,7 @@ namespace DevExpress.XtraPivotGrid
                     hucre.ReadOnly = f.FieldEdit == null || altKayit.Count == 0;
                 }
             }
+            ozetle();
             yukleniyor = false;
         }
 
@@ -114,5 +116,100 @@ namespace DevExpress.XtraPivotGrid
         private static object deger(object kayit, PivotGridField f) => kayit.GetType().GetProperty(f.FieldName)?.GetValue(kayit, null);
 
         private static string anahtar(object kayit, List<PivotGridField> alanlar) => string.Join("\t", alanlar.Select(f => Convert.ToString(deger(kayit, f))));
+
+        // A click on a data cell raises CellClick (the click of the grid's own cells is hidden). A
+        // check-edit cell then opens its CheckEdit as ActiveEditor (ShownEditor), ticks and clicks
+        // it, and CloseEditor posts the new value through EditValueChanged.
+        public new event PivotCellEventHandler CellClick;
+
+        public event EventHandler<PivotCellEditEventArgs> ShownEditor;
+
+        // Asks the value of a Custom summary data cell.
+        public event EventHandler<PivotGridCustomSummaryEventArgs> CustomSummary;
+
+        public PivotGridOptionsSelection OptionsSelection { get; } = new PivotGridOptionsSelection();
+
+        public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
+
+        public BaseEdit ActiveEditor { get; private set; }
+
+        private PivotCellEventArgs aktifHucre;
+        private object ilkDeger;
+
+        public void CloseEditor()
+        {
+            BaseEdit editor = ActiveEditor;
+            if (editor == null)
+                return;
+            ActiveEditor = null;
+            if (!Equals(editor.EditValue, ilkDeger))
+                EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(aktifHucre.DataField, aktifHucre.Value, editor, aktifHucre.kayitlar));
+        }
+
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellClick(e);
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(this[e.ColumnIndex, e.RowIndex].Tag is List<object> altKayit) || altKayit.Count == 0)
+                return;
+            PivotGridField f = veriAlani(e.ColumnIndex);
+            var hucre = new PivotCellEventArgs(f, ozet(f, altKayit),
+                alanlar(PivotArea.RowArea).Count == 0 ? PivotGridValueType.GrandTotal : PivotGridValueType.Value,
+                Columns[e.ColumnIndex].Tag is PivotGridField ? PivotGridValueType.GrandTotal : PivotGridValueType.Value, altKayit);
+            CellClick?.Invoke(this, hucre);
+            if (f.FieldEdit is RepositoryItemCheckEdit)
+            {
+                CheckEdit editor = new CheckEdit { EditValue = hucre.Value is bool b && b };
+                ilkDeger = editor.EditValue;
+                aktifHucre = hucre;
+                ActiveEditor = editor;
+                ShownEditor?.Invoke(this, new PivotCellEditEventArgs(hucre, altKayit));
+                editor.Toggle();
+                editor.Tikla();
+                CloseEditor();
+            }
+            if (IsHandleCreated)
+                BeginInvoke((Action)RefreshData);
+            else
+                RefreshData();
+        }
+
+        private PivotGridField veriAlani(int c) => Columns[c].Tag as PivotGridField ?? ((Tuple<string, PivotGridField>)Columns[c].Tag).Item2;
+
+        private object ozet(PivotGridField f, List<object> altKayit)
+        {
+            if (f.SummaryType != DevExpress.Data.PivotGrid.PivotSummaryType.Custom)
+                return altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
+            var e = new PivotGridCustomSummaryEventArgs(f, altKayit);
+            CustomSummary?.Invoke(this, e);
+            return e.CustomValue;
+        }
+
+        // After the sums: the row grand-total column, Custom summaries, and check-box cells (ticked,
+        // unticked, or grey for a mix) for check-edit data fields, which only a click changes.
+        private void ozetle()
+        {
+            MultiSelect = OptionsSelection.MultiSelect;
+            int ilkVeri = alanlar(PivotArea.RowArea).Count, ilkToplam = Columns.Count;
+            var veriAlan = alanlar(PivotArea.DataArea);
+            if (OptionsView.ShowRowGrandTotals)
+                foreach (var f in veriAlan)
+                    Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Genel Toplam" + (veriAlan.Count > 1 ? " | " + f.Caption : ""), Tag = f, ReadOnly = true });
+            foreach (DataGridViewRow satir in Rows)
+                for (int c = ilkVeri; c < Columns.Count; c++)
+                {
+                    PivotGridField f = veriAlani(c);
+                    var altKayit = c < ilkToplam ? (List<object>)satir.Cells[c].Tag
+                        : Enumerable.Range(ilkVeri, ilkToplam - ilkVeri).Where(i => veriAlani(i) == f).SelectMany(i => (List<object>)satir.Cells[i].Tag).ToList();
+                    if (f.FieldEdit is RepositoryItemCheckEdit)
+                    {
+                        object v = altKayit.Count == 0 ? null : ozet(f, altKayit);
+                        satir.Cells[c] = new DataGridViewCheckBoxCell { ThreeState = true, ValueType = typeof(CheckState), Value = v is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate };
+                        satir.Cells[c].ReadOnly = true;
+                    }
+                    else if (c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom)
+                        satir.Cells[c].Value = altKayit.Count == 0 ? null : ozet(f, altKayit);
+                    satir.Cells[c].Tag = altKayit;
+                }
+        }
     }
 }

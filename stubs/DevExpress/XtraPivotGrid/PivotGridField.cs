@@ -23,5 +23,10 @@ namespace DevExpress.XtraPivotGrid
 
         // The editor of the field's data cells; a data field without one is read-only.
         public RepositoryItem FieldEdit { get; set; }
+
+        public int Width { get; set; } = 100;
+
+        // Custom: the pivot's CustomSummary event gives the data cells' value instead of the sum.
+        public DevExpress.Data.PivotGrid.PivotSummaryType SummaryType { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace DevExpress.XtraPivotGrid
         public void HideAllTotals()
         {
         }
+
+        // Adds the grand-total column (the summary over all records of each row) at the right.
+        public bool ShowRowGrandTotals { get; set; }
     }
 }

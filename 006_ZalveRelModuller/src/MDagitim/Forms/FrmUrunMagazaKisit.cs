@@ -2,6 +2,7 @@ using ZalveRel.Global;
 using ZalveRel.Moduller.Giris;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using CalmeVel;
+using EltevanServiceReferenceCL = CalmeVel.EltevanServiceReferenceCL;
 using CalmeVel.EltevanServiceReferenceCL;
 using System;
 using System.Collections.Generic;
@@ -12,15 +13,12 @@ using Microsoft.Office.Interop.Excel;
 using DevExpress.XtraEditors.Repository;
 using Bases.Libs;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using ZalveRel.Formlar;
 using ClientRepository;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
-using DevExpress.XtraPivotGrid.Data;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraSpreadsheet;
-using DevExpress.Office;
 
 namespace ZalveRel.Moduller.MDagitim.Forms
 {

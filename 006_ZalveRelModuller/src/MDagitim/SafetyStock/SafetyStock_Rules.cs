@@ -1,15 +1,12 @@
-using DevExpress.Utils;
 using DevExpress.Utils.Menu;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraSplashScreen;
 using ZalveRel.Moduller.Genel;
 using ZalveRel.Moduller.Giris;
 using CalmeVel.EltevanServiceReferenceCL;
+using CalmeVel.PeradessServiceReferenceCL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,7 +16,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Bases.Libs;
-using DevExpress.XtraReports.Design;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 

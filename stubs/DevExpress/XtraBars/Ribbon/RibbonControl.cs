@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public class RibbonControl : MenuStrip
+    public class RibbonControl : MenuStrip, System.ComponentModel.ISupportInitialize
     {
         public RibbonControl()
         {
@@ -12,5 +12,21 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public RibbonPageCollection Pages { get; }
+
+        // The ribbon's own items; the stand-in has no minimize button or search box, so they are
+        // not shown.
+        public BarItem ExpandCollapseItem { get; } = new BarButtonItem { Visible = false };
+        public BarItem SearchEditItem { get; } = new BarButtonItem { Visible = false };
+        public int MaxItemId { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem> RepositoryItems { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem>();
+
+        void System.ComponentModel.ISupportInitialize.BeginInit()
+        {
+        }
+
+        void System.ComponentModel.ISupportInitialize.EndInit()
+        {
+        }
     }
 }

@@ -6,5 +6,8 @@ namespace DevExpress.XtraBars.Ribbon
 {
     public class RibbonForm : Form
     {
+
+        public RibbonControl Ribbon { get; set; }
+        public RibbonStatusBar StatusBar { get; set; }
     }
 }

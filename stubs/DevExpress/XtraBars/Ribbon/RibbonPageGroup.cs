@@ -12,5 +12,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         // The page the group was added to; null until then.
         internal RibbonPage Page { get; set; }
+
+        public string Name { get; set; }
+        public string Text { get; set; }
     }
 }

@@ -18,5 +18,9 @@ namespace DevExpress.XtraEditors.Repository
         {
             return new DataGridViewCheckBoxColumn { TrueValue = ValueChecked, FalseValue = ValueUnchecked };
         }
+
+        // A third, grey state; the stand-in's check cells show a mix of values grey.
+        public object ValueGrayed { get; set; }
+        public bool AllowGrayed { get; set; }
     }
 }

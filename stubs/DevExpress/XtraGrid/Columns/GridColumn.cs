@@ -75,5 +75,8 @@ namespace DevExpress.XtraGrid.Columns
                 Column = yeni;
             }
         }
+
+        // The column's place in the order the grid made its columns.
+        public int ColumnHandle => Column.Index;
     }
 }

@@ -1,12 +1,13 @@
 // Stands in for DevExpress WinForms: GridColumnCollection, a view's columns by field name (null
 // for a name no column has).
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public class GridColumnCollection
+    public class GridColumnCollection : IEnumerable
     {
         private readonly GridView view;
         private readonly Dictionary<DataGridViewColumn, GridColumn> kolonlar = new Dictionary<DataGridViewColumn, GridColumn>();
@@ -42,6 +43,12 @@ namespace DevExpress.XtraGrid.Columns
                 kolonlar[c] = col;
                 return col;
             }
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+                yield return this[i];
         }
     }
 }
