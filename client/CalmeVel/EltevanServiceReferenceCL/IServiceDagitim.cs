@@ -36,6 +36,16 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         PRODUCT_DAY_S[] CalculateSafetyStock(long season_id, System.DateTime bas, System.DateTime bit);
         
         [System.ServiceModel.OperationContractAttribute()]
+        GENERIC_SURROGATE[] getOptions();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateOption(GENERIC_SURROGATE item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void deleteOptions();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importOption(object[][] xldata);
         PARCEL_LIMIT_S[] getParcelLimitList();
         
         [System.ServiceModel.OperationContractAttribute()]
@@ -88,5 +98,23 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         string[] importMaterialSizeQty(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MAIN_SIZE_S[] getMainSizeList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        GENERIC_SURROGATE[] getBgmSizeList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void insertMainSize(MAIN_SIZE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateMainSize(MAIN_SIZE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        int deleteMainSize(MAIN_SIZE_S msdet);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importMainSize(object[][] xldata);
     }
 }

@@ -34,6 +34,13 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         public PRODUCT_DAY_S[] CalculateSafetyStock(long season_id, System.DateTime bas, System.DateTime bit) => base.Channel.CalculateSafetyStock(season_id, bas, bit);
         
+        public GENERIC_SURROGATE[] getOptions() => base.Channel.getOptions();
+        
+        public void updateOption(GENERIC_SURROGATE item) => base.Channel.updateOption(item);
+        
+        public void deleteOptions() => base.Channel.deleteOptions();
+        
+        public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
         public PARCEL_LIMIT_S[] getParcelLimitList() => base.Channel.getParcelLimitList();
         
         public void insertParcelLimit(PARCEL_LIMIT_S item) => base.Channel.insertParcelLimit(item);
@@ -69,5 +76,17 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public void updateDgtMinMax(MATERIAL_SIZE_QTY_S item) => base.Channel.updateDgtMinMax(item);
         
         public string[] importMaterialSizeQty(object[][] xldata) => base.Channel.importMaterialSizeQty(xldata);
+        
+        public MAIN_SIZE_S[] getMainSizeList() => base.Channel.getMainSizeList();
+        
+        public GENERIC_SURROGATE[] getBgmSizeList() => base.Channel.getBgmSizeList();
+        
+        public void insertMainSize(MAIN_SIZE_S item) => base.Channel.insertMainSize(item);
+        
+        public void updateMainSize(MAIN_SIZE_S item) => base.Channel.updateMainSize(item);
+        
+        public int deleteMainSize(MAIN_SIZE_S msdet) => base.Channel.deleteMainSize(msdet);
+        
+        public string[] importMainSize(object[][] xldata) => base.Channel.importMainSize(xldata);
     }
 }
