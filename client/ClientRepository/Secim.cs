@@ -5,6 +5,13 @@ namespace ClientRepository
     public enum Secim
     {
         IPTAL,
-        EVET
+        EVET,
+        // The names the plan screens read the same answers by.
+        HAYIR = IPTAL,
+        Reddet = IPTAL,
+        Onayla = EVET,
+        // The safety stock and restriction screens: a confirmed choice, and the many-rows mode.
+        Evet = EVET,
+        çok
     }
 }

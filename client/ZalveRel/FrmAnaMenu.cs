@@ -21,6 +21,10 @@ namespace ZalveRel
             ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
             ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
             ("TanimAnaBeden", "Ana Beden Tanım", () => new FrmTanimForm(new TanimAnaBeden())),
+            ("FrmUrunMagazaKisit", "Ürün Mağaza Kısıt", () => new Moduller.MDagitim.Forms.FrmUrunMagazaKisit()),
+            ("SafetyStock_Rules", "Safety Stock", () => new Moduller.MDagitim.SafetyStock.SafetyStock_Rules()),
+            // The RAM check shows its own log window.
+            ("RamKontrol", "RAM Kontrol", () => { new Moduller.Admin.RamKontrol().butceRamKontrol(); return null; }),
         };
 
         public FrmAnaMenu()
@@ -56,6 +60,8 @@ namespace ZalveRel
 
         private void ekranAc(Form frm)
         {
+            if (frm == null)
+                return;
             frm.MdiParent = this;
             frm.Show();
         }

@@ -195,5 +195,15 @@ namespace Microsoft.Office.Interop.Excel
             internal AddressIndexer(Range r) { this.r = r; }
             public string this[object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1] => r.get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle);
         }
+
+        // The block's values as Value2 gives them (the stand-in has one kind of value).
+        public dynamic get_Value(object RangeValueDataType = null) => Value2;
+
+        // xlCellTypeLastCell: the cell at the last used row and column of the sheet.
+        public Range SpecialCells(XlCellType Type, object Value = null)
+        {
+            int r = ws.LastRowUsed()?.RowNumber() ?? 1, c = ws.LastColumnUsed()?.ColumnNumber() ?? 1;
+            return new Range(ws, r, c, r, c, Tur.Hucre);
+        }
     }
 }

@@ -23,9 +23,9 @@ namespace DevExpress.XtraBars
 
         public int Id { get; set; }
 
-        // The item's pictures; Image is the menu item's.
-        public BarItemImageOptions ImageOptions => imageOptions ?? (imageOptions = new BarItemImageOptions(this));
+        public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
 
-        private BarItemImageOptions imageOptions;
+        // Right-aligned links sit at the right end of the ribbon; a menu entry keeps its place.
+        public BarItemLinkAlignment Alignment { get; set; }
     }
 }

@@ -1,22 +1,12 @@
-// Stands in for DevExpress WinForms: the pictures of a bar item; Image is shown on its menu item.
+// Stands in for DevExpress WinForms: BarItemImageOptions, the pictures of a bar item; the menu entry
+// shows Image.
 using System.Drawing;
 
 namespace DevExpress.XtraBars
 {
     public class BarItemImageOptions
     {
-        private readonly BarItem item;
-
-        internal BarItemImageOptions(BarItem item)
-        {
-            this.item = item;
-        }
-
-        public Image Image
-        {
-            get { return item.Image; }
-            set { item.Image = value; }
-        }
+        public Image Image { get; set; }
 
         public Image LargeImage { get; set; }
     }

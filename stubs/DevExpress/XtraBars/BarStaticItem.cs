@@ -1,4 +1,4 @@
-// Stands in for DevExpress WinForms: BarStaticItem, a bar item that shows a caption.
+// Stands in for DevExpress WinForms: BarStaticItem, a bar item that only shows its Caption.
 namespace DevExpress.XtraBars
 {
     public class BarStaticItem : BarItem

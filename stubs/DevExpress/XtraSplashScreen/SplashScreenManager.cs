@@ -37,5 +37,35 @@ namespace DevExpress.XtraSplashScreen
         {
             ShowForm(type, true, true);
         }
+
+        // A manager of its own wait form of the given type (not the Default one), shown and closed by
+        // ShowWaitForm and CloseWaitForm; commands and the description go to the form.
+        public SplashScreenManager(Form parentForm, Type formType, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened)
+            : this((Form)Activator.CreateInstance(formType))
+        {
+        }
+
+        public void ShowWaitForm()
+        {
+            form.Show();
+            form.Refresh();
+        }
+
+        public void CloseWaitForm()
+        {
+            form.Hide();
+        }
+
+        public void SendCommand(Enum cmd, object arg)
+        {
+            (form as WaitForm)?.ProcessCommand(cmd, arg);
+            form.Refresh();
+        }
+
+        public void SetWaitFormDescription(string value)
+        {
+            (form as WaitForm)?.SetDescription(value);
+            form.Refresh();
+        }
     }
 }

@@ -17,5 +17,15 @@ namespace DevExpress.XtraSplashScreen
             Size = new Size(260, 80);
             TopMost = true;
         }
+
+        // A command sent by SplashScreenManager.SendCommand; the form's kind decides what it does.
+        public virtual void ProcessCommand(System.Enum cmd, object arg)
+        {
+        }
+
+        public virtual void SetDescription(string description)
+        {
+            Text = description;
+        }
     }
 }

@@ -7,6 +7,7 @@ using ZalveRel.Moduller.Genel;
 using ZalveRel.Moduller.Giris;
 using CalmeVel.EltevanServiceReferenceCL;
 using CalmeVel.PeradessServiceReferenceCL;
+using ZalveRel.Global;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

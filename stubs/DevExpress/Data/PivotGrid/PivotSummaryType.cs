@@ -1,10 +1,14 @@
-// Stands in for DevExpress WinForms: PivotSummaryType, how a pivot data field sums the rows behind a
-// cell (Custom: the CustomSummary event gives the value).
+// Stands in for DevExpress: PivotSummaryType, how a pivot cell sums up the values of its records.
 namespace DevExpress.Data.PivotGrid
 {
     public enum PivotSummaryType
     {
+        Count,
         Sum,
+        Min,
+        Max,
+        Average,
+        // The pivot's CustomSummary event gives the value.
         Custom
     }
 }

@@ -1,10 +1,13 @@
 // Stands in for DevExpress WinForms: RibbonControl, on a System.Windows.Forms.MenuStrip. Each page
 // is a top-level menu and the items of its groups are that menu's entries.
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public class RibbonControl : MenuStrip, System.ComponentModel.ISupportInitialize
+    public class RibbonControl : MenuStrip, ISupportInitialize
     {
         public RibbonControl()
         {
@@ -13,19 +16,22 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonPageCollection Pages { get; }
 
-        // The ribbon's own items; the stand-in has no minimize button or search box, so they are
-        // not shown.
-        public BarItem ExpandCollapseItem { get; } = new BarButtonItem { Visible = false };
-        public BarItem SearchEditItem { get; } = new BarButtonItem { Visible = false };
-        public int MaxItemId { get; set; }
-        public RibbonStatusBar StatusBar { get; set; }
-        public System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem> RepositoryItems { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Repository.RepositoryItem>();
+        // The item that folds the ribbon; a menu has nothing to fold, so it is never shown.
+        public BarItem ExpandCollapseItem { get; } = new BarButtonItem { Available = false };
 
-        void System.ComponentModel.ISupportInitialize.BeginInit()
+        public BarItem SearchEditItem { get; } = new BarButtonItem { Available = false };
+
+        public int MaxItemId { get; set; }
+
+        public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
+
+        public RibbonStatusBar StatusBar { get; set; }
+
+        public void BeginInit()
         {
         }
 
-        void System.ComponentModel.ISupportInitialize.EndInit()
+        public void EndInit()
         {
         }
     }

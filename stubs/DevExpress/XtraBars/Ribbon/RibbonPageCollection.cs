@@ -21,8 +21,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         public void AddRange(RibbonPage[] pages)
         {
-            foreach (RibbonPage p in pages)
-                Add(p);
+            foreach (RibbonPage page in pages)
+                Add(page);
         }
     }
 }

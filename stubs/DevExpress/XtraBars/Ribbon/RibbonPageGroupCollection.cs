@@ -21,8 +21,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         public void AddRange(RibbonPageGroup[] groups)
         {
-            foreach (RibbonPageGroup g in groups)
-                Add(g);
+            foreach (RibbonPageGroup group in groups)
+                Add(group);
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stands in for DevExpress WinForms: RibbonStatusBar, the status bar at the foot of a ribbon form,
-// on a StatusStrip.
+// Stands in for DevExpress WinForms: RibbonStatusBar, on a System.Windows.Forms.StatusStrip at the
+// bottom of the form.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon

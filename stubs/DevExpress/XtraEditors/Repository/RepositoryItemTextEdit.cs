@@ -1,4 +1,4 @@
-// Stands in for DevExpress WinForms: RepositoryItemTextEdit, a text editor: a text cell.
+// Stands in for DevExpress WinForms: RepositoryItemTextEdit, a text editor; a text cell.
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -7,6 +7,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemTextEdit : RepositoryItem, ISupportInitialize
     {
         public bool AutoHeight { get; set; }
+
         public string Name { get; set; }
 
         internal override DataGridViewCell HucreYap()
@@ -14,11 +15,11 @@ namespace DevExpress.XtraEditors.Repository
             return new DataGridViewTextBoxCell();
         }
 
-        void ISupportInitialize.BeginInit()
+        public void BeginInit()
         {
         }
 
-        void ISupportInitialize.EndInit()
+        public void EndInit()
         {
         }
     }
