@@ -78,6 +78,8 @@ namespace DevExpress.XtraPivotGrid
                         Tag = Tuple.Create(k, f),
                         ValueType = typeof(decimal)
                     });
+            // A grid without columns takes no rows.
+            if (Columns.Count > 0)
             foreach (var grup in kayitlar.GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
             {
                 var satir = Rows[Rows.Add()];
@@ -194,22 +196,26 @@ namespace DevExpress.XtraPivotGrid
             if (OptionsView.ShowRowGrandTotals)
                 foreach (var f in veriAlan)
                     Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Genel Toplam" + (veriAlan.Count > 1 ? " | " + f.Caption : ""), Tag = f, ReadOnly = true });
-            foreach (DataGridViewRow satir in Rows)
-                for (int c = ilkVeri; c < Columns.Count; c++)
+            var hucreler = Rows.Cast<DataGridViewRow>().Select(satir => Enumerable.Range(ilkVeri, Columns.Count - ilkVeri).Select(c => c < ilkToplam ? (List<object>)satir.Cells[c].Tag
+                : Enumerable.Range(ilkVeri, ilkToplam - ilkVeri).Where(i => veriAlani(i) == veriAlani(c)).SelectMany(i => (List<object>)satir.Cells[i].Tag).ToList()).ToList()).ToList();
+            for (int c = ilkVeri; c < Columns.Count; c++)
+            {
+                PivotGridField f = veriAlani(c);
+                if (f.FieldEdit is RepositoryItemCheckEdit)
                 {
-                    PivotGridField f = veriAlani(c);
-                    var altKayit = c < ilkToplam ? (List<object>)satir.Cells[c].Tag
-                        : Enumerable.Range(ilkVeri, ilkToplam - ilkVeri).Where(i => veriAlani(i) == f).SelectMany(i => (List<object>)satir.Cells[i].Tag).ToList();
-                    if (f.FieldEdit is RepositoryItemCheckEdit)
-                    {
-                        object v = altKayit.Count == 0 ? null : ozet(f, altKayit);
-                        satir.Cells[c] = new DataGridViewCheckBoxCell { ThreeState = true, ValueType = typeof(CheckState), Value = v is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate };
-                        satir.Cells[c].ReadOnly = true;
-                    }
-                    else if (c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom)
-                        satir.Cells[c].Value = altKayit.Count == 0 ? null : ozet(f, altKayit);
-                    satir.Cells[c].Tag = altKayit;
+                    var eski = Columns[c];
+                    Columns.RemoveAt(c);
+                    Columns.Insert(c, new DataGridViewCheckBoxColumn { ThreeState = true, HeaderText = eski.HeaderText, Tag = eski.Tag, Width = eski.Width, ReadOnly = true });
                 }
+                for (int r = 0; r < Rows.Count; r++)
+                {
+                    var altKayit = hucreler[r][c - ilkVeri];
+                    var hucre = Rows[r].Cells[c];
+                    object v = altKayit.Count == 0 ? null : c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? ozet(f, altKayit) : hucre.Value;
+                    hucre.Value = f.FieldEdit is RepositoryItemCheckEdit ? (v is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate) : v;
+                    hucre.Tag = altKayit;
+                }
+            }
         }
     }
 }

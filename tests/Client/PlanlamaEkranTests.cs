@@ -1,0 +1,87 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraPivotGrid;
+using Xunit;
+using ZalveRel.Moduller.Admin;
+using ZalveRel.Moduller.MDagitim.Forms;
+using ZalveRel.Moduller.MDagitim.SafetyStock;
+
+namespace Tests.Client
+{
+    /// <summary>
+    /// The product-store restriction, safety stock and RAM check screens against the real service.
+    /// </summary>
+    public class PlanlamaEkranTests : ClientTestBase
+    {
+        public PlanlamaEkranTests()
+        {
+            // The screens' windows would otherwise finish each service call through the calling
+            // thread's window context, which that thread is blocking.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            Sql("INSERT INTO SEASON (ID, CODE, H_PPW, SHELF_LIFE, SALES_MIN_RULE, VSP, STARTDATE, ENDDATE, PR_SEASON_ID) VALUES (1, '24K', 0, 0, 0, 0, '2020-01-01', '2020-06-01', 1), (2, '25Y', 0, 0, 0, 0, '2021-01-01', '2099-01-01', 2)");
+            Sql("INSERT INTO MATERIAL_STYLE (ID, CODE, COMPANY_ID) VALUES (1, 'M100', 1)");
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, COMPANY_ID, STYLE_ID, COLOR_ID, SEASON_ID, SUPPLIER_ID) VALUES (1, 'M100-SYH', 1, 1, 0, 2, 5)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, SIZE_ID, MAINGROUP_ID) VALUES (1, 'M100-SYH-S', 1, 1, 7), (2, 'M100-SYH-M', 1, 2, 7)");
+        }
+
+        private static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static void Cagir(object o, string ad, params object[] args) => o.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        [Fact]
+        public void ProductStoreRestrictionListsAndSavesAClickedCell()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S01', 'A', 101), (2, 1, 'S02', 'B', 102)");
+            Sql("INSERT INTO STRMTR_COM (ID, OPTION_ID, WH_ID, SEASON_ID, COMPANY_ID, FORBIDDEN, REC_DATE, DST_ID) VALUES (1, 1, 101, 2, 1, 0, '2021-02-01', 0), (2, 1, 102, 2, 1, 1, '2021-02-01', 0)");
+            Assert.True(Baglan("admin"));
+            OnOwnThread(() =>
+            {
+                var frm = new FrmUrunMagazaKisit();
+                var gv = Alan<PivotGridControl>(frm, "gv");
+                // One row (no row fields), a column a store and the grand total.
+                Assert.Equal(3, gv.Columns.Count);
+                Assert.Equal(new object[] { CheckState.Unchecked, CheckState.Checked, CheckState.Indeterminate }, gv.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gv, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Cagir(frm, "btnKaydet_ItemClick", null, null);
+                return 0;
+            });
+            Assert.Equal(1, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE ID = 1 AND FORBIDDEN = 1"));
+        }
+
+        [Fact]
+        public void SafetyStockLoadsTheModelsAndSavesTheirDays()
+        {
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (2, 2, 1, 0, 3, 7, 14), (2, 2, 2, 0, 2, 7, 14)");
+            Assert.True(Baglan("admin"));
+            OnOwnThread(() =>
+            {
+                var frm = new SafetyStock_Rules();
+                frm.Show();
+                Assert.Equal(2L, Alan<ComboBox>(frm, "comboBox1").SelectedValue);
+                Cagir(frm, "btnLoad_Click", null, EventArgs.Empty);
+                var modeller = (System.Collections.Generic.List<SafetyStock_Rules.SS_MODEL_C>)Alan<DevExpress.XtraGrid.GridControl>(frm, "gcModel").DataSource;
+                Assert.Equal("M100", modeller.Single().STYLE_NAME);
+                modeller[0].ENOUGH_DAYS_MIN = 5;
+                Cagir(frm, "button1_Click", null, EventArgs.Empty);
+                return 0;
+            });
+            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE ENOUGH_DAYS_MIN = 5 AND ENOUGH_DAYS_MAX = 14"));
+        }
+
+        [Fact]
+        public void RamCheckLogsTheMemoryAtEachStageOfABudgetLoad()
+        {
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY_BIRIM (BASLIK_ID, REVIZYON_ID, DETAY_SIRA_ID, DETAY_DONEM_SIRA_ID, DEGERLER_ID, DEGER, DEGER_GD, DEGER_OD) VALUES (161, 0, 1, 1, 1, 10, 0, 0)");
+            Assert.True(Baglan("admin"));
+            string log = OnOwnThread(() =>
+            {
+                var ram = new RamKontrol();
+                ram.butceRamKontrol();
+                return Alan<FrmAdminMemoLog>(ram, "adminlog").richTextBox1.Text;
+            });
+            Assert.Equal(new[] { "MB", "MB butceIslem.ButceNo", "MB bdt", "MB  EXEL" }, log.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Substring(l.IndexOf(" MB") + 1).Trim()));
+        }
+    }
+}
