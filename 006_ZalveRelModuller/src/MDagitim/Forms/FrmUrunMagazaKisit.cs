@@ -632,8 +632,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     {
                         wrkBook.Close();
 
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wrkSheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wrkBook);
+                        Marshal.ReleaseComObject(wrkSheet);
+                        Marshal.ReleaseComObject(wrkBook);
 
                         xlsApp.Quit();
                     }
