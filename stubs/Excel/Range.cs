@@ -65,7 +65,15 @@ namespace Microsoft.Office.Interop.Excel
         public object NumberFormat
         {
             get { return ws.Cell(satir1, kolon1).Style.NumberFormat.Format; }
-            set { xlRange.Style.NumberFormat.Format = Convert.ToString(value); }
+            set
+            {
+                // A whole column takes the format as the column's style: set cell by cell, a million
+                // rows would be written.
+                if (satir1 == 1 && satir2 == XLHelper.MaxRowNumber)
+                    ws.Columns(kolon1, kolon2).Style.NumberFormat.Format = Convert.ToString(value);
+                else
+                    xlRange.Style.NumberFormat.Format = Convert.ToString(value);
+            }
         }
 
         private static object hamDeger(IXLCell cell)
