@@ -33,5 +33,14 @@ namespace DevExpress.XtraGrid
                 (BindingContext[DataSource] as CurrencyManager)?.Refresh();
             Refresh();
         }
+
+        // Mono makes the columns it makes for a plain list read-only; such a column is editable as
+        // its property is.
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnAdded(e);
+            if (e.Column.IsDataBound && DataSource != null)
+                e.Column.ReadOnly = System.Windows.Forms.ListBindingHelper.GetListItemProperties(DataSource)[e.Column.DataPropertyName]?.IsReadOnly ?? true;
+        }
     }
 }

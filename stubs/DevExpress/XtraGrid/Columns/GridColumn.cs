@@ -1,6 +1,7 @@
 // Stands in for DevExpress WinForms: GridColumn, on a DataGridViewColumn. VisibleIndex is the
 // display position (-1 hides the column); ColumnEdit puts a repository editor on the column: a
 // check box column for a check edit, a drop-down of the lookup's list for a lookup edit.
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -42,8 +43,14 @@ namespace DevExpress.XtraGrid.Columns
             set
             {
                 Column.Visible = value >= 0;
-                if (value >= 0)
-                    Column.DisplayIndex = System.Math.Min(value, grid.Columns.Count - 1);
+                if (value < 0)
+                    return;
+                // The place among the visible columns: hidden columns hold display places too.
+                var digerleri = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c != Column).OrderBy(c => c.DisplayIndex).ToList();
+                int hedef = value < digerleri.Count ? digerleri[value].DisplayIndex : grid.Columns.Count - 1;
+                if (value < digerleri.Count && Column.DisplayIndex < hedef)
+                    hedef--;
+                Column.DisplayIndex = hedef;
             }
         }
 
