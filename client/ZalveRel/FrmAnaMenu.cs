@@ -30,6 +30,10 @@ namespace ZalveRel
             ("TanimOrderList", "Sipariş Listesi", () => new FrmTanimForm(new TanimOrderList())),
             // The sending limits of master 1: no screen of the sources lists the masters.
             ("TanimSevkLimitDetay", "Sevk Limit", () => new FrmTanimForm(new TanimSevkLimitDetay(1))),
+            ("FrmUrunMagazaKisit", "Ürün Mağaza Kısıt", () => new Moduller.MDagitim.Forms.FrmUrunMagazaKisit()),
+            ("SafetyStock_Rules", "Safety Stock", () => new Moduller.MDagitim.SafetyStock.SafetyStock_Rules()),
+            // The RAM check shows its own log window.
+            ("RamKontrol", "RAM Kontrol", () => { new Moduller.Admin.RamKontrol().butceRamKontrol(); return null; }),
         };
 
         public FrmAnaMenu()
@@ -65,6 +69,8 @@ namespace ZalveRel
 
         private void ekranAc(Form frm)
         {
+            if (frm == null)
+                return;
             frm.MdiParent = this;
             frm.Show();
         }

@@ -32,5 +32,15 @@ namespace RenleRel
         {
             return dpeSc.MATERIAL_SIZE.ToArray();
         }
+
+        /// <summary>
+        /// The products of the company's options in the season that are ordered from a supplier
+        /// (MATERIAL_OPTION.SUPPLIER_ID set), with their details.
+        /// </summary>
+        public PRODUCT_DETAIL_S[] GetProductsDetailHavePo(long seasonId, long companyId)
+        {
+            var secenekler = dpeSc.MATERIAL_OPTION.Where(o => o.SEASON_ID == seasonId && o.COMPANY_ID == companyId && o.SUPPLIER_ID != 0).Select(o => (long?)o.ID).ToList();
+            return new ElroNor.DagitimOperasyonlariN(user_id).urunDetaylari(p => secenekler.Contains(p.OPTION_ID));
+        }
     }
 }

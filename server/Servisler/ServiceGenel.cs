@@ -25,6 +25,7 @@ namespace Server.Servisler
         [OperationContract] USER getUser(string name);
         [OperationContract] COMPANY_S[] getCompanyList();
         [OperationContract] SEASON_S[] getSeasonList();
+        [OperationContract] SEASON_S[] getSeasonAllList();
         [OperationContract] ENUM_MASTER_S[] getEnumMaster();
         [OperationContract] ENUM_DETAIL[] getEnumDetailwithMid(long mid);
         [OperationContract] MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId);
@@ -56,6 +57,7 @@ namespace Server.Servisler
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
         public COMPANY_S[] getCompanyList() => Cagir(u => new GenelOperasyonlarN(u).getCompanyList());
         public SEASON_S[] getSeasonList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
+        public SEASON_S[] getSeasonAllList() => Cagir(u => new GenelOperasyonlarN(u).getSeasonList());
         public ENUM_MASTER_S[] getEnumMaster() => Cagir(u => new GenelOperasyonlarN(u).getEnumMaster());
         public ENUM_DETAIL[] getEnumDetailwithMid(long mid) => Cagir(u => new GenelOperasyonlarN(u).getEnumDetailwithMid(mid));
         public MATERIAL_ASORTI_MASTER_S[] GetAsortiMaster(long companyId) => Cagir(u => new GenelOperasyonlarN(u).GetAsortiMaster(companyId));

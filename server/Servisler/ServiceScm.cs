@@ -13,11 +13,13 @@ namespace Server.Servisler
     {
         [OperationContract] MATERIAL_COLOR_S[] getRenkList();
         [OperationContract] MATERIAL_SIZE[] getSizeList();
+        [OperationContract] PRODUCT_DETAIL_S[] GetProductsDetailHavePo(long seasonId, long companyId);
     }
 
     public class ServiceScm : ServisBase, IServiceScm
     {
         public MATERIAL_COLOR_S[] getRenkList() => Cagir(u => new ScmSasController(u).getRenkList());
         public MATERIAL_SIZE[] getSizeList() => Cagir(u => new ScmSasController(u).getSizeList());
+        public PRODUCT_DETAIL_S[] GetProductsDetailHavePo(long seasonId, long companyId) => Cagir(u => new ScmSasController(u).GetProductsDetailHavePo(seasonId, companyId));
     }
 }

@@ -65,7 +65,15 @@ namespace Microsoft.Office.Interop.Excel
         public object NumberFormat
         {
             get { return ws.Cell(satir1, kolon1).Style.NumberFormat.Format; }
-            set { xlRange.Style.NumberFormat.Format = Convert.ToString(value); }
+            set
+            {
+                // A whole column takes the format as the column's style: set cell by cell, a million
+                // rows would be written.
+                if (satir1 == 1 && satir2 == XLHelper.MaxRowNumber)
+                    ws.Columns(kolon1, kolon2).Style.NumberFormat.Format = Convert.ToString(value);
+                else
+                    xlRange.Style.NumberFormat.Format = Convert.ToString(value);
+            }
         }
 
         private static object hamDeger(IXLCell cell)
@@ -200,6 +208,16 @@ namespace Microsoft.Office.Interop.Excel
         public string get_AddressLocal(object RowAbsolute = null, object ColumnAbsolute = null, XlReferenceStyle ReferenceStyle = XlReferenceStyle.xlA1)
         {
             return get_Address(RowAbsolute, ColumnAbsolute, ReferenceStyle);
+        }
+
+        // The block's values as Value2 gives them (the stand-in has one kind of value).
+        public dynamic get_Value(object RangeValueDataType = null) => Value2;
+
+        // xlCellTypeLastCell: the cell at the last used row and column of the sheet.
+        public Range SpecialCells(XlCellType Type, object Value = null)
+        {
+            int r = ws.LastRowUsed()?.RowNumber() ?? 1, c = ws.LastColumnUsed()?.ColumnNumber() ?? 1;
+            return new Range(ws, r, c, r, c, Tur.Hucre);
         }
     }
 }

@@ -17,6 +17,9 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         SEASON_S[] getSeasonList();
         
         [System.ServiceModel.OperationContractAttribute()]
+        SEASON_S[] getSeasonAllList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
         ENUM_MASTER_S[] getEnumMaster();
         
         [System.ServiceModel.OperationContractAttribute()]

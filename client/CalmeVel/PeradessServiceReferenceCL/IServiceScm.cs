@@ -9,5 +9,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         MATERIAL_SIZE[] getSizeList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        PRODUCT_DETAIL_S[] GetProductsDetailHavePo(long seasonId, long companyId);
     }
 }

@@ -22,6 +22,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
         
+        public SEASON_S[] getSeasonAllList() => base.Channel.getSeasonAllList();
+        
         public ENUM_MASTER_S[] getEnumMaster() => base.Channel.getEnumMaster();
         
         public ENUM_DETAIL[] getEnumDetailwithMid(long mid) => base.Channel.getEnumDetailwithMid(mid);

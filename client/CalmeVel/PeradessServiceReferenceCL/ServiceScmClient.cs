@@ -17,5 +17,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public MATERIAL_COLOR_S[] getRenkList() => base.Channel.getRenkList();
         
         public MATERIAL_SIZE[] getSizeList() => base.Channel.getSizeList();
+        
+        public PRODUCT_DETAIL_S[] GetProductsDetailHavePo(long seasonId, long companyId) => base.Channel.GetProductsDetailHavePo(seasonId, companyId);
     }
 }

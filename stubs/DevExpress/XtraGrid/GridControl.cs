@@ -56,5 +56,24 @@ namespace DevExpress.XtraGrid
         {
             e.ThrowException = false;
         }
+
+        public System.Collections.Generic.List<Views.Base.BaseView> ViewCollection { get; } = new System.Collections.Generic.List<Views.Base.BaseView>();
+
+        // Shows the changed values of the bound rows.
+        public void RefreshDataSource()
+        {
+            if (DataSource != null)
+                (BindingContext[DataSource] as CurrencyManager)?.Refresh();
+            Refresh();
+        }
+
+        // Mono makes the columns it makes for a plain list read-only; such a column is editable as
+        // its property is.
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnAdded(e);
+            if (e.Column.IsDataBound && DataSource != null)
+                e.Column.ReadOnly = System.Windows.Forms.ListBindingHelper.GetListItemProperties(DataSource)[e.Column.DataPropertyName]?.IsReadOnly ?? true;
+        }
     }
 }

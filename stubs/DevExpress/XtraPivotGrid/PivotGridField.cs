@@ -52,5 +52,10 @@ namespace DevExpress.XtraPivotGrid
             get { return fieldEdit; }
             set { fieldEdit = value; Grid?.RefreshData(); }
         }
+
+        public int Width { get; set; } = 100;
+
+        // Custom: the pivot's CustomSummary event gives the data cells' value instead of the sum.
+        public DevExpress.Data.PivotGrid.PivotSummaryType SummaryType { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for DevExpress WinForms: GridColumn, on a DataGridViewColumn. VisibleIndex is the
 // display position (-1 hides the column); ColumnEdit puts a repository editor on the column: a
 // check box column for a check edit, a drop-down of the lookup's list for a lookup edit.
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -85,5 +86,8 @@ namespace DevExpress.XtraGrid.Columns
                 Column = yeni;
             }
         }
+
+        // The column's place in the order the grid made its columns.
+        public int ColumnHandle => Column.Index;
     }
 }

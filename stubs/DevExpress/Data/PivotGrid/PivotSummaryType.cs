@@ -1,0 +1,14 @@
+// Stands in for DevExpress: PivotSummaryType, how a pivot cell sums up the values of its records.
+namespace DevExpress.Data.PivotGrid
+{
+    public enum PivotSummaryType
+    {
+        Count,
+        Sum,
+        Min,
+        Max,
+        Average,
+        // The pivot's CustomSummary event gives the value.
+        Custom
+    }
+}
