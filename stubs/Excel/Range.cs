@@ -65,7 +65,14 @@ namespace Microsoft.Office.Interop.Excel
         public object NumberFormat
         {
             get { return ws.Cell(satir1, kolon1).Style.NumberFormat.Format; }
-            set { xlRange.Style.NumberFormat.Format = Convert.ToString(value); }
+            set
+            {
+                // A whole column keeps the format as its own style, not in each of its cells.
+                if (satir1 == 1 && satir2 == XLHelper.MaxRowNumber)
+                    ws.Columns(kolon1, kolon2).Style.NumberFormat.Format = Convert.ToString(value);
+                else
+                    xlRange.Style.NumberFormat.Format = Convert.ToString(value);
+            }
         }
 
         private static object hamDeger(IXLCell cell)
