@@ -33,27 +33,46 @@ namespace Tests.Client
         }
 
         // Opens the screen as the main window does, runs the action on the window's thread, closes it.
-        private T Ekran<T>(Func<ITanimIslemleri> islem, Func<FrmTanimForm, T> action) => OnOwnThread(() =>
+        // A window left open (a message box) fails the test with the windows' texts.
+        private T Ekran<T>(Func<ITanimIslemleri> islem, Func<FrmTanimForm, T> action)
         {
-            Assert.True(Kullanici().Baglan("admin", "admin", adres, 1));
-            var frm = new FrmTanimForm(islem());
-            frm.Show();
-            try { return action(frm); }
-            finally { frm.Close(); }
-        });
+            T sonuc = default(T);
+            Exception hata = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                // No WinForms synchronization context: a service call answered through it would
+                // wait for a message loop that the waiting call itself holds up.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                try
+                {
+                    Assert.True(Kullanici().Baglan("admin", "admin", adres, 1));
+                    var frm = new FrmTanimForm(islem());
+                    frm.Show();
+                    try { sonuc = action(frm); }
+                    finally { frm.Close(); }
+                }
+                catch (Exception ex) { hata = ex; }
+            }) { IsBackground = true };
+            thread.Start();
+            if (!thread.Join(60000))
+                Assert.Fail("Açık kaldı: " + string.Join(" | ", Application.OpenForms.Cast<Form>().SelectMany(f => new Control[] { f }.Concat(f.Controls.Cast<Control>())).Select(c => c.Text)));
+            if (hata != null)
+                throw hata;
+            return sonuc;
+        }
 
         private static ZalveRel.Moduller.Giris.Kullanici Kullanici() => ZalveRel.Moduller.Giris.Kullanici.Instance;
 
         // Answers the first window of type F that opens: a watcher thread hands the answer to the
         // window's own thread.
-        private static void Cevapla<F>(Action<F> cevap) where F : Form
+        private static void Cevapla<F>(Action<F> cevap, string tip = null) where F : Form
         {
             new System.Threading.Thread(() =>
             {
                 for (int i = 0; i < 300; i++)
                 {
                     System.Threading.Thread.Sleep(200);
-                    F f = Application.OpenForms.OfType<F>().FirstOrDefault(x => x.Visible && x.IsHandleCreated);
+                    F f = Application.OpenForms.OfType<F>().FirstOrDefault(x => x.Visible && x.IsHandleCreated && (tip == null || x.GetType().Name == tip));
                     if (f == null) continue;
                     f.BeginInvoke((Action)(() => cevap(f)));
                     return;
@@ -61,11 +80,19 @@ namespace Tests.Client
             }) { IsBackground = true }.Start();
         }
 
+        // A value typed into the first row's cell of the grid.
+        private static void GridEdit(FrmTanimForm frm, string alan, object deger)
+        {
+            var kolon = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == alan);
+            frm.gridControl1.CurrentCell = frm.gridControl1.Rows[0].Cells[kolon.Index];
+            frm.gridControl1.CurrentCell.Value = deger;
+        }
+
         private static void Kaydet(FrmEditInsertForm f, string satir, object deger)
         {
             f.vGridControl1.Rows[satir].Properties.Value = deger;
             f.secim = Secim.EVET;
-            f.Close();
+            f.DialogResult = DialogResult.OK;
         }
 
         [Fact]
@@ -84,14 +111,13 @@ namespace Tests.Client
         }
 
         [Fact]
-        public void AsortiMasterListsEditsAndShowsItsSizes()
+        public void AsortiMasterListsSavesAGridEditAndShowsItsSizes()
         {
             Sql("INSERT INTO MATERIAL_ASORTI_MASTER (COMPANY_ID, CODE, NAME, ENUM_MASTER1_ID, ENUM_VALUE1_ID, ENUM_MASTER2_ID, ENUM_VALUE2_ID, QUANTITY) VALUES (1, 'A1', 'Asorti', 101, 1, 102, 1, 3)");
             Sql("INSERT INTO MATERIAL_ASORTI_DETAIL (MASTER_ID, SIZE_ID, QUANTITY) VALUES (1, 1, 1), (1, 2, 2)");
             var kodlar = Ekran(() => new TanimAsortiMaster(), frm =>
             {
-                Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowNAME", "Yeni"));
-                frm.bEdit.PerformClick();
+                GridEdit(frm, "NAME", "Yeni");
                 var m = ((MATERIAL_ASORTI_MASTER_S[])frm.bindingSource1.DataSource).Single();
                 return m.ENUM_VALUE1_CODE + m.ENUM_VALUE2_CODE + m.COMPANY_CODE;
             });
@@ -119,8 +145,8 @@ namespace Tests.Client
             string[] mesajlar = Ekran(() => new TanimAsortiMaster(), frm =>
             {
                 string[] lines = null;
-                Cevapla<Form>(f => DosyaSec(f, dosya));
-                Cevapla<FrmImport>(f => { lines = f.memoHata.Lines; f.Close(); });
+                Cevapla<Form>(f => DosyaSec(f, dosya), "DialogForm");
+                Cevapla<FrmImport>(f => { lines = f.memoHata.Lines; f.DialogResult = DialogResult.OK; });
                 frm.bImport.PerformClick();
                 return lines;
             });
@@ -133,7 +159,7 @@ namespace Tests.Client
         private static void DosyaSec(Form f, string dosya)
         {
             var kontroller = f.Controls.Cast<Control>().SelectMany(Alt).ToList();
-            kontroller.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
+            kontroller.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
             kontroller.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
         }
 
@@ -146,8 +172,7 @@ namespace Tests.Client
             Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0)");
             var ad = Ekran(() => new TanimSube(), frm =>
             {
-                var kolon = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "SUBE_ADI");
-                frm.gridControl1.Rows[0].Cells[kolon.Index].Value = "Yeni ad";
+                GridEdit(frm, "SUBE_ADI", "Yeni ad");
                 return ((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE;
             });
             Assert.Equal("S1", ad);

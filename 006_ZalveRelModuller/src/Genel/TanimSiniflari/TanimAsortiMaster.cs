@@ -216,6 +216,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                             break;
                         }
                 }
+                if (deg)
+                    Kullanici.Instance.Servisler.getGenelClient().updateAsortiMaster(item);
             }
             catch (Exception x)
             {
