@@ -6,5 +6,6 @@ namespace EltevanEntitiyLibrarySc
         public int DST_METHOD { get; set; }
         public long? USER_ID { get; set; }
         public System.DateTime? REC_DATE { get; set; }
+        public bool? ERP_ONAY { get; set; }
     }
 }

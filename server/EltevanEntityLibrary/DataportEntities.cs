@@ -29,5 +29,6 @@ namespace EltevanEntityLibrary
         public virtual DbSet<RENVAREN_BUTCE_DETAY_BIRIM> RENVAREN_BUTCE_DETAY_BIRIM { get; set; }
         public virtual DbSet<RENVAREN_BUTCE_LINK_BASLIK> RENVAREN_BUTCE_LINK_BASLIK { get; set; }
         public virtual DbSet<RENVAREN_BUTCE_SECILEN_DEGER> RENVAREN_BUTCE_SECILEN_DEGER { get; set; }
+        public virtual DbSet<WMS_STOCK> WMS_STOCK { get; set; }
     }
 }

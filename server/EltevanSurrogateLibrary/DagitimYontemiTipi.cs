@@ -8,6 +8,9 @@ namespace EltevanSurrogateLibrary
         IhtiyacHesabiMA,
         SipariseGore,
         AsortiliRPT,
-        SiparisToplama
+        SiparisToplama,
+        PERFORMANS,
+        Sure,
+        Guvenlik
     }
 }

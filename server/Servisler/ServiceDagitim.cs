@@ -8,6 +8,9 @@ using EltevanEntityLibrary.UtilEntities;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Dagitim;
 using EltevanSurrogateLibrary.Genel;
+using EltevanSurrogateLibrary;
+using EltevanSurrogateLibrary.Envanter;
+using EltevanSurrogateLibrary.Genel.Pivot;
 
 namespace Server.Servisler
 {
@@ -43,6 +46,22 @@ namespace Server.Servisler
         [OperationContract] object GetValue(string id, object p);
         [OperationContract] OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
         [OperationContract] OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
+        [OperationContract] ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf);
+        [OperationContract] ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf);
+        [OperationContract] ENVANTER_GUNCEL[] getKaynakEnvanterPo(out long sezon, TableLinkFiltre[] tlf, DagitimTipi dt, int po, bool asp);
+        [OperationContract] ENVANTER_GUNCEL[] getSiparisToplama(TableLinkFiltre[] tlf);
+        [OperationContract] RENVAREN_DGT_SUBE_S[] getDgtSubeList(TableLinkFiltre[] tlf);
+        [OperationContract] void updatePlanDueDate();
+        [OperationContract] DST_MASTER getDstMaster(long id);
+        [OperationContract] DST_DETAIL_S[] getDstDetailList(long masterId);
+        [OperationContract] int deleteDstDetail(long[] ids);
+        [OperationContract] void erpEntegrasyonOnay(long id, bool onay);
+        [OperationContract] RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] getErpEntegrasyonVeri(long id);
+        [OperationContract] GENERIC_SURROGATE[] getWmsList();
+        [OperationContract] void updateWmsWH(long whId);
+        [OperationContract] void updateWms();
+        [OperationContract] List<string> importDst(object[][] xldata);
+        [OperationContract] GENERIC_SURROGATE[] getTanimList(string tableName);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -76,5 +95,27 @@ namespace Server.Servisler
         public object GetValue(string id, object p) => Cagir(u => (object)new DagitimOperasyonlariN(u).GetValue(id, p));
         public OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridProduct(seasonSummaryTransferFis));
         public OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridPagedProduct(seasonSummaryTransferFis));
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getEnvanterGuncelFiltre(tlf));
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getEnvanterGuncelFiltreTrTo(tlf));
+        public ENVANTER_GUNCEL[] getKaynakEnvanterPo(out long sezon, TableLinkFiltre[] tlf, DagitimTipi dt, int po, bool asp)
+        {
+            long s = 0;
+            var r = Cagir(u => new DagitimOperasyonlariN(u).getKaynakEnvanterPo(out s, tlf, dt, po, asp));
+            sezon = s;
+            return r;
+        }
+        public ENVANTER_GUNCEL[] getSiparisToplama(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getSiparisToplama(tlf));
+        public RENVAREN_DGT_SUBE_S[] getDgtSubeList(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getDgtSubeList(tlf));
+        public void updatePlanDueDate() => Cagir(u => new DagitimOperasyonlariN(u).updatePlanDueDate());
+        public DST_MASTER getDstMaster(long id) => Cagir(u => new DagitimOperasyonlariN(u).getDstMaster(id));
+        public DST_DETAIL_S[] getDstDetailList(long masterId) => Cagir(u => new DagitimOperasyonlariN(u).getDstDetailList(masterId));
+        public int deleteDstDetail(long[] ids) => Cagir(u => new DagitimOperasyonlariN(u).deleteDstDetail(ids));
+        public void erpEntegrasyonOnay(long id, bool onay) => Cagir(u => new DagitimOperasyonlariN(u).erpEntegrasyonOnay(id, onay));
+        public RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] getErpEntegrasyonVeri(long id) => Cagir(u => new DagitimOperasyonlariN(u).getErpEntegrasyonVeri(id));
+        public GENERIC_SURROGATE[] getWmsList() => Cagir(u => new DagitimOperasyonlariN(u).getWmsList());
+        public void updateWmsWH(long whId) => Cagir(u => new DagitimOperasyonlariN(u).updateWmsWH(whId));
+        public void updateWms() => Cagir(u => new DagitimOperasyonlariN(u).updateWms());
+        public List<string> importDst(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importDst(xldata));
+        public GENERIC_SURROGATE[] getTanimList(string tableName) => Cagir(u => new DagitimOperasyonlariN(u).getTanimList(tableName));
     }
 }

@@ -51,5 +51,11 @@ namespace DagitimKütüphaneSc.Classes
         public int ihtiyacGun { get; set; }
         [DataMember]
         public int fazlaGun { get; set; }
+        [DataMember]
+        public DagitimTipi dt { get; set; }
+        [DataMember]
+        public long[] sezon { get; set; }
+        [DataMember]
+        public bool TR1TO2 { get; set; }
     }
 }

@@ -46,5 +46,20 @@ namespace EltevanSurrogateLibrary.Dagitim
         public decimal? TARGET_TREND { get; set; }
         [DataMember]
         public decimal? SOURCE_TREND { get; set; }
+        // The product's option, style, colour, size, main group and season, and the deleted amount.
+        [DataMember]
+        public long? OPTION_ID { get; set; }
+        [DataMember]
+        public long? STYLE_ID { get; set; }
+        [DataMember]
+        public long? COLOR_ID { get; set; }
+        [DataMember]
+        public long? SIZE_ID { get; set; }
+        [DataMember]
+        public long? MAINGROUP_ID { get; set; }
+        [DataMember]
+        public long? SEASON_ID { get; set; }
+        [DataMember]
+        public int? DEL_QTY { get; set; }
     }
 }

@@ -43,5 +43,23 @@ namespace EltevanSurrogateLibrary.Envanter
         public float TREND { get; set; }
         [DataMember]
         public decimal SATIS_MIKTAR { get; set; }
+        // The store's sales channel, type and region, its sell-through, today's distributed in and out,
+        // and the ordered and shipped totals, as the distribution screen lists them.
+        [DataMember]
+        public long? SALES_CHANNEL_ID { get; set; }
+        [DataMember]
+        public long? STORE_TYPE_ID { get; set; }
+        [DataMember]
+        public long? REGION_ID { get; set; }
+        [DataMember]
+        public int STR_QTY { get; set; }
+        [DataMember]
+        public int DGT_GIREN { get; set; }
+        [DataMember]
+        public int DGT_CIKAN { get; set; }
+        [DataMember]
+        public int TOP_SIP { get; set; }
+        [DataMember]
+        public int TOP_SEVK { get; set; }
     }
 }

@@ -8,6 +8,12 @@ namespace EltevanSurrogateLibrary.Genel.Pivot
         ISITLAMA,
         ISLEM,
         KISITLAMA,
-        HHKISITLAMA
+        HHKISITLAMA,
+        COMPARE_IN,
+        LIMIT_DECIMAL,
+        Tanim,
+        Formul,
+        LISTE,
+        LIMIT
     }
 }

@@ -16,8 +16,6 @@ namespace EltevanSurrogateLibrary.Genel.Pivot
         [DataMember]
         public float deFormulHesaped { get; set; }
         [DataMember]
-        public float limitDeger { get; set; }
-        [DataMember]
         public System.DateTime? limitDegerDate { get; set; }
         [DataMember]
         public bool StokOmrEks { get; set; }

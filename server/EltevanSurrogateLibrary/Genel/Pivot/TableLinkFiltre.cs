@@ -10,5 +10,12 @@ namespace EltevanSurrogateLibrary.Genel.Pivot
     {
         [DataMember]
         public FiltreType filtreType { get; set; }
+        // The ids a list filter keeps, and the comparison and limit of a limit filter.
+        [DataMember]
+        public long[] filtreList { get; set; }
+        [DataMember]
+        public string limitBuyukKucuk { get; set; }
+        [DataMember]
+        public float limitDeger { get; set; }
     }
 }
