@@ -5,5 +5,8 @@ namespace EltevanEntitiyLibrarySc
         public long ID { get; set; }
         public string CODE { get; set; }
         public string NAME { get; set; }
+        public long WH_ID { get; set; }
+        public string WERKS { get; set; }
+        public string LGORT { get; set; }
     }
 }

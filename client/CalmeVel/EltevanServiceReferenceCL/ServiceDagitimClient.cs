@@ -17,5 +17,41 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public string getProject() => base.Channel.getProject();
         
         public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
+        
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf) => base.Channel.getEnvanterGuncelFiltre(tlf);
+        
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf) => base.Channel.getEnvanterGuncelFiltreTrTo(tlf);
+        
+        public ENVANTER_GUNCEL[] getKaynakEnvanterPo(out long sezon, TableLinkFiltre[] tlf, DagitimTipi dt, int po, bool asp) => base.Channel.getKaynakEnvanterPo(out sezon, tlf, dt, po, asp);
+        
+        public ENVANTER_GUNCEL[] getSiparisToplama(TableLinkFiltre[] tlf) => base.Channel.getSiparisToplama(tlf);
+        
+        public RENVAREN_DGT_SUBE_S[] getDgtSubeList(TableLinkFiltre[] tlf) => base.Channel.getDgtSubeList(tlf);
+        
+        public void updatePlanDueDate() => base.Channel.updatePlanDueDate();
+        
+        public int createDagitim(DagitimEmri de) => base.Channel.createDagitim(de);
+        
+        public DST_MASTER getDstMaster(long id) => base.Channel.getDstMaster(id);
+        
+        public DST_DETAIL_S[] getDstDetailList(long masterId) => base.Channel.getDstDetailList(masterId);
+        
+        public int deleteDstDetail(long[] ids) => base.Channel.deleteDstDetail(ids);
+        
+        public void erpEntegrasyonOnay(long id, bool onay) => base.Channel.erpEntegrasyonOnay(id, onay);
+        
+        public RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] getErpEntegrasyonVeri(long id) => base.Channel.getErpEntegrasyonVeri(id);
+        
+        public GENERIC_SURROGATE[] getWmsList() => base.Channel.getWmsList();
+        
+        public void updateWmsWH(long whId) => base.Channel.updateWmsWH(whId);
+        
+        public void updateWms() => base.Channel.updateWms();
+        
+        public string[] importDst(object[][] xldata) => base.Channel.importDst(xldata);
+        
+        public string[] importOrder(object[][] xldata, long companyid) => base.Channel.importOrder(xldata, companyid);
+        
+        public GENERIC_SURROGATE[] getTanimList(string tableName) => base.Channel.getTanimList(tableName);
     }
 }

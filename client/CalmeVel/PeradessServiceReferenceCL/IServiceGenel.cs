@@ -15,5 +15,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         SEASON_S[] getSeasonList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        RENVAREN_GNL_T_WH_SAP[] getWhSapList();
     }
 }

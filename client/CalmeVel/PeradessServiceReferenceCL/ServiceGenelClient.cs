@@ -21,5 +21,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public COMPANY_S[] getCompanyList() => base.Channel.getCompanyList();
         
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
+        
+        public RENVAREN_GNL_T_WH_SAP[] getWhSapList() => base.Channel.getWhSapList();
     }
 }

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+
+namespace CalmeVel.EltevanServiceReferenceCL {
+    [DataContract(Name="RENVAREN_DGT_SUBE_S", Namespace="http://schemas.datacontract.org/2004/07/EltevanSurrogateLibrary.Dagitim")]
+    public class RENVAREN_DGT_SUBE_S {
+        [DataMember] public long ID { get; set; }
+        [DataMember] public string CODE { get; set; }
+        [DataMember] public string SUBE_ADI { get; set; }
+        [DataMember] public long? DEPO_DETAY_ID { get; set; }
+        [DataMember] public long? COMPANY_ID { get; set; }
+        [DataMember] public string COMPANY { get; set; }
+        [DataMember] public long? STOREBRAND_ID { get; set; }
+        [DataMember] public string STOREBRAND { get; set; }
+        [DataMember] public long? REGION_ID { get; set; }
+        [DataMember] public string REGION { get; set; }
+        [DataMember] public long? STORETYPE_ID { get; set; }
+        [DataMember] public string STORETYPE { get; set; }
+        [DataMember] public long? SATIS_KANAL_ID { get; set; }
+        [DataMember] public string SALESCHANNEL { get; set; }
+        [DataMember] public string ULKE_KODU { get; set; }
+    }
+}
