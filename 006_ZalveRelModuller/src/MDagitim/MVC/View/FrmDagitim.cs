@@ -99,7 +99,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
 					Order[] ord = orders.ToArray();
 
-					var client = new RestClient("http://203.0.113.10:7780/renrirex-service/");
+					var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["renrirexServis"]);
 					client.Authenticator = new RestSharp.Authenticators.HttpBasicAuthenticator("vellavia", "<password>");
 					client.Timeout = 6000000;
 					var request = new RestRequest("vellavia/createOrder", Method.POST);
@@ -320,7 +320,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 							fisno++;
 						}
 						NbmConnect[] conn = nbmlist.ToArray();
-						var client = new RestClient("http://203.0.113.20:1520/IntegratorService");
+						var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["integratorServis"]);
 						client.Authenticator = new RestSharp.Authenticators.HttpBasicAuthenticator("vellavia", "<password>");
 						client.Timeout = 6000000;
 						var request = new RestRequest("Connect", Method.POST);
