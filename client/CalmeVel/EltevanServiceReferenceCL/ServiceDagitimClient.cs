@@ -18,6 +18,13 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
         
+        public GENERIC_SURROGATE[] getOptions() => base.Channel.getOptions();
+        
+        public void updateOption(GENERIC_SURROGATE item) => base.Channel.updateOption(item);
+        
+        public void deleteOptions() => base.Channel.deleteOptions();
+        
+        public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
         public ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf) => base.Channel.getEnvanterGuncelFiltre(tlf);
         
         public ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf) => base.Channel.getEnvanterGuncelFiltreTrTo(tlf);
