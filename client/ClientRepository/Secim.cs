@@ -1,10 +1,11 @@
 namespace ClientRepository
 {
     // The user's answer in a dialog: IPTAL when it was cancelled or closed, EVET when it was
-    // confirmed.
+    // confirmed, Tamam when a row was picked.
     public enum Secim
     {
         IPTAL,
-        EVET
+        EVET,
+        Tamam
     }
 }

@@ -20,6 +20,7 @@ namespace ZalveRel
             ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
             ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
             ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
+            ("FrmDagitim", "Dağıtım", () => new ZalveRel.Moduller.MDagitim.MVC.View.FrmDagitim()),
         };
 
         public FrmAnaMenu()

@@ -32,5 +32,10 @@ namespace DevExpress.XtraSplashScreen
             Default?.form.Close();
             Default = null;
         }
+
+        public static void ShowForm(Type type)
+        {
+            ShowForm(type, true, true);
+        }
     }
 }

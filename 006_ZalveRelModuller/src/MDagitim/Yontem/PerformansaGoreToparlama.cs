@@ -2,32 +2,21 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPivotGrid;
-using DevExpress.XtraTab.ViewInfo;
 using ZalveRel.Moduller.Giris;
 using ZalveRel.Moduller.Genel;
-using ZalveRel.Moduller.MDagitim.RaporlamaEntitys;
 using ZalveRel.Moduller.MDagitim.ServerSiniflari;
 using ZalveRel.PeraPivot.Temp;
 using CalmeVel.EltevanServiceReferenceCL;
 using ZalveRel.Moduller.MDagitim.MVC.Model;
-using ZalveRel.Moduller.MDagitim.MVC.Forms;
-using ZalveRel.PeraPivot.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using DevExpress.XtraSplashScreen;
-using System.Windows.Controls;
 using ZalveRel.Moduller.MDagitim.Forms;
-using DevExpress.XtraSpreadsheet;
 using System.Data;
-using DevExpress.XtraPrinting;
 using ZalveRel.Moduller.MDagitim;
-using NamedMutex;
 using System.IO.Compression;
-using ZalveRel.Moduller.MDagitim.HazirlananWaveEntitys;
-using DevExpress.XtraSpreadsheet.Export.Helpers;
-using DevExpress.Spreadsheet;
 
 namespace ZalveRel.Moduller.MDagitim.Yontem
 {

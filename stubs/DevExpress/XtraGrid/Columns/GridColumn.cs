@@ -75,5 +75,8 @@ namespace DevExpress.XtraGrid.Columns
                 Column = yeni;
             }
         }
+
+        // The column's name: "col" and its field name.
+        public string Name => "col" + FieldName;
     }
 }

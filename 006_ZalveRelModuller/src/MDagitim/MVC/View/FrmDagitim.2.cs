@@ -4,29 +4,21 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Reflection;
-using ZalveRel.PeraPivot.Persistence;
 using ZalveRel.PeraPivot.Temp;
 using ZalveRel.Moduller.MSimulasyon.Forms;
 using DevExpress.XtraPivotGrid;
-using DevExpress.Data.PivotGrid;
 using ZalveRel.Moduller.Admin;
 using Microsoft.Office.Interop.Excel;
 using ClientRepository;
 using ZalveRel.Moduller.Giris;
 using ZalveRel.Moduller.Genel;
-using ZalveRel.Moduller.Interface;
-using ZalveRel.Moduller.MSimulasyon.Controller;
-using ZalveRel.Moduller.MSimulasyon.Forms.Views;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using ZalveRel.AxService;
 using ZalveRel.AxServiceReference;
 using ZalveRel.Moduller.MDagitim.Forms;
 using CalmeVel.EltevanServiceReferenceCL;
 using ZalveRel.Moduller.MDagitim.MVC.Controller;
-using ZalveRel.mehmet;
 using ZalveRel.Moduller.MDagitim.MVC.Model;
-using ZalveRel.Moduller.MDagitim.ErpEntegrasyon;
-using DevExpress.DataAccess.Native.Web;
 
 
 namespace ZalveRel.Moduller.MDagitim.MVC.View

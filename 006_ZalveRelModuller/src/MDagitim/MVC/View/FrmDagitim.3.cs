@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.Utils.Extensions;
 using System.Runtime.InteropServices;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;

@@ -1,20 +1,13 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-using EltevanClientBusinessLibrary;
 using ZalveRel.Moduller.MDagitim.MVC.Controller;
 using CalmeVel.EltevanServiceReferenceCL;
-using DevExpress.XtraTreeList.Nodes;
 using CalmeVel;
 using DevExpress.XtraPivotGrid;
-using DevExpress.Export;
-using DevExpress.XtraPrinting;
-using DevExpress.Data.PivotGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 
-using CRAll;
-using CRLightFull;
 
 using System.Net;
 using System.Net.NetworkInformation;
@@ -25,19 +18,11 @@ using RestSharp;
 using Newtonsoft.Json;
 using System.Net.Security;
 using Newtonsoft.Json.Linq;
-using EltevanClientBusinessLibrary.ClientManagers;
-using DevExpress.Skins;
-using DevExpress.UserSkins;
 
-using Bases;
-using EltevanClientBusinessLibrary.ReportHelpers;
 using ZalveRel.Moduller.MDagitim.MVC.Model;
 using ZalveRel.Moduller.MDagitim.MVC.View.DstPivodGrid;
 using System.Net.Mail;
 using System.Net.Mime;
-using ZalveRel.Moduller.Report;
-using ZalveRel.Moduller.MTime.MVC.View;
-using DevExpress.XtraBars.Alerter;
 
 namespace ZalveRel.Moduller.MDagitim.MVC.View {
     public partial class FrmDagitim : XtraForm, IDagitimView {
@@ -58,7 +43,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View {
             public long rowNumber { get; set; }
             public string personel { get; set; }
             public string date { get; set; }
-            public long peraportId { get; set; }
+            public long vellaviaId { get; set; }
             public string sender { get; set; }
             public string receiver { get; set; }
             public string year { get; set; }

@@ -1,0 +1,127 @@
+// Stands in for DevExpress WinForms: PivotGridControl on a DataGridView. The records of DataSource
+// are grouped by the row fields (one grid row a group) and by the column fields (one grid column a
+// group and data field); each data cell shows the sum of its data field over the records under it.
+// Filter-area and hidden fields are not shown. A data cell whose field has a FieldEdit can be
+// edited: the edit raises EditValueChanged and the grid is then summed again.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraPivotGrid
+{
+    public class PivotGridControl : DataGridView
+    {
+        private object dataSource;
+        private List<object> kayitlar = new List<object>();
+        private bool yukleniyor;
+        private object eskiDeger;
+
+        public PivotGridControl()
+        {
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            RowHeadersVisible = false;
+            Fields = new PivotGridFieldCollection();
+            OptionsView = new PivotGridOptionsView();
+            CellBeginEdit += (s, e) => eskiDeger = this[e.ColumnIndex, e.RowIndex].Value;
+            CellValueChanged += hucreDegisti;
+        }
+
+        public PivotGridFieldCollection Fields { get; }
+
+        public PivotGridOptionsView OptionsView { get; }
+
+        public event EditValueChangedEventHandler EditValueChanged;
+
+        public new object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                kayitlar = (value as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+                RefreshData();
+            }
+        }
+
+        // One field a public property of the records, each in the filter area.
+        public void RetrieveFields()
+        {
+            Fields.Clear();
+            Type tip = dataSource?.GetType().GetElementType() ?? kayitlar.FirstOrDefault()?.GetType();
+            if (tip != null)
+                foreach (var p in tip.GetProperties())
+                    Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea));
+            RefreshData();
+        }
+
+        public void RefreshData()
+        {
+            yukleniyor = true;
+            Rows.Clear();
+            Columns.Clear();
+            var satirAlan = alanlar(PivotArea.RowArea);
+            var kolonAlan = alanlar(PivotArea.ColumnArea);
+            var veriAlan = alanlar(PivotArea.DataArea);
+            var kolonlar = gorunen.GroupBy(k => anahtar(k, kolonAlan)).OrderBy(g => g.Key, StringComparer.Ordinal).Select(g => g.Key).ToList();
+            foreach (var f in satirAlan)
+                Columns.Add(new DataGridViewTextBoxColumn { HeaderText = f.Caption, ReadOnly = true });
+            foreach (var k in kolonlar)
+                foreach (var f in veriAlan)
+                    Columns.Add(new DataGridViewTextBoxColumn
+                    {
+                        HeaderText = string.Join(" | ", new[] { k.Replace("\t", " | "), veriAlan.Count > 1 || k == "" ? f.Caption : null }.Where(x => !string.IsNullOrEmpty(x))),
+                        Tag = Tuple.Create(k, f),
+                        ValueType = typeof(decimal)
+                    });
+            foreach (var grup in gorunen.GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
+            {
+                var satir = Rows[Rows.Add()];
+                var ilk = grup.First();
+                for (int i = 0; i < satirAlan.Count; i++)
+                    satir.Cells[i].Value = deger(ilk, satirAlan[i]);
+                for (int c = satirAlan.Count; c < Columns.Count; c++)
+                {
+                    var (k, f) = (Tuple<string, PivotGridField>)Columns[c].Tag;
+                    var altKayit = grup.Where(x => anahtar(x, kolonAlan) == k).ToList();
+                    var hucre = satir.Cells[c];
+                    hucre.Tag = altKayit;
+                    hucre.Value = altKayit.Count == 0 ? null : (object)altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
+                    hucre.ReadOnly = f.FieldEdit == null || altKayit.Count == 0;
+                }
+            }
+            yukleniyor = false;
+        }
+
+        private void hucreDegisti(object sender, DataGridViewCellEventArgs e)
+        {
+            if (yukleniyor || e.RowIndex < 0 || !(Columns[e.ColumnIndex].Tag is Tuple<string, PivotGridField> kolon))
+                return;
+            var hucre = this[e.ColumnIndex, e.RowIndex];
+            var editor = new BaseEdit { EditValue = hucre.Value };
+            EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(kolon.Item2, eskiDeger, editor, (List<object>)hucre.Tag));
+            // The records may have been changed by the handler: the sums are made again once the
+            // edit has ended.
+            if (IsHandleCreated)
+                BeginInvoke((Action)RefreshData);
+        }
+
+        private List<PivotGridField> alanlar(PivotArea alan) => Fields.Where(f => f.Visible && f.Area == alan).OrderBy(f => f.AreaIndex).ToList();
+
+        private static object deger(object kayit, PivotGridField f) => kayit.GetType().GetProperty(f.FieldName)?.GetValue(kayit, null);
+
+        private static string anahtar(object kayit, List<PivotGridField> alanlar) => string.Join("\t", alanlar.Select(f => Convert.ToString(deger(kayit, f))));
+
+        // The data cells, by data column and row.
+        public PivotGridCells Cells => new PivotGridCells(this);
+
+        internal int SatirAlanSayisi => alanlar(PivotArea.RowArea).Count;
+
+        // The records that no field's FilterValues leaves out.
+        private List<object> gorunen => kayitlar.Where(k => !Fields.Any(f => f.FilterValues.ValuesExcluded != null
+            && f.FilterValues.ValuesExcluded.Any(v => Convert.ToString(v) == Convert.ToString(deger(k, f))))).ToList();
+    }
+}
