@@ -22,6 +22,8 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         string[] importOption(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
         ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf);
         
         [System.ServiceModel.OperationContractAttribute()]

@@ -7,8 +7,9 @@ namespace DagitimKütüphaneSc.Classes
     /// <summary>
     /// A distribution order: the method, the products and the source and target warehouses chosen, the
     /// source and target formulas and sort orders, and the switches and amounts that steer the run.
+    /// The namespace is written out: the one made from the CLR namespace escapes its "ü".
     /// </summary>
-    [DataContract]
+    [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/DagitimKütüphaneSc.Classes")]
     public class DagitimEmri
     {
         [DataMember]

@@ -77,6 +77,8 @@ namespace DevExpress.XtraPivotGrid
                         Tag = Tuple.Create(k, f),
                         ValueType = typeof(decimal)
                     });
+            // With no field shown there is nothing to put in a row.
+            if (Columns.Count > 0)
             foreach (var grup in gorunen.GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
             {
                 var satir = Rows[Rows.Add()];

@@ -51,10 +51,15 @@ namespace ElroNor.DagitimOlusturma.Asorti
         {
             this.de = de;
             prj = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
-            ihgun = de.ihtiyacGun;
-            fgun = de.fazlaGun;
+            // The screen's methods send the need and surplus days as the IHTIYAC_GUN and FAZLA_GUN
+            // target formulas rather than as ihtiyacGun and fazlaGun.
+            ihgun = de.ihtiyacGun > 0 ? de.ihtiyacGun : formulDegeri("IHTIYAC_GUN");
+            fgun = de.fazlaGun > 0 ? de.fazlaGun : formulDegeri("FAZLA_GUN");
             toWhId = RHedefMagazaId = (de.hedefDepoIds ?? new long[0]).FirstOrDefault();
         }
+
+        private int formulDegeri(string alan) =>
+            (int)(de.hedefFormuller ?? new TableLinkDagitimFormul[0]).Where(p => p.FIELD_NAME == alan).Select(p => p.limitDeger).FirstOrDefault();
 
         /// <summary>
         /// Writes the header's detail lines and returns the header id.

@@ -1,0 +1,68 @@
+using System.Linq;
+using System.ServiceModel;
+using DevExpress.XtraPivotGrid;
+using EltevanEntitiyLibrarySc;
+using Xunit;
+using ZalveRel.Moduller.MDagitim.Forms;
+using ZalveRel.Moduller.MDagitim.MVC.Model;
+using ZalveRel.Moduller.MDagitim.Yontem;
+
+namespace Tests.Client
+{
+    public class DagitimYontemTests : ClientTestBase
+    {
+        // Store 1 (warehouse 10) holds 8 of product 1 of season 3; store 2 (warehouse 20) holds 1 and
+        // sold 14 in the 7 days of the product's sales period.
+        public DagitimYontemTests()
+        {
+            Sql("INSERT INTO SEASON (ID, CODE) VALUES (3, '24Y'), (4, '25Y')");
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, STYLE_ID, SEASON_ID) VALUES (5, 'O5', 7, 3)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (1, 'P1', 5)");
+            Sql("INSERT INTO STORE (ID, CODE, DEFAULT_WH_ID) VALUES (1, 'S1', 10), (2, 'S2', 20)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 1, 3, 1, 1, 8), (20, 1, 3, 1, 1, 1)");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 20, 0, 0, 14)");
+            Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P1', 7, 30)");
+        }
+
+        [Fact]
+        public void NeedMethodListsFilteredStockAndStoresAndDistributesThePickedOnes()
+        {
+            Assert.True(Baglan("admin"));
+            OnOwnThread(() =>
+            {
+                // No message loop runs here, so the windows must not post the service's answers to one.
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+                var yontem = new IhtiyacHesabinaGoreMA();
+                var pencere = new FrmDagitimYontem(yontem, "");
+                pencere.Show();
+                var sezon = yontem.kaynakHFClb[106];
+                Assert.Equal(new[] { "24Y", "25Y" }, sezon.Items.Cast<System.Collections.Generic.KeyValuePair<long, string>>().Select(p => p.Value));
+                sezon.SetItemChecked(1, true);
+                PivotGridControl kaynak = pencere.pgKaynak, hedef = pencere.pgHedef;
+                yontem.filtreClickKaynak(kaynak);
+                Assert.Empty((RENVAREN_STOK_GUNCEL_C[])kaynak.DataSource);
+                sezon.SetItemChecked(1, false);
+                sezon.SetItemChecked(0, true);
+                yontem.filtreClickKaynak(kaynak);
+                yontem.filtreClickHedef(hedef);
+                var stok = (RENVAREN_STOK_GUNCEL_C[])kaynak.DataSource;
+                Assert.Equal(new long?[] { 10, 20 }, stok.Select(s => s.DEPO_DETAY_ID));
+                Assert.Equal(new[] { 8, 1 }, stok.Select(s => s.NET_ENVANTER));
+                var subeler = (RENVAREN_DGT_SUBE_VIEW_C[])hedef.DataSource;
+                Assert.Throws<System.Exception>(() => yontem.dagit());
+                stok[0].SEC = true;
+                subeler.Single(s => s.DEPO_DETAY_ID == 20).SEC = true;
+                // The run writes the distribution, then stops at "exec RENVAREN_DGT_INSERT", which only
+                // SQL Server has.
+                Assert.ThrowsAny<FaultException>(() => yontem.dagit());
+                return 0;
+            });
+            using (var db = new DataPortEntitiesSc())
+            {
+                var satir = db.DST_DETAIL.Single();
+                Assert.Equal((10L, 20L, 8), (satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY));
+                Assert.Equal(0, new EltevanEntityLibrary.DataportEntities().DST_MASTER.Single().DST_METHOD);
+            }
+        }
+    }
+}
