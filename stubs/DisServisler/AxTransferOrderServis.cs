@@ -43,7 +43,7 @@ namespace DisServisler
             }
         }
 
-        [DataContract(Namespace = Ns)]
+        [DataContract(Name = "ETGVellaviaAIFCreateTransferOrderHeader", Namespace = Ns)]
         public class ETGVellaviaAIFCreateTransferOrderHeader
         {
             [DataMember] public string inventLocationIdFrom { get; set; }
@@ -53,7 +53,7 @@ namespace DisServisler
             [DataMember] public ETGVellaviaAIFCreateTransferOrderLine[] lines { get; set; }
         }
 
-        [DataContract(Namespace = Ns)]
+        [DataContract(Name = "ETGVellaviaAIFCreateTransferOrderLine", Namespace = Ns)]
         public class ETGVellaviaAIFCreateTransferOrderLine
         {
             [DataMember] public string itemId { get; set; }

@@ -45,7 +45,7 @@ namespace DisServisler
             }
         }
 
-        [DataContract(Namespace = Ns)]
+        [DataContract(Name = "ZVKMM_S001", Namespace = Ns)]
         public class ZVKMM_S001
         {
             [DataMember] public string ZZVELLAVIAID { get; set; }
@@ -58,7 +58,7 @@ namespace DisServisler
             [DataMember] public string LGORT { get; set; }
         }
 
-        [DataContract(Namespace = Ns)]
+        [DataContract(Name = "ZVKMM_S002", Namespace = Ns)]
         public class ZVKMM_S002
         {
             [DataMember] public string MATNR { get; set; }
