@@ -222,7 +222,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 							
 						header.RESWK = item.STRVAL4;
 							header.RESLO = item.STRVAL5;
-							header.WERKS = item.STRVAL2;
+							header.WERKS = item.STRVAL6;
 							header.LGORT = item.STRVAL7;
 						#endregion
 							#region Details
