@@ -43,6 +43,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public void deleteStore(RENVAREN_SUBE_S item) => base.Channel.deleteStore(item);
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
+        public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
         public RENVAREN_GNL_T_WH_SAP[] getWhSapList() => base.Channel.getWhSapList();
     }
 }
