@@ -34,6 +34,8 @@ namespace Server.Servisler
         [OperationContract] void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
         [OperationContract] List<string> importAsorti(object[][] xldata);
         [OperationContract] COMPANY_S[] getBrandList();
+        [OperationContract] MAINGROUP_S[] getMaingroupList();
+        [OperationContract] CALENDAR_S[] getMonthYear();
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -63,5 +65,7 @@ namespace Server.Servisler
         public void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).deleteAsortiMaster(item));
         public List<string> importAsorti(object[][] xldata) => Cagir(u => new GenelOperasyonlarN(u).importAsorti(xldata));
         public COMPANY_S[] getBrandList() => Cagir(u => new GenelOperasyonlarN(u).getBrandList());
+        public MAINGROUP_S[] getMaingroupList() => Cagir(u => new GenelOperasyonlarN(u).getMaingroupList());
+        public CALENDAR_S[] getMonthYear() => Cagir(u => new GenelOperasyonlarN(u).getMonthYear());
     }
 }

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 
 namespace CalmeVel.EltevanServiceReferenceCL {
-    // STRVAL5 to STRVAL7 are the screen's own and do not travel.
     [DataContract(Name="GENERIC_SURROGATE", Namespace="http://schemas.datacontract.org/2004/07/EltevanSurrogateLibrary.Dagitim")]
     public class GENERIC_SURROGATE {
         [DataMember] public long? ID1 { get; set; }
@@ -22,8 +21,9 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         [DataMember] public string STRVAL3 { get; set; }
         [DataMember] public string STRVAL4 { get; set; }
         [DataMember] public int? INTVAL1 { get; set; }
-        public string STRVAL5 { get; set; }
-        public string STRVAL6 { get; set; }
-        public string STRVAL7 { get; set; }
+        [DataMember] public string STRVAL5 { get; set; }
+        [DataMember] public string STRVAL6 { get; set; }
+        [DataMember] public string STRVAL7 { get; set; }
+        [DataMember] public string STRVAL8 { get; set; }
     }
 }

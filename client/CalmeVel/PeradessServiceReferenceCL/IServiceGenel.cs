@@ -51,6 +51,10 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         COMPANY_S[] getBrandList();
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList();
+        [System.ServiceModel.OperationContractAttribute()]
+        CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear();
         
         [System.ServiceModel.OperationContractAttribute()]
         RENVAREN_GNL_T_WH_SAP[] getWhSapList();

@@ -129,7 +129,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         private void frm_FormClosing(object sender, FormClosingEventArgs e)
         {
             frm = sender as Tanimlar.GenelTanimFormu.FrmEditInsertForm;
-            if (frm.secim == ClientRepository.Secim.İptal)
+            if (frm.secim == ClientRepository.Secim.IPTAL)
                 return;
             Funcs.showWaitForm("Kayıtlar Güncelleniyor..");
             // The edited object is read back from the form's binding source, which holds the same
@@ -352,8 +352,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (xlWorkBook != null)
                     {
                         xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(xlWorkBook);
+                        Marshal.ReleaseComObject(wksheet);
+                        Marshal.ReleaseComObject(xlWorkBook);
                         xlApp.Quit();
                     }
                     xlApp = null;

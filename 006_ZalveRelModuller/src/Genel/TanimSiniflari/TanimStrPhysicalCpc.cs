@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.ServiceModel;
 using CalmeVel.EltevanServiceReferenceCL;
-using EltevanClientBusinessLibrary;
 using ZalveRel.Moduller.Giris;
 using ClientRepository;
 using ZalveRel.Global;
@@ -15,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
-using DXL = DevExpress.Spreadsheet;
 
 namespace ZalveRel.Moduller.Genel.TanimSiniflari
 {
@@ -442,8 +440,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (!(workbook == null) && !(app == null))
                     {
                         workbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                        Marshal.ReleaseComObject(worksheet);
+                        Marshal.ReleaseComObject(workbook);
                         app.Quit();
                     }
                     app = null;
