@@ -349,8 +349,8 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                     if (wbook != null)
                     {
                         wbook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(xlSheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wbook);
+                        Marshal.ReleaseComObject(xlSheet);
+                        Marshal.ReleaseComObject(wbook);
                         xlExcel.Quit();
                         
                     }
