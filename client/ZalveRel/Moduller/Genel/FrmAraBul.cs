@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using ClientRepository;
 using DevExpress.XtraGrid;
@@ -25,6 +26,9 @@ namespace ZalveRel.Moduller.Genel
             Controls.Add(gridControl1);
             Controls.Add(tamam);
             Shown += (s, e) => secim = Secim.IPTAL;
+            // The grid makes its columns when it is bound with a window, so that the caller can set
+            // them up before the list is shown.
+            IntPtr pencere = gridControl1.Handle;
         }
 
         private void sec()
