@@ -3,9 +3,10 @@ using System.Runtime.Serialization;
 namespace EltevanSurrogateLibrary.Genel.Pivot
 {
     /// <summary>
-    /// A filter on a field.
+    /// A filter on a field. A list of filters may hold formulas.
     /// </summary>
     [DataContract]
+    [KnownType(typeof(TableLinkDagitimFormul))]
     public class TableLinkFiltre : TableLink
     {
         [DataMember]
