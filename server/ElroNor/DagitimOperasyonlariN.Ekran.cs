@@ -209,15 +209,23 @@ namespace ElroNor
             dpeSc.WAREHOUSE.ToList().Select(w => new GENERIC_SURROGATE { ID1 = w.ID, STRVAL1 = w.LGORT, STRVAL2 = w.NAME }).ToArray();
 
         /// <summary>
-        /// Takes the stock of one warehouse over from the WMS stock (WMS_STOCK).
+        /// Takes the stock of one warehouse over from the WMS stock (WMS_STOCK). A new stock row gets
+        /// its product's season and the single assortment.
         /// </summary>
         public void updateWmsWH(long whId)
         {
+            var urunler = dpeSc.MATERIAL_PRODUCT.ToList();
+            var optionlar = dpeSc.MATERIAL_OPTION.ToList();
             foreach (var w in dpe.WMS_STOCK.Where(w => w.WH_ID == whId).ToList())
             {
                 var stok = dpe.INVENTORY.Where(s => s.WH_ID == w.WH_ID && s.PRODUCT_ID == w.PRODUCT_ID).FirstOrDefault();
+                long? optionId = urunler.Where(p => p.ID == w.PRODUCT_ID).Select(p => p.OPTION_ID).FirstOrDefault();
                 if (stok == null)
-                    dpe.INVENTORY.Add(new INVENTORY { WH_ID = w.WH_ID, PRODUCT_ID = w.PRODUCT_ID, INV = w.QTY });
+                    dpe.INVENTORY.Add(new INVENTORY
+                    {
+                        WH_ID = w.WH_ID, PRODUCT_ID = w.PRODUCT_ID, INV = w.QTY, ASORTI_ID = 1, ASORTI_DETAIL_ID = 1,
+                        SEASON_ID = optionlar.Where(o => o.ID == optionId).Select(o => (long?)o.SEASON_ID).FirstOrDefault()
+                    });
                 else
                     stok.INV = w.QTY;
             }
