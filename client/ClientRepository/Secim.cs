@@ -1,7 +1,7 @@
 namespace ClientRepository
 {
     // The user's answer in a dialog: IPTAL when it was cancelled or closed, EVET when it was
-    // confirmed.
+    // confirmed, Tamam when a row was picked.
     public enum Secim
     {
         IPTAL,
@@ -12,6 +12,7 @@ namespace ClientRepository
         Onayla = EVET,
         // The safety stock and restriction screens: a confirmed choice, and the many-rows mode.
         Evet = EVET,
-        çok
+        çok,
+        Tamam
     }
 }

@@ -34,6 +34,7 @@ namespace ZalveRel
             ("SafetyStock_Rules", "Safety Stock", () => new Moduller.MDagitim.SafetyStock.SafetyStock_Rules()),
             // The RAM check shows its own log window.
             ("RamKontrol", "RAM Kontrol", () => { new Moduller.Admin.RamKontrol().butceRamKontrol(); return null; }),
+            ("FrmDagitim", "Dağıtım", () => new ZalveRel.Moduller.MDagitim.MVC.View.FrmDagitim()),
         };
 
         public FrmAnaMenu()

@@ -10,6 +10,9 @@ using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Dagitim;
 using EltevanSurrogateLibrary.Genel;
 using EltevanSurrogateLibrary.Material;
+using EltevanSurrogateLibrary;
+using EltevanSurrogateLibrary.Envanter;
+using EltevanSurrogateLibrary.Genel.Pivot;
 
 namespace Server.Servisler
 {
@@ -84,6 +87,22 @@ namespace Server.Servisler
         [OperationContract] SALES_FACTOR_S[] getSalesFactor();
         [OperationContract] void updateSalesFactor(SALES_FACTOR_S item);
         [OperationContract] List<string> importSalesFactor(object[][] xldata);
+        [OperationContract] ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf);
+        [OperationContract] ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf);
+        [OperationContract] ENVANTER_GUNCEL[] getKaynakEnvanterPo(out long sezon, TableLinkFiltre[] tlf, DagitimTipi dt, int po, bool asp);
+        [OperationContract] ENVANTER_GUNCEL[] getSiparisToplama(TableLinkFiltre[] tlf);
+        [OperationContract] RENVAREN_DGT_SUBE_S[] getDgtSubeList(TableLinkFiltre[] tlf);
+        [OperationContract] void updatePlanDueDate();
+        [OperationContract] DST_MASTER getDstMaster(long id);
+        [OperationContract] DST_DETAIL_S[] getDstDetailList(long masterId);
+        [OperationContract] int deleteDstDetail(long[] ids);
+        [OperationContract] void erpEntegrasyonOnay(long id, bool onay);
+        [OperationContract] RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] getErpEntegrasyonVeri(long id);
+        [OperationContract] GENERIC_SURROGATE[] getWmsList();
+        [OperationContract] void updateWmsWH(long whId);
+        [OperationContract] void updateWms();
+        [OperationContract] List<string> importDst(object[][] xldata);
+        [OperationContract] GENERIC_SURROGATE[] getTanimList(string tableName);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -156,5 +175,27 @@ namespace Server.Servisler
         public SALES_FACTOR_S[] getSalesFactor() => Cagir(u => new DagitimOperasyonlariN(u).getSalesFactor());
         public void updateSalesFactor(SALES_FACTOR_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateSalesFactor(item));
         public List<string> importSalesFactor(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importSalesFactor(xldata));
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltre(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getEnvanterGuncelFiltre(tlf));
+        public ENVANTER_GUNCEL[] getEnvanterGuncelFiltreTrTo(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getEnvanterGuncelFiltreTrTo(tlf));
+        public ENVANTER_GUNCEL[] getKaynakEnvanterPo(out long sezon, TableLinkFiltre[] tlf, DagitimTipi dt, int po, bool asp)
+        {
+            long s = 0;
+            var r = Cagir(u => new DagitimOperasyonlariN(u).getKaynakEnvanterPo(out s, tlf, dt, po, asp));
+            sezon = s;
+            return r;
+        }
+        public ENVANTER_GUNCEL[] getSiparisToplama(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getSiparisToplama(tlf));
+        public RENVAREN_DGT_SUBE_S[] getDgtSubeList(TableLinkFiltre[] tlf) => Cagir(u => new DagitimOperasyonlariN(u).getDgtSubeList(tlf));
+        public void updatePlanDueDate() => Cagir(u => new DagitimOperasyonlariN(u).updatePlanDueDate());
+        public DST_MASTER getDstMaster(long id) => Cagir(u => new DagitimOperasyonlariN(u).getDstMaster(id));
+        public DST_DETAIL_S[] getDstDetailList(long masterId) => Cagir(u => new DagitimOperasyonlariN(u).getDstDetailList(masterId));
+        public int deleteDstDetail(long[] ids) => Cagir(u => new DagitimOperasyonlariN(u).deleteDstDetail(ids));
+        public void erpEntegrasyonOnay(long id, bool onay) => Cagir(u => new DagitimOperasyonlariN(u).erpEntegrasyonOnay(id, onay));
+        public RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] getErpEntegrasyonVeri(long id) => Cagir(u => new DagitimOperasyonlariN(u).getErpEntegrasyonVeri(id));
+        public GENERIC_SURROGATE[] getWmsList() => Cagir(u => new DagitimOperasyonlariN(u).getWmsList());
+        public void updateWmsWH(long whId) => Cagir(u => new DagitimOperasyonlariN(u).updateWmsWH(whId));
+        public void updateWms() => Cagir(u => new DagitimOperasyonlariN(u).updateWms());
+        public List<string> importDst(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importDst(xldata));
+        public GENERIC_SURROGATE[] getTanimList(string tableName) => Cagir(u => new DagitimOperasyonlariN(u).getTanimList(tableName));
     }
 }

@@ -58,5 +58,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList();
         [System.ServiceModel.OperationContractAttribute()]
         CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        RENVAREN_GNL_T_WH_SAP[] getWhSapList();
     }
 }

@@ -48,5 +48,6 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
         public CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList() => base.Channel.getMaingroupList();
         public CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear() => base.Channel.getMonthYear();
+        public RENVAREN_GNL_T_WH_SAP[] getWhSapList() => base.Channel.getWhSapList();
     }
 }

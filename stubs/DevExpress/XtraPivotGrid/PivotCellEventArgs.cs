@@ -2,6 +2,8 @@
 // kinds of its row and column, and the data rows behind it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraPivotGrid
 {
@@ -16,6 +18,21 @@ namespace DevExpress.XtraPivotGrid
             RowValueType = rowValueType;
             ColumnValueType = columnValueType;
             this.kayitlar = kayitlar;
+        }
+
+        // A grid cell: for a true/false field, whether any record under it is true; String.Empty for
+        // a cell with no records.
+        internal PivotCellEventArgs(DataGridViewCell hucre)
+        {
+            kayitlar = hucre.Tag as List<object> ?? new List<object>();
+            DataField = hucre.OwningColumn.Tag as PivotGridField ?? (hucre.OwningColumn.Tag as Tuple<string, PivotGridField>)?.Item2;
+            var ozellik = DataField == null ? null : kayitlar.FirstOrDefault()?.GetType().GetProperty(DataField.FieldName);
+            if (kayitlar.Count == 0)
+                Value = string.Empty;
+            else if (ozellik != null && ozellik.PropertyType == typeof(bool))
+                Value = kayitlar.Any(k => (bool)ozellik.GetValue(k, null));
+            else
+                Value = hucre.Value;
         }
 
         public PivotGridField DataField { get; }

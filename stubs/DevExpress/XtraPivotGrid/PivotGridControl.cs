@@ -67,7 +67,7 @@ namespace DevExpress.XtraPivotGrid
             var satirAlan = alanlar(PivotArea.RowArea);
             var kolonAlan = alanlar(PivotArea.ColumnArea);
             var veriAlan = alanlar(PivotArea.DataArea);
-            var kolonlar = kayitlar.GroupBy(k => anahtar(k, kolonAlan)).OrderBy(g => g.Key, StringComparer.Ordinal).Select(g => g.Key).ToList();
+            var kolonlar = gorunen.GroupBy(k => anahtar(k, kolonAlan)).OrderBy(g => g.Key, StringComparer.Ordinal).Select(g => g.Key).ToList();
             foreach (var f in satirAlan)
                 Columns.Add(new DataGridViewTextBoxColumn { HeaderText = f.Caption, ReadOnly = true });
             foreach (var k in kolonlar)
@@ -78,8 +78,8 @@ namespace DevExpress.XtraPivotGrid
                         Tag = Tuple.Create(k, f),
                         ValueType = typeof(decimal)
                     });
-            // With no field in the row, column or data area there is nothing to show.
-            foreach (var grup in kayitlar.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
+            // With no field shown there is nothing to put in a row.
+            foreach (var grup in gorunen.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
             {
                 var satir = Rows[Rows.Add()];
                 var ilk = grup.First();
@@ -216,5 +216,14 @@ namespace DevExpress.XtraPivotGrid
                 }
             }
         }
+
+        // The data cells, by data column and row.
+        public PivotGridCells Cells => new PivotGridCells(this);
+
+        internal int SatirAlanSayisi => alanlar(PivotArea.RowArea).Count;
+
+        // The records that no field's FilterValues leaves out.
+        private List<object> gorunen => kayitlar.Where(k => !Fields.Any(f => f.FilterValues.ValuesExcluded != null
+            && f.FilterValues.ValuesExcluded.Any(v => Convert.ToString(v) == Convert.ToString(deger(k, f))))).ToList();
     }
 }

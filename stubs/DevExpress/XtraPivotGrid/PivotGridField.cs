@@ -20,8 +20,14 @@ namespace DevExpress.XtraPivotGrid
 
         private static int sayac;
 
-        // A field put in an area goes after the fields put there before it.
-        internal int AreaIndex { get; private set; }
+        // The field's place among the fields of its area: a field put in an area goes after the
+        // fields put there before it.
+        private int areaIndex;
+        public int AreaIndex
+        {
+            get { return areaIndex; }
+            set { areaIndex = value; Grid?.RefreshData(); }
+        }
 
         // The grid showing the field, laid out again when the field changes.
         internal PivotGridControl Grid { get; set; }
@@ -37,7 +43,7 @@ namespace DevExpress.XtraPivotGrid
         public PivotArea Area
         {
             get { return area; }
-            set { area = value; AreaIndex = ++sayac; Grid?.RefreshData(); }
+            set { area = value; areaIndex = ++sayac; Grid?.RefreshData(); }
         }
 
         public bool Visible
@@ -57,5 +63,8 @@ namespace DevExpress.XtraPivotGrid
 
         // Custom: the pivot's CustomSummary event gives the data cells' value instead of the sum.
         public DevExpress.Data.PivotGrid.PivotSummaryType SummaryType { get; set; }
+
+        // The values whose records the grid leaves out.
+        public PivotGridFieldFilterValues FilterValues { get; } = new PivotGridFieldFilterValues();
     }
 }

@@ -89,5 +89,8 @@ namespace DevExpress.XtraGrid.Columns
 
         // The column's place in the order the grid made its columns.
         public int ColumnHandle => Column.Index;
+
+        // The column's name: "col" and its field name.
+        public string Name => "col" + FieldName;
     }
 }
