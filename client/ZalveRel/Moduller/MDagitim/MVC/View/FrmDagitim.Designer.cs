@@ -37,7 +37,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
         public Panel panelDagitim = new Panel { Dock = DockStyle.Fill };
         public Panel panelKaynak = new Panel { Dock = DockStyle.Fill };
         private SplitContainerControl splitContainerControl1 = new SplitContainerControl { Dock = DockStyle.Fill };
-        private BarButtonItem btnTeni, btnAc, btDgtAktar, btnSiparisAktar, btnBirlestirme, btnClose, btnKaydet, btnDelete;
+        private BarButtonItem btnTeni, btDgtAktar, btnSiparisAktar, btnBirlestirme, btnClose, btnKaydet, btnDelete;
         private BarCheckItem btnTipIhtiyac, btnTipPerformans, btnTipSiparis;
         private BarButtonItem btnErpDagitimEmriGonder, btnTestAx, btnDepoGuncelle;
         private BarCheckItem btnDagitimOzeti, barCheckItemSatırSil;
@@ -69,7 +69,6 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
             btnTipSiparis = tip(grpYeni, "Tip: Siparişe Göre", DagitimTipi.ENVANTERDEN);
             btnTipIhtiyac.Checked = true;
             btnTeni = buton(grpYeni, "Yeni", btnTeni_ItemClick);
-            btnAc = buton(grpYeni, "Dağıtım Aç", btnAc_ItemClick);
             RibbonPageGroup grpAktar = new RibbonPageGroup();
             btDgtAktar = buton(grpAktar, "Dağıtım Aktar", btDgtAktar_ItemClick);
             btnSiparisAktar = buton(grpAktar, "Sipariş Aktar", btnSiparisAktar_ItemClick);
@@ -165,28 +164,6 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
         private void dagitim_onchangeDagitimComplate(int dagitimId)
         {
             loadDagitim(dagitimId);
-        }
-
-        // Asks for a distribution's id and shows it.
-        private void btnAc_ItemClick(object sender, ItemClickEventArgs e)
-        {
-            using (Form sor = new Form { Text = "Dağıtım Aç", Size = new System.Drawing.Size(260, 110), FormBorderStyle = FormBorderStyle.FixedDialog })
-            {
-                NumericUpDown no = new NumericUpDown { Maximum = long.MaxValue, Dock = DockStyle.Top };
-                Button tamam = new Button { Text = "Aç", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-                sor.Controls.Add(no);
-                sor.Controls.Add(tamam);
-                sor.AcceptButton = tamam;
-                if (sor.ShowDialog() != DialogResult.OK) return;
-                try
-                {
-                    loadDagitim((long)no.Value);
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message, "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            }
         }
     }
 }
