@@ -63,6 +63,8 @@ namespace EltevanEntitiyLibrarySc
         public virtual DbSet<CONSUMPTION_DETAIL> CONSUMPTION_DETAIL { get; set; }
         public virtual DbSet<PLN_PLAN> PLN_PLAN { get; set; }
         public virtual DbSet<RENVAREN_BUTCE_DETAY_BIRIM> RENVAREN_BUTCE_DETAY_BIRIM { get; set; }
+        public virtual DbSet<INITIAL_DST_PLN> INITIAL_DST_PLN { get; set; }
+        public virtual DbSet<SENDING_LIMIT> SENDING_LIMIT { get; set; }
 
         // The stored procedures the model imports as functions; SQLite has none, so a call fails at EXEC.
         public virtual IEnumerable<RENVAREN_GET_MOVEMENT_POS_Result> RENVAREN_GET_MOVEMENT_POS(int sEZON_ID, int tEDARIKCI_ID, string oPTION_NAME) =>

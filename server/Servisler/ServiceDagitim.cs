@@ -43,6 +43,16 @@ namespace Server.Servisler
         [OperationContract] object GetValue(string id, object p);
         [OperationContract] OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
         [OperationContract] OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis);
+        [OperationContract] INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid);
+        [OperationContract] INITIAL_DST_PLN_S[] getProductLife(long season, long company);
+        [OperationContract] void updateInitialDstPln(INITIAL_DST_PLN_S item);
+        [OperationContract] void updateSevkTarih(System.DateTime sevk, string opt);
+        [OperationContract] void update_IniPlnQty(long company, long season, long mid, long cid);
+        [OperationContract] SENDING_LIMIT_S[] getSendingLimit(long company, long season, long mid);
+        [OperationContract] List<string> importProductLife(object[][] xldata, long userId);
+        [OperationContract] List<string> importStoreCpcPlan(object[][] xldata);
+        [OperationContract] List<string> importGrStoreCpcPlan(object[][] xldata);
+        [OperationContract] void StoreCpcGroup(long stid);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -76,5 +86,15 @@ namespace Server.Servisler
         public object GetValue(string id, object p) => Cagir(u => (object)new DagitimOperasyonlariN(u).GetValue(id, p));
         public OperationResult<IEnumerable<SEASON_SUMM>> GetTargetTransferGridProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridProduct(seasonSummaryTransferFis));
         public OperationResult<PagedData<IEnumerable<SEASON_SUMM>, PAGE_IND>> GetTargetTransferGridPagedProduct(SEASON_SUMMARY_TRANSFER_FIS_S seasonSummaryTransferFis) => Cagir(u => new DagitimOperasyonlariN(u).GetTargetTransferGridPagedProduct(seasonSummaryTransferFis));
+        public INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid) => Cagir(u => new DagitimOperasyonlariN(u).getInitialDstPln(season, company, mid));
+        public INITIAL_DST_PLN_S[] getProductLife(long season, long company) => Cagir(u => new DagitimOperasyonlariN(u).getProductLife(season, company));
+        public void updateInitialDstPln(INITIAL_DST_PLN_S item) => Cagir(u => new DagitimOperasyonlariN(u).updateInitialDstPln(item));
+        public void updateSevkTarih(System.DateTime sevk, string opt) => Cagir(u => new DagitimOperasyonlariN(u).updateSevkTarih(sevk, opt));
+        public void update_IniPlnQty(long company, long season, long mid, long cid) => Cagir(u => new DagitimOperasyonlariN(u).update_IniPlnQty(company, season, mid, cid));
+        public SENDING_LIMIT_S[] getSendingLimit(long company, long season, long mid) => Cagir(u => new DagitimOperasyonlariN(u).getSendingLimit(company, season, mid));
+        public List<string> importProductLife(object[][] xldata, long userId) => Cagir(u => new DagitimOperasyonlariN(u).importProductLife(xldata, userId));
+        public List<string> importStoreCpcPlan(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importStoreCpcPlan(xldata));
+        public List<string> importGrStoreCpcPlan(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importGrStoreCpcPlan(xldata));
+        public void StoreCpcGroup(long stid) => Cagir(u => new DagitimOperasyonlariN(u).StoreCpcGroup(stid));
     }
 }

@@ -23,6 +23,9 @@ namespace Server.Servisler
         [OperationContract] bool InsertTranslation(TRANSLATION_S translation);
         [OperationContract] bool UpdateTranslation(TRANSLATION_S translation);
         [OperationContract] USER getUser(string name);
+        [OperationContract] MAINGROUP_S[] getMaingroupListbySeason(long season);
+        [OperationContract] CALENDAR_S[] getCalendar(System.DateTime date);
+        [OperationContract] long getCid(string year, string month);
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -41,5 +44,8 @@ namespace Server.Servisler
         public bool InsertTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).InsertTranslation(translation));
         public bool UpdateTranslation(TRANSLATION_S translation) => Cagir(u => new GenelOperasyonlarN(u).UpdateTranslation(translation));
         public USER getUser(string name) => Cagir(u => new GenelOperasyonlarN(u).getUser(name));
+        public MAINGROUP_S[] getMaingroupListbySeason(long season) => Cagir(u => new GenelOperasyonlarN(u).getMaingroupListbySeason(season));
+        public CALENDAR_S[] getCalendar(System.DateTime date) => Cagir(u => new GenelOperasyonlarN(u).getCalendar(date));
+        public long getCid(string year, string month) => Cagir(u => new GenelOperasyonlarN(u).getCid(year, month));
     }
 }

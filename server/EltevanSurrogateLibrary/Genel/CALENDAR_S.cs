@@ -7,5 +7,7 @@ namespace EltevanSurrogateLibrary.Genel
     {
         [DataMember]
         public System.DateTime DATE { get; set; }
+        [DataMember]
+        public string MONTH_NAME { get; set; }
     }
 }

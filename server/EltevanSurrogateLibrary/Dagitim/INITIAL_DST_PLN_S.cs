@@ -1,0 +1,37 @@
+using System.Runtime.Serialization;
+
+namespace EltevanSurrogateLibrary.Dagitim
+{
+    /// <summary>
+    /// A row of the initial distribution plan: an option (MATERIAL_ENUM_VALUE_ID) for a store group
+    /// (ACCOUNT_ENUM_VALUE_ID), with its first ship date, season end, limits and the stock beside it.
+    /// </summary>
+    [DataContract]
+    public class INITIAL_DST_PLN_S
+    {
+        [DataMember] public long ID { get; set; }
+        [DataMember] public string CODE { get; set; }
+        [DataMember] public string NAME { get; set; }
+        [DataMember] public long COMPANY_ID { get; set; }
+        [DataMember] public long SEASON_ID { get; set; }
+        [DataMember] public long MAINGROUP_ID { get; set; }
+        [DataMember] public long MATERIAL_ENUM_MASTER_ID { get; set; }
+        [DataMember] public long ACCOUNT_ENUM_MASTER_ID { get; set; }
+        [DataMember] public long MATERIAL_ENUM_VALUE_ID { get; set; }
+        [DataMember] public long ACCOUNT_ENUM_VALUE_ID { get; set; }
+        [DataMember] public System.DateTime START_DATE { get; set; }
+        [DataMember] public System.DateTime END_DATE { get; set; }
+        [DataMember] public int MIN_QTY { get; set; }
+        [DataMember] public int MAX_QTY { get; set; }
+        [DataMember] public int ORDER_QTY { get; set; }
+        [DataMember] public int INI_PLN_QTY { get; set; }
+        [DataMember] public int INV_QTY { get; set; }
+        [DataMember] public int STR_QTY { get; set; }
+        [DataMember] public int NS_INV_QTY { get; set; }
+        [DataMember] public string SEASON { get; set; }
+        [DataMember] public string MONTH_NAME { get; set; }
+        [DataMember] public string MAINGROUP { get; set; }
+        [DataMember] public string OPTION_NAME { get; set; }
+        [DataMember] public string STORE_GROUP { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using CydeMex;
+using ElroNor;
+using Xunit;
+
+namespace Tests.Server
+{
+    public class DagitimPlanTests : TestDb
+    {
+        // Season S26 (1), main group 19 (TSHIRT), option OPT1 (5) in store group NORTH (3), December 2026 in the calendar.
+        internal static void Plan()
+        {
+            Sql("INSERT INTO SEASON (ID, CODE, H_PPW, SHELF_LIFE, SALES_MIN_RULE, VSP) VALUES (1, 'S26', 0, 0, 0, 0)");
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (40, 'MAINGROUP'), (41, 'STOREGROUP')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (40, 19, 'TS', 'TSHIRT'), (41, 3, 'N', 'NORTH')");
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, SEASON_ID, SUPPLIER_ID) VALUES (5, 'OPT1', 1, 0)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, MAINGROUP_ID) VALUES (50, 'P1', 5, 19)");
+            Sql("INSERT INTO CALENDAR (ID, DATE, MONTH_NAME) VALUES (100, '2026-12-01 00:00:00', 'Aralık'), (101, '2026-12-15 00:00:00', 'Aralık')");
+            Sql("INSERT INTO SENDING_LIMIT (COMPANY_ID, SEASON_ID, MAINGROUP_ID, CALENDAR_ID, PERIOD_TYPE, MAX_QTY) VALUES (2, 1, 19, 100, 1, 30)");
+        }
+
+        [Fact]
+        public void ProductLifeImportThenPlanWithinTheSendingLimit()
+        {
+            Plan();
+            var dagitim = new DagitimOperasyonlariN(1);
+            Sql("UPDATE USER SET COMPANY_ID = 2");
+            var hatalar = dagitim.importProductLife(new[] {
+                new object[] { "SEZON", "AY", "GRUP", "OPTION", "MAĞAZA", "İLK", "ÇIKIŞ", "MIN", "MAX", "SİPARİŞ", "D", "M", "S", "DAĞITIM" },
+                new object[] { "S26", "Aralık", "TSHIRT", "OPT1", "NORTH", "15.12.2026", "01.03.2027", 10, 40, 50, 0, 0, 0, 0 },
+                new object[] { "S26", "Aralık", "TSHIRT", "NONE", "NORTH", "15.12.2026", "01.03.2027", 10, 40, 50, 0, 0, 0, 0 } }, 1);
+            Assert.Equal(new[] { "2. satırda hata! OPTION kayıtlı değil." }, hatalar);
+
+            Assert.Equal(19, new GenelOperasyonlarN(1).getMaingroupListbySeason(1).Single().ID);
+            long cid = new GenelOperasyonlarN(1).getCid("2026", "Aralık");
+            Assert.Equal(100, cid);
+            dagitim.update_IniPlnQty(2, 1, 19, cid);
+            var satir = dagitim.getInitialDstPln(1, 2, 19).Single();
+            Assert.Equal(("OPT1", "NORTH", "Aralık", 30), (satir.OPTION_NAME, satir.STORE_GROUP, satir.MONTH_NAME, satir.INI_PLN_QTY));
+
+            dagitim.updateSevkTarih(new DateTime(2027, 1, 4), "OPT1");
+            Assert.Equal(new DateTime(2027, 1, 4), dagitim.getProductLife(1, 2).Single().START_DATE);
+            Assert.Equal("TSHIRT", dagitim.getSendingLimit(2, 1, 19).Single().MAINGROUP);
+        }
+    }
+}
