@@ -10,5 +10,44 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         ENUM_DETAIL[] getEnumDetail(string code);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        INITIAL_DST_PLN_S[] getProductLife(long season, long company);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateInitialDstPln(INITIAL_DST_PLN_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateSevkTarih(System.DateTime sevk, string opt);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void update_IniPlnQty(long company, long season, long mid, long cid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        SENDING_LIMIT_S[] getSendingLimit(long company, long season, long mid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importProductLife(object[][] xldata, long userId);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        STORE_CPC_PLAN_S[] getInitialCpcPlan(long cid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        STORE_CPC_PLAN_S[] getInitialStoreCpcPlan(long cid, long stid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateStoreCpcPlan(STORE_CPC_PLAN_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importStoreCpcPlan(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importGrStoreCpcPlan(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void StoreCpcGroup(long stid);
     }
 }

@@ -15,5 +15,17 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         SEASON_S[] getSeasonList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        RENVAREN_SUBE_S[] getStoreListC(long company);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        MAINGROUP_S[] getMaingroupListbySeason(long season);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        CALENDAR_S[] getCalendar(System.DateTime date);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        long getCid(string year, string month);
     }
 }

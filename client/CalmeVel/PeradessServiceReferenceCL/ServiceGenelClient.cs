@@ -21,5 +21,13 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public COMPANY_S[] getCompanyList() => base.Channel.getCompanyList();
         
         public SEASON_S[] getSeasonList() => base.Channel.getSeasonList();
+        
+        public RENVAREN_SUBE_S[] getStoreListC(long company) => base.Channel.getStoreListC(company);
+        
+        public MAINGROUP_S[] getMaingroupListbySeason(long season) => base.Channel.getMaingroupListbySeason(season);
+        
+        public CALENDAR_S[] getCalendar(System.DateTime date) => base.Channel.getCalendar(date);
+        
+        public long getCid(string year, string month) => base.Channel.getCid(year, month);
     }
 }

@@ -14,6 +14,8 @@ namespace EltevanSurrogateLibrary.Dagitim
         [DataMember]
         public string STORE { get; set; }
         [DataMember]
+        public long SEASON_ID { get; set; }
+        [DataMember]
         public string STORE_CODE { get; set; }
         [DataMember]
         public long? MATERIAL_ATTRIBUTE1_ID { get; set; }

@@ -223,7 +223,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 // Loaded with the current season, company and store; season keeps its default
                 // until the filter form is confirmed.
                 mgArray = kullanici.Servisler.getGenelClient().getMaingroupListbySeason(season);
-                gvData = kullanici.Servisler.getDagitimClient().getInitialStoreCpcPlan(season, company, sube);
+                gvData = kullanici.Servisler.getDagitimClient().getInitialStoreCpcPlan(company, sube);
                 gv.DataSource = gvData;
 
                 // RetrieveFields rebuilds the field list from the new data source, so every area,
