@@ -12,6 +12,16 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         ENUM_DETAIL[] getEnumDetail(string code);
         
         [System.ServiceModel.OperationContractAttribute()]
+        GENERIC_SURROGATE[] getOptions();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void updateOption(GENERIC_SURROGATE item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void deleteOptions();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        string[] importOption(object[][] xldata);
         INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid);
         
         [System.ServiceModel.OperationContractAttribute()]

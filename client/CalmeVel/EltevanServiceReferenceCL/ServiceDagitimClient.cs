@@ -18,6 +18,13 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         public ENUM_DETAIL[] getEnumDetail(string code) => base.Channel.getEnumDetail(code);
         
+        public GENERIC_SURROGATE[] getOptions() => base.Channel.getOptions();
+        
+        public void updateOption(GENERIC_SURROGATE item) => base.Channel.updateOption(item);
+        
+        public void deleteOptions() => base.Channel.deleteOptions();
+        
+        public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
         public INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid) => base.Channel.getInitialDstPln(season, company, mid);
         
         public INITIAL_DST_PLN_S[] getProductLife(long season, long company) => base.Channel.getProductLife(season, company);
