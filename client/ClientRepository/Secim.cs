@@ -5,6 +5,10 @@ namespace ClientRepository
     public enum Secim
     {
         IPTAL,
-        EVET
+        EVET,
+        // The names the plan screens read the same answers by.
+        HAYIR = IPTAL,
+        Reddet = IPTAL,
+        Onayla = EVET
     }
 }

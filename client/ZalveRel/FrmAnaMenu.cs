@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZalveRel.Moduller.Giris;
+using ZalveRel.Moduller.MDagitim.Forms;
 using ZalveRel.Moduller.Genel.TanimSiniflari;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
@@ -20,6 +21,8 @@ namespace ZalveRel
             ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
             ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
             ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
+            ("DAGITIM_PLAN", "Dağıtım Planı", () => new FrmDagitimPlan()),
+            ("KAPASITE_PLAN", "Kapasite Planı", () => new FrmKapasitePlan()),
         };
 
         public FrmAnaMenu()

@@ -21,5 +21,17 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         [DataMember] public string STRVAL3 { get; set; }
         [DataMember] public string STRVAL4 { get; set; }
         [DataMember] public int? INTVAL1 { get; set; }
+        [DataMember] public string STRVAL5 { get; set; }
+        [DataMember] public string STRVAL6 { get; set; }
+        [DataMember] public string STRVAL7 { get; set; }
+        [DataMember] public string STRVAL8 { get; set; }
+        [DataMember] public string STRVAL9 { get; set; }
+        [DataMember] public string STRVAL10 { get; set; }
+        [DataMember] public int? INTVAL2 { get; set; }
+        [DataMember] public int? INTVAL3 { get; set; }
+        [DataMember] public int? INTVAL4 { get; set; }
+        [DataMember] public int? INTVAL5 { get; set; }
+        [DataMember] public int? INTVAL6 { get; set; }
+        [DataMember] public int? INTVAL7 { get; set; }
     }
 }

@@ -20,5 +20,12 @@ namespace DevExpress.XtraBars
             base.OnClick(e);
             ItemClick?.Invoke(this, new ItemClickEventArgs(this));
         }
+
+        public int Id { get; set; }
+
+        public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
+
+        // Right-aligned links sit at the right end of the ribbon; a menu entry keeps its place.
+        public BarItemLinkAlignment Alignment { get; set; }
     }
 }

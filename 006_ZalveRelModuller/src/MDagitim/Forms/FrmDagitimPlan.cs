@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevExpress.Data.PivotGrid;
 using DevExpress.Utils;
-using DevExpress.Utils.Native;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -21,14 +20,10 @@ using CalmeVel.EltevanServiceReferenceCL;
 using ClientRepository;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraPivotGrid.Printing;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraVerticalGrid;
 using ZalveRel.Global;
-using EltevanClientBusinessLibrary;
 using System.Reflection;
-using ZalveRel.Moduller.MBY.Forms;
 using Bases.Libs;
 using WaitForm = DevExpress.XtraSplashScreen.WaitForm;
 
@@ -180,7 +175,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 PivotCellEventArgs cellArgs;
 
                 PivotGridHitInfo ht = ((PivotGridControl)sender).CalcHitInfo(new Point(e.X, e.Y));
-                if (ht.HitTest == PivotGridHitTest.Value)
+                if (ht.HitTest == PivotGridHitTest.Cell)
                 {
                     cellArgs = gv.Cells.GetFocusedCellInfo();
                     // The date field is recognised by its caption, so this string must match the

@@ -1,4 +1,3 @@
-using DevExpress.PivotGrid.OLAP;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -6,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPivotGrid;
 using ZalveRel.Moduller.Genel;
-using ZalveRel.Moduller.MDagitim.Services;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using CalmeVel.EltevanServiceReferenceCL;
 using System;

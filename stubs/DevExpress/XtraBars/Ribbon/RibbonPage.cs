@@ -1,6 +1,6 @@
 // Stands in for DevExpress WinForms: RibbonPage, on a System.Windows.Forms.ToolStripMenuItem. Its
 // drop-down lists the items of its groups in order, a separator between two groups; a group with
-// no items shows nothing.
+// no items, or made invisible, shows nothing.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
@@ -20,7 +20,7 @@ namespace DevExpress.XtraBars.Ribbon
             DropDownItems.Clear();
             foreach (RibbonPageGroup group in Groups)
             {
-                if (group.ItemLinks.Count == 0)
+                if (group.ItemLinks.Count == 0 || !group.Visible)
                     continue;
                 if (DropDownItems.Count > 0)
                     DropDownItems.Add(new ToolStripSeparator());

@@ -18,5 +18,11 @@ namespace DevExpress.XtraBars.Ribbon
             base.InsertItem(index, item);
             ribbon.Items.Insert(index, item);
         }
+
+        public void AddRange(RibbonPage[] pages)
+        {
+            foreach (RibbonPage page in pages)
+                Add(page);
+        }
     }
 }

@@ -12,5 +12,22 @@ namespace DevExpress.XtraBars.Ribbon
 
         // The page the group was added to; null until then.
         internal RibbonPage Page { get; set; }
+
+        public string Name { get; set; }
+
+        public string Text { get; set; }
+
+        // An invisible group's items are left out of the page's menu.
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                Page?.RebuildDropDown();
+            }
+        }
+
+        private bool visible = true;
     }
 }

@@ -18,5 +18,11 @@ namespace DevExpress.XtraBars.Ribbon
             item.Page = page;
             page.RebuildDropDown();
         }
+
+        public void AddRange(RibbonPageGroup[] groups)
+        {
+            foreach (RibbonPageGroup group in groups)
+                Add(group);
+        }
     }
 }

@@ -21,5 +21,8 @@ namespace DevExpress.XtraEditors.Repository
         {
             return null;
         }
+
+        // The editor's kind, as DevExpress names it: "SpinEdit" for RepositoryItemSpinEdit.
+        public virtual string EditorTypeName => GetType().Name.Substring("RepositoryItem".Length);
     }
 }
