@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using CydeMex;
 using ElroNor;
@@ -8,24 +9,27 @@ namespace Tests.Server
 {
     public class DagitimPlanTests : TestDb
     {
-        // Season S26 (1), main group 19 (TSHIRT), option OPT1 (5) in store group NORTH (3), December 2026 in the calendar.
-        internal static void Plan()
+        // Season S26 (1) around the day, main group 19 (TSHIRT), option OPT1 (5) in store group NORTH (3),
+        // the day's month in the calendar (100: its first day) with a sending limit of 30 for company 2.
+        internal static void Plan(DateTime gun)
         {
-            Sql("INSERT INTO SEASON (ID, CODE, H_PPW, SHELF_LIFE, SALES_MIN_RULE, VSP) VALUES (1, 'S26', 0, 0, 0, 0)");
+            Sql("INSERT INTO SEASON (ID, CODE, H_PPW, SHELF_LIFE, SALES_MIN_RULE, VSP, STARTDATE, ENDDATE) VALUES (1, 'S26', 0, 0, 0, 0, {0}, {1})", gun.AddDays(-90), gun.AddDays(90));
+            Sql("INSERT INTO COMPANY (ID, CODE, NAME) VALUES (2, 'C2', 'Company 2')");
             Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (40, 'MAINGROUP'), (41, 'STOREGROUP')");
             Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (40, 19, 'TS', 'TSHIRT'), (41, 3, 'N', 'NORTH')");
             Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, SEASON_ID, SUPPLIER_ID) VALUES (5, 'OPT1', 1, 0)");
             Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, MAINGROUP_ID) VALUES (50, 'P1', 5, 19)");
-            Sql("INSERT INTO CALENDAR (ID, DATE, MONTH_NAME) VALUES (100, '2026-12-01 00:00:00', 'Aralık'), (101, '2026-12-15 00:00:00', 'Aralık')");
+            string ay = gun.ToString("MMMM", CultureInfo.CreateSpecificCulture("tr"));
+            Sql("INSERT INTO CALENDAR (ID, DATE, MONTH_NAME) VALUES (100, {0}, {2}), (101, {1}, {2})", new DateTime(gun.Year, gun.Month, 1), gun.Date, ay);
             Sql("INSERT INTO SENDING_LIMIT (COMPANY_ID, SEASON_ID, MAINGROUP_ID, CALENDAR_ID, PERIOD_TYPE, MAX_QTY) VALUES (2, 1, 19, 100, 1, 30)");
+            Sql("UPDATE USER SET COMPANY_ID = 2");
         }
 
         [Fact]
         public void ProductLifeImportThenPlanWithinTheSendingLimit()
         {
-            Plan();
+            Plan(new DateTime(2026, 12, 15));
             var dagitim = new DagitimOperasyonlariN(1);
-            Sql("UPDATE USER SET COMPANY_ID = 2");
             var hatalar = dagitim.importProductLife(new[] {
                 new object[] { "SEZON", "AY", "GRUP", "OPTION", "MAĞAZA", "İLK", "ÇIKIŞ", "MIN", "MAX", "SİPARİŞ", "D", "M", "S", "DAĞITIM" },
                 new object[] { "S26", "Aralık", "TSHIRT", "OPT1", "NORTH", "15.12.2026", "01.03.2027", 10, 40, 50, 0, 0, 0, 0 },

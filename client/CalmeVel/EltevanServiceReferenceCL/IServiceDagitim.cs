@@ -22,6 +22,8 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         string[] importOption(object[][] xldata);
+        
+        [System.ServiceModel.OperationContractAttribute()]
         INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid);
         
         [System.ServiceModel.OperationContractAttribute()]

@@ -25,6 +25,7 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public void deleteOptions() => base.Channel.deleteOptions();
         
         public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
+        
         public INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid) => base.Channel.getInitialDstPln(season, company, mid);
         
         public INITIAL_DST_PLN_S[] getProductLife(long season, long company) => base.Channel.getProductLife(season, company);

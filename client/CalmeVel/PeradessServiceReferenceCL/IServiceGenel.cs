@@ -48,6 +48,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         void insertStore(RENVAREN_SUBE_S item);
+        
+        [System.ServiceModel.OperationContractAttribute()]
         RENVAREN_SUBE_S[] getStoreListC(long company);
         
         [System.ServiceModel.OperationContractAttribute()]

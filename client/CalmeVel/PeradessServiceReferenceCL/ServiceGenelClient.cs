@@ -43,6 +43,7 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public void deleteStore(RENVAREN_SUBE_S item) => base.Channel.deleteStore(item);
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
+        
         public RENVAREN_SUBE_S[] getStoreListC(long company) => base.Channel.getStoreListC(company);
         
         public MAINGROUP_S[] getMaingroupListbySeason(long season) => base.Channel.getMaingroupListbySeason(season);

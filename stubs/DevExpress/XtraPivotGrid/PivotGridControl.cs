@@ -23,6 +23,8 @@ namespace DevExpress.XtraPivotGrid
         private PivotCellEventArgs[,] hucreler = new PivotCellEventArgs[0, 0];
         private int satirKolon;
         private bool ciziliyor;
+        private bool kirli;
+        private bool bekliyor;
 
         public PivotGridControl()
         {
@@ -46,7 +48,7 @@ namespace DevExpress.XtraPivotGrid
             set
             {
                 dataSource = value;
-                RefreshData();
+                Degisti();
             }
         }
 
@@ -73,7 +75,7 @@ namespace DevExpress.XtraPivotGrid
                 return;
             foreach (var p in tip.GetProperties())
                 Fields.Add(new PivotGridField(this, p.Name, Fields.Count));
-            RefreshData();
+            Degisti();
         }
 
         public void BestFit()
@@ -155,11 +157,40 @@ namespace DevExpress.XtraPivotGrid
             }
         }
 
+        // A change of the data or the fields draws the pivot once the changes in hand are done: on
+        // the form's next turn, or when its window is made.
+        internal void Degisti()
+        {
+            if (!IsHandleCreated)
+            {
+                kirli = true;
+                return;
+            }
+            if (bekliyor)
+                return;
+            bekliyor = true;
+            BeginInvoke((Action)(() =>
+            {
+                bekliyor = false;
+                if (kirli)
+                    RefreshData();
+            }));
+            kirli = true;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (kirli)
+                RefreshData();
+        }
+
         // Draws the pivot again from the records.
         public void RefreshData()
         {
             if (ciziliyor)
                 return;
+            kirli = false;
             ciziliyor = true;
             try
             {
@@ -179,6 +210,8 @@ namespace DevExpress.XtraPivotGrid
                             HeaderText = string.Join(" / ", k.Select(v => Convert.ToString(v)).Concat(new[] { f.Caption }).Where(s => s != "")),
                             ReadOnly = f.FieldEdit == null, SortMode = DataGridViewColumnSortMode.NotSortable
                         });
+                if (Columns.Count == 0)
+                    satirlar.Clear();
                 hucreler = new PivotCellEventArgs[satirlar.Count, kolonlar.Count * veriAlan.Length];
                 for (int r = 0; r < satirlar.Count; r++)
                 {

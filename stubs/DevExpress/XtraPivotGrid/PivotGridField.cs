@@ -34,7 +34,7 @@ namespace DevExpress.XtraPivotGrid
             {
                 AreaIndex = Pivot.Fields.Count(f => f != this && f.area == value);
                 area = value;
-                Pivot.RefreshData();
+                Pivot.Degisti();
             }
         }
 
@@ -57,7 +57,7 @@ namespace DevExpress.XtraPivotGrid
             set
             {
                 filterValues = value;
-                Pivot.RefreshData();
+                Pivot.Degisti();
             }
         }
 

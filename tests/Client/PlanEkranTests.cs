@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraPivotGrid;
+using EltevanEntitiyLibrarySc;
+using Tests.Server;
+using Xunit;
+using ZalveRel.Moduller.MDagitim.Forms;
+
+namespace Tests.Client
+{
+    public class PlanEkranTests : ClientTestBase
+    {
+        // Closes the message boxes shown on this thread from now on, keeping their captions. The
+        // thread's windows get no synchronization context, as in Program.Main.
+        private static List<string> kutulariKapat()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            var kutular = new List<string>();
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(f => { kutular.Add(f.Text); f.Close(); });
+            t.Start();
+            return kutular;
+        }
+
+        [Fact]
+        public void DistributionPlanQuantityTypedInThePivotIsSaved()
+        {
+            DagitimPlanTests.Plan(DateTime.Today);
+            Sql("INSERT INTO INITIAL_DST_PLN (ID, COMPANY_ID, SEASON_ID, MAINGROUP_ID, MATERIAL_ENUM_MASTER_ID, ACCOUNT_ENUM_MASTER_ID, MATERIAL_ENUM_VALUE_ID, ACCOUNT_ENUM_VALUE_ID, START_DATE, END_DATE, MAX_QTY, INI_PLN_QTY) VALUES (7, 2, 1, 19, 0, 41, 5, 3, {0}, {1}, 40, 10)",
+                DateTime.Today, DateTime.Today.AddDays(60));
+            Assert.True(Baglan("admin"));
+            var kutular = OnOwnThread(() =>
+            {
+                var kutu = kutulariKapat();
+                var frm = new FrmDagitimPlan();
+                frm.Show();
+                var gv = frm.Controls.OfType<PivotGridControl>().Single();
+                gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "DAGITIM ADET").Index, 0];
+                gv.BeginEdit(true);
+                gv.EditingControl.Text = "25";
+                gv.EndEdit();
+                frm.Close();
+                return kutu;
+            });
+            Assert.Empty(kutular);
+            using (var db = new DataPortEntitiesSc())
+                Assert.Equal(25, db.INITIAL_DST_PLN.Single().INI_PLN_QTY);
+        }
+
+        [Fact]
+        public void CapacityPlanBuildsTheStoresUpperGroupLines()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (50, 'BRAND'), (51, 'MAINGROUP')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (50, 4, 'B4', 'Brand 4'), (51, 19, 'TS', 'TSHIRT'), (51, 20, 'PN', 'PANTS')");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID) VALUES (1, 1, 'S1', 'Store one', 5)");
+            Sql("INSERT INTO STORE_CPC_PLAN (COMPANY_ID, STORE_ID, MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, MERCH_YEAR, MERCH_WEEK, QTY, SKU_QTY) VALUES (4, 1, 7, 8, 19, 2026, 50, 10, 2), (4, 1, 7, 8, 20, 2026, 50, 5, 1)");
+            Assert.True(Baglan("admin"));
+            var kutular = OnOwnThread(() =>
+            {
+                var kutu = kutulariKapat();
+                var frm = new FrmKapasitePlan();
+                frm.Show();
+                frm.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(p => p.DropDownItems.OfType<BarButtonItem>()).Single(b => b.Caption == "Kapasite Planı Oluştur").PerformClick();
+                frm.Close();
+                return kutu;
+            });
+            // The plan itself comes from the stored procedure INITIAL_STORE_CPC_PLN (SQL Server): each load reports its failure.
+            Assert.Equal(new[] { "HATA", "HATA" }, kutular);
+            using (var db = new DataPortEntitiesSc())
+                Assert.Equal((15, 3), db.STORE_CPC_PLAN.Where(p => p.COMPANY_ID == 1 && p.MATERIAL_ATTRIBUTE3_ID == 4).ToArray().Select(p => (p.QTY.Value, p.SKU_QTY.Value)).Single());
+        }
+    }
+}
