@@ -64,7 +64,7 @@ namespace Tests.Client
                 var kutu = kutulariKapat();
                 var frm = new FrmKapasitePlan();
                 frm.Show();
-                frm.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(p => p.DropDownItems.OfType<BarButtonItem>()).Single(b => b.Caption == "Kapasite Planı Oluştur").PerformClick();
+                frm.Controls.OfType<DevExpress.XtraBars.Ribbon.RibbonControl>().Single().Items.OfType<ToolStripMenuItem>().SelectMany(p => p.DropDownItems.OfType<BarButtonItem>()).Single(b => b.Caption == "Kapasite Planı Oluştur").PerformClick();
                 frm.Close();
                 return kutu;
             });

@@ -12,6 +12,8 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl()
         {
             Pages = new RibbonPageCollection(this);
+            // An MDI child's ribbon stays on the child: Mono's menu merging fails on these menus.
+            AllowMerge = false;
         }
 
         public RibbonPageCollection Pages { get; }

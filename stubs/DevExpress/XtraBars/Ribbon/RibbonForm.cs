@@ -7,18 +7,21 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonForm : Form
     {
 
-        // The form's ribbon is its main menu; a page without a caption shows as "Menü".
+        // The form's ribbon (a menu strip among its controls); a page without a caption shows as
+        // "Menü". It is not the form's MainMenuStrip, which an MDI parent would merge into its own.
         public RibbonControl Ribbon
         {
-            get { return (RibbonControl)MainMenuStrip; }
+            get { return ribbon; }
             set
             {
-                MainMenuStrip = value;
+                ribbon = value;
                 foreach (RibbonPage page in value.Pages)
                     if (string.IsNullOrEmpty(page.Text))
                         page.Text = "Menü";
             }
         }
+
+        private RibbonControl ribbon;
 
         public RibbonStatusBar StatusBar { get; set; }
     }

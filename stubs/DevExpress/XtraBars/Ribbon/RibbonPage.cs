@@ -25,7 +25,11 @@ namespace DevExpress.XtraBars.Ribbon
                 if (DropDownItems.Count > 0)
                     DropDownItems.Add(new ToolStripSeparator());
                 foreach (BarItem item in group.ItemLinks)
+                {
+                    // An item the ribbon's Items also hold leaves the strip for the page's menu.
+                    item.Owner?.Items.Remove(item);
                     DropDownItems.Add(item);
+                }
             }
         }
     }
