@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using CydeMex;
 using ElroNor;
+using EltevanSurrogateLibrary.Dagitim;
 using Xunit;
 
 namespace Tests.Server
@@ -46,6 +47,22 @@ namespace Tests.Server
             dagitim.updateSevkTarih(new DateTime(2027, 1, 4), "OPT1");
             Assert.Equal(new DateTime(2027, 1, 4), dagitim.getProductLife(1, 2).Single().START_DATE);
             Assert.Equal("TSHIRT", dagitim.getSendingLimit(2, 1, 19).Single().MAINGROUP);
+        }
+
+        [Fact]
+        public void CapacityPlanGroupImportWritesOnlyWhenEveryRowIsKnown()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (50, 'BRAND'), (51, 'MAINGROUP'), (52, 'PRODUCTTYPE'), (53, 'GENDER')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE) VALUES (50, 4, 'B4'), (51, 19, 'TS'), (52, 7, 'UST'), (53, 8, 'K')");
+            Sql("INSERT INTO STORE (ID, CODE, NAME) VALUES (1, 'S1', 'Store one')");
+            var baslik = new object[] { "MARKA", "ÜST GRUP", "CİNSİYET", "GRUP", "YIL", "AY", "HAFTA", "MAĞAZA", "MAĞAZA KOD", "SKU", "ADET" };
+            var dagitim = new DagitimOperasyonlariN(1);
+            Assert.Equal(new[] { "2. satırda hata! MAĞAZA KOD kayıtlı değil. (S9)" }, dagitim.importGrStoreCpcPlan(new[] { baslik,
+                new object[] { "B4", "UST", "K", "TS", 2026, "Aralık", 50, "Store one", "S1", 2, 10 },
+                new object[] { "B4", "UST", "K", "TS", 2026, "Aralık", 50, "Store nine", "S9", 2, 10 } }));
+            Assert.False(dagitim.findStoreCpcPlan(new STORE_CPC_PLAN_S { COMPANY_ID = 4, STORE_ID = 1, MATERIAL_ATTRIBUTE1_ID = 7, MATERIAL_ATTRIBUTE2_ID = 8, MATERIAL_ATTRIBUTE3_ID = 19, MERCH_YEAR = 2026, MERCH_WEEK = 50 }));
+            Assert.Equal(new[] { "İçe aktarım başarılı." }, dagitim.importGrStoreCpcPlan(new[] { baslik, new object[] { "B4", "UST", "K", "TS", 2026, "Aralık", 50, "Store one", "S1", 2, 10 } }));
+            Assert.True(dagitim.findStoreCpcPlan(new STORE_CPC_PLAN_S { COMPANY_ID = 4, STORE_ID = 1, MATERIAL_ATTRIBUTE1_ID = 7, MATERIAL_ATTRIBUTE2_ID = 8, MATERIAL_ATTRIBUTE3_ID = 19, MERCH_YEAR = 2026, MERCH_WEEK = 50 }));
         }
     }
 }
