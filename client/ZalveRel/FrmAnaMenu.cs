@@ -21,6 +21,7 @@ namespace ZalveRel
             ("TanimAsortiMaster", "Asorti Tanım", () => new FrmTanimForm(new TanimAsortiMaster())),
             ("TanimSube", "Şube Tanım", () => new FrmTanimForm(new TanimSube())),
             ("TanimOption", "Option Tanım", () => new FrmTanimForm(new TanimOption())),
+            ("TanimAnaBeden", "Ana Beden Tanım", () => new FrmTanimForm(new TanimAnaBeden())),
             ("DAGITIM_PLAN", "Dağıtım Planı", () => new FrmDagitimPlan()),
             ("KAPASITE_PLAN", "Kapasite Planı", () => new FrmKapasitePlan()),
         };

@@ -33,6 +33,7 @@ namespace Server.Servisler
         [OperationContract] void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
         [OperationContract] void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item);
         [OperationContract] List<string> importAsorti(object[][] xldata);
+        [OperationContract] COMPANY_S[] getBrandList();
         [OperationContract] MAINGROUP_S[] getMaingroupListbySeason(long season);
         [OperationContract] CALENDAR_S[] getCalendar(System.DateTime date);
         [OperationContract] long getCid(string year, string month);
@@ -64,6 +65,7 @@ namespace Server.Servisler
         public void updateAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).updateAsortiMaster(item));
         public void deleteAsortiMaster(MATERIAL_ASORTI_MASTER_S item) => Cagir(u => new GenelOperasyonlarN(u).deleteAsortiMaster(item));
         public List<string> importAsorti(object[][] xldata) => Cagir(u => new GenelOperasyonlarN(u).importAsorti(xldata));
+        public COMPANY_S[] getBrandList() => Cagir(u => new GenelOperasyonlarN(u).getBrandList());
         public MAINGROUP_S[] getMaingroupListbySeason(long season) => Cagir(u => new GenelOperasyonlarN(u).getMaingroupListbySeason(season));
         public CALENDAR_S[] getCalendar(System.DateTime date) => Cagir(u => new GenelOperasyonlarN(u).getCalendar(date));
         public long getCid(string year, string month) => Cagir(u => new GenelOperasyonlarN(u).getCid(year, month));

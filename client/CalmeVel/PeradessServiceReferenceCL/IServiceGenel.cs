@@ -50,6 +50,9 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         void insertStore(RENVAREN_SUBE_S item);
         
         [System.ServiceModel.OperationContractAttribute()]
+        COMPANY_S[] getBrandList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
         RENVAREN_SUBE_S[] getStoreListC(long company);
         
         [System.ServiceModel.OperationContractAttribute()]

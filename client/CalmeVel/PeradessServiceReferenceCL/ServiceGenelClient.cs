@@ -44,6 +44,8 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
         
+        public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
+        
         public RENVAREN_SUBE_S[] getStoreListC(long company) => base.Channel.getStoreListC(company);
         
         public MAINGROUP_S[] getMaingroupListbySeason(long season) => base.Channel.getMaingroupListbySeason(season);
