@@ -9,11 +9,12 @@ namespace ZalveRel
         [STAThread]
         static void Main()
         {
-            // Mono's service clients finish a call through the thread's synchronization context;
-            // under the window's one the calling (window) thread would wait for itself.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Under Mono a service call made on a thread with the WinForms synchronization context
+            // waits for that thread's message loop, which the call itself holds up, until it times
+            // out; the client's windows make their calls without it.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             // The main window opens only after a successful login; closing the login window ends
             // the program.
             using (FrmGiris giris = new FrmGiris())
