@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZalveRel.Moduller.Giris;
+using ZalveRel.Moduller.MDagitim.Forms;
 using ZalveRel.Moduller.Genel.TanimSiniflari;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
@@ -35,6 +36,8 @@ namespace ZalveRel
             // The RAM check shows its own log window.
             ("RamKontrol", "RAM Kontrol", () => { new Moduller.Admin.RamKontrol().butceRamKontrol(); return null; }),
             ("FrmDagitim", "Dağıtım", () => new ZalveRel.Moduller.MDagitim.MVC.View.FrmDagitim()),
+            ("DAGITIM_PLAN", "Dağıtım Planı", () => new FrmDagitimPlan()),
+            ("KAPASITE_PLAN", "Kapasite Planı", () => new FrmKapasitePlan()),
         };
 
         public FrmAnaMenu()

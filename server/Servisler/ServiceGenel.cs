@@ -37,6 +37,9 @@ namespace Server.Servisler
         [OperationContract] COMPANY_S[] getBrandList();
         [OperationContract] MAINGROUP_S[] getMaingroupList();
         [OperationContract] CALENDAR_S[] getMonthYear();
+        [OperationContract] MAINGROUP_S[] getMaingroupListbySeason(long season);
+        [OperationContract] CALENDAR_S[] getCalendar(System.DateTime date);
+        [OperationContract] long getCid(string year, string month);
     }
 
     public class ServiceGenel : ServisBase, IServiceGenel
@@ -69,5 +72,8 @@ namespace Server.Servisler
         public COMPANY_S[] getBrandList() => Cagir(u => new GenelOperasyonlarN(u).getBrandList());
         public MAINGROUP_S[] getMaingroupList() => Cagir(u => new GenelOperasyonlarN(u).getMaingroupList());
         public CALENDAR_S[] getMonthYear() => Cagir(u => new GenelOperasyonlarN(u).getMonthYear());
+        public MAINGROUP_S[] getMaingroupListbySeason(long season) => Cagir(u => new GenelOperasyonlarN(u).getMaingroupListbySeason(season));
+        public CALENDAR_S[] getCalendar(System.DateTime date) => Cagir(u => new GenelOperasyonlarN(u).getCalendar(date));
+        public long getCid(string year, string month) => Cagir(u => new GenelOperasyonlarN(u).getCid(year, month));
     }
 }

@@ -41,6 +41,7 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public void deleteOptions() => base.Channel.deleteOptions();
         
         public string[] importOption(object[][] xldata) => base.Channel.importOption(xldata);
+        
         public PARCEL_LIMIT_S[] getParcelLimitList() => base.Channel.getParcelLimitList();
         
         public void insertParcelLimit(PARCEL_LIMIT_S item) => base.Channel.insertParcelLimit(item);
@@ -136,5 +137,31 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public string[] importDst(object[][] xldata) => base.Channel.importDst(xldata);
         
         public GENERIC_SURROGATE[] getTanimList(string tableName) => base.Channel.getTanimList(tableName);
+        
+        public INITIAL_DST_PLN_S[] getInitialDstPln(long season, long company, long mid) => base.Channel.getInitialDstPln(season, company, mid);
+        
+        public INITIAL_DST_PLN_S[] getProductLife(long season, long company) => base.Channel.getProductLife(season, company);
+        
+        public void updateInitialDstPln(INITIAL_DST_PLN_S item) => base.Channel.updateInitialDstPln(item);
+        
+        public void updateSevkTarih(System.DateTime sevk, string opt) => base.Channel.updateSevkTarih(sevk, opt);
+        
+        public void update_IniPlnQty(long company, long season, long mid, long cid) => base.Channel.update_IniPlnQty(company, season, mid, cid);
+        
+        public SENDING_LIMIT_S[] getSendingLimit(long company, long season, long mid) => base.Channel.getSendingLimit(company, season, mid);
+        
+        public string[] importProductLife(object[][] xldata, long userId) => base.Channel.importProductLife(xldata, userId);
+        
+        public STORE_CPC_PLAN_S[] getInitialCpcPlan(long cid) => base.Channel.getInitialCpcPlan(cid);
+        
+        public STORE_CPC_PLAN_S[] getInitialStoreCpcPlan(long cid, long stid) => base.Channel.getInitialStoreCpcPlan(cid, stid);
+        
+        public void updateStoreCpcPlan(STORE_CPC_PLAN_S item) => base.Channel.updateStoreCpcPlan(item);
+        
+        public string[] importStoreCpcPlan(object[][] xldata) => base.Channel.importStoreCpcPlan(xldata);
+        
+        public string[] importGrStoreCpcPlan(object[][] xldata) => base.Channel.importGrStoreCpcPlan(xldata);
+        
+        public void StoreCpcGroup(long stid) => base.Channel.StoreCpcGroup(stid);
     }
 }

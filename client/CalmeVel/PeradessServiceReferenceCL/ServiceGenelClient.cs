@@ -45,9 +45,18 @@ namespace CalmeVel.PeradessServiceReferenceCL {
         public void deleteStore(RENVAREN_SUBE_S item) => base.Channel.deleteStore(item);
         
         public void insertStore(RENVAREN_SUBE_S item) => base.Channel.insertStore(item);
+        
         public COMPANY_S[] getBrandList() => base.Channel.getBrandList();
         public CalmeVel.EltevanServiceReferenceCL.MAINGROUP_S[] getMaingroupList() => base.Channel.getMaingroupList();
         public CalmeVel.EltevanServiceReferenceCL.CALENDAR_S[] getMonthYear() => base.Channel.getMonthYear();
         public RENVAREN_GNL_T_WH_SAP[] getWhSapList() => base.Channel.getWhSapList();
+        
+        public RENVAREN_SUBE_S[] getStoreListC(long company) => base.Channel.getStoreListC(company);
+        
+        public MAINGROUP_S[] getMaingroupListbySeason(long season) => base.Channel.getMaingroupListbySeason(season);
+        
+        public CALENDAR_S[] getCalendar(System.DateTime date) => base.Channel.getCalendar(date);
+        
+        public long getCid(string year, string month) => base.Channel.getCid(year, month);
     }
 }

@@ -11,17 +11,21 @@ namespace DevExpress.XtraPivotGrid
             this.kayit = kayit;
         }
 
-        public object this[string fieldName] => kayit.GetType().GetProperty(fieldName).GetValue(kayit, null);
+        public object this[string fieldName]
+        {
+            get { return kayit.GetType().GetProperty(fieldName).GetValue(kayit, null); }
+            set
+            {
+                var p = kayit.GetType().GetProperty(fieldName);
+                var tip = System.Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                p.SetValue(kayit, value == null ? null : System.Convert.ChangeType(value, tip), null);
+            }
+        }
 
         public object this[PivotGridField field]
         {
             get { return this[field.FieldName]; }
-            set
-            {
-                var p = kayit.GetType().GetProperty(field.FieldName);
-                var tip = System.Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                p.SetValue(kayit, value == null ? null : System.Convert.ChangeType(value, tip), null);
-            }
+            set { this[field.FieldName] = value; }
         }
     }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Drawing;
 
 namespace DevExpress.XtraPivotGrid
 {
@@ -18,5 +19,14 @@ namespace DevExpress.XtraPivotGrid
         public int RowCount => pg.Rows.Count;
 
         public PivotCellEventArgs GetCellInfo(int columnIndex, int rowIndex) => new PivotCellEventArgs(pg[pg.SatirAlanSayisi + columnIndex, rowIndex]);
+
+        // The grid's current cell, as a data cell (X the data column, Y the row).
+        public Point FocusedCell
+        {
+            get { return pg.CurrentCell == null ? Point.Empty : new Point(pg.CurrentCell.ColumnIndex - pg.SatirAlanSayisi, pg.CurrentCell.RowIndex); }
+            set { pg.CurrentCell = pg[pg.SatirAlanSayisi + value.X, value.Y]; }
+        }
+
+        public PivotCellEventArgs GetFocusedCellInfo() => GetCellInfo(FocusedCell.X, FocusedCell.Y);
     }
 }

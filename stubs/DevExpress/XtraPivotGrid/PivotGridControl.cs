@@ -29,6 +29,7 @@ namespace DevExpress.XtraPivotGrid
             OptionsView = new PivotGridOptionsView();
             CellBeginEdit += (s, e) => eskiDeger = this[e.ColumnIndex, e.RowIndex].Value;
             CellValueChanged += hucreDegisti;
+            CellParsing += hucreOkunuyor;
         }
 
         public PivotGridFieldCollection Fields { get; }
@@ -76,7 +77,8 @@ namespace DevExpress.XtraPivotGrid
                     {
                         HeaderText = string.Join(" | ", new[] { k.Replace("\t", " | "), veriAlan.Count > 1 || k == "" ? f.Caption : null }.Where(x => !string.IsNullOrEmpty(x))),
                         Tag = Tuple.Create(k, f),
-                        ValueType = typeof(decimal)
+                        ValueType = tarihMi(f) ? typeof(DateTime) : typeof(decimal),
+                        DefaultCellStyle = { Format = f.CellFormat.FormatType == DevExpress.Utils.FormatType.None ? null : f.CellFormat.FormatString }
                     });
             // With no field shown there is nothing to put in a row.
             foreach (var grup in gorunen.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
@@ -91,7 +93,7 @@ namespace DevExpress.XtraPivotGrid
                     var altKayit = grup.Where(x => anahtar(x, kolonAlan) == k).ToList();
                     var hucre = satir.Cells[c];
                     hucre.Tag = altKayit;
-                    hucre.Value = altKayit.Count == 0 ? null : (object)altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
+                    hucre.Value = altKayit.Count == 0 || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? null : ozet(f, altKayit);
                     hucre.ReadOnly = f.FieldEdit == null || altKayit.Count == 0;
                 }
             }
@@ -104,13 +106,50 @@ namespace DevExpress.XtraPivotGrid
             if (yukleniyor || e.RowIndex < 0 || !(Columns[e.ColumnIndex].Tag is Tuple<string, PivotGridField> kolon))
                 return;
             var hucre = this[e.ColumnIndex, e.RowIndex];
-            var editor = new BaseEdit { EditValue = hucre.Value };
+            var editor = new BaseEdit(kolon.Item2.FieldEdit, hucre.Value);
             EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(kolon.Item2, eskiDeger, editor, (List<object>)hucre.Tag));
             // The records may have been changed by the handler: the sums are made again once the
             // edit has ended.
             if (IsHandleCreated)
                 BeginInvoke((Action)RefreshData);
         }
+
+        // A date typed in a data cell is read in the field's CellFormat ("dd.MM.yyyy") when it fits.
+        private void hucreOkunuyor(object sender, DataGridViewCellParsingEventArgs e)
+        {
+            string bicim = Columns[e.ColumnIndex].DefaultCellStyle.Format;
+            if (e.DesiredType == typeof(DateTime) && !string.IsNullOrEmpty(bicim)
+                && DateTime.TryParseExact(Convert.ToString(e.Value), bicim, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out DateTime t))
+            {
+                e.Value = t;
+                e.ParsingApplied = true;
+            }
+        }
+
+        private bool tarihMi(PivotGridField f)
+        {
+            Type tip = (dataSource?.GetType().GetElementType() ?? kayitlar.FirstOrDefault()?.GetType())?.GetProperty(f.FieldName)?.PropertyType;
+            return tip != null && (Nullable.GetUnderlyingType(tip) ?? tip) == typeof(DateTime);
+        }
+
+        public void BestFit()
+        {
+            AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
+        }
+
+        // What a point of the grid is over: a data cell (with its CellInfo), a row or column value, or nothing.
+        public PivotGridHitInfo CalcHitInfo(System.Drawing.Point p)
+        {
+            HitTestInfo h = HitTest(p.X, p.Y);
+            if (h.Type == DataGridViewHitTestType.Cell && h.ColumnIndex >= SatirAlanSayisi)
+                return new PivotGridHitInfo(PivotGridHitTest.Cell, new PivotCellEventArgs(this[h.ColumnIndex, h.RowIndex]));
+            if (h.Type == DataGridViewHitTestType.Cell || h.Type == DataGridViewHitTestType.ColumnHeader)
+                return new PivotGridHitInfo(PivotGridHitTest.Value, null);
+            return new PivotGridHitInfo(PivotGridHitTest.None, null);
+        }
+
+        // Lets a handler replace the value of each data cell once the grid is summed.
+        public event EventHandler<PivotCellValueEventArgs> CustomCellValue;
 
         private List<PivotGridField> alanlar(PivotArea alan) => Fields.Where(f => f.Visible && f.Area == alan).OrderBy(f => f.AreaIndex).ToList();
 
@@ -178,11 +217,20 @@ namespace DevExpress.XtraPivotGrid
 
         private object ozet(PivotGridField f, List<object> altKayit)
         {
-            if (f.SummaryType != DevExpress.Data.PivotGrid.PivotSummaryType.Custom)
-                return altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
-            var e = new PivotGridCustomSummaryEventArgs(f, altKayit);
-            CustomSummary?.Invoke(this, e);
-            return e.CustomValue;
+            var degerler = altKayit.Select(x => deger(x, f)).Where(d => d != null).ToList();
+            switch (f.SummaryType)
+            {
+                case DevExpress.Data.PivotGrid.PivotSummaryType.Custom:
+                    var e = new PivotGridCustomSummaryEventArgs(f, altKayit);
+                    CustomSummary?.Invoke(this, e);
+                    return e.CustomValue;
+                case DevExpress.Data.PivotGrid.PivotSummaryType.Count: return altKayit.Count;
+                case DevExpress.Data.PivotGrid.PivotSummaryType.Max: return degerler.Count == 0 ? null : degerler.Max();
+                case DevExpress.Data.PivotGrid.PivotSummaryType.Min: return degerler.Count == 0 ? null : degerler.Min();
+                case DevExpress.Data.PivotGrid.PivotSummaryType.Average: return degerler.Count == 0 ? null : (object)degerler.Average(d => Convert.ToDecimal(d));
+                // Dates are not summed: the cell shows the first record's.
+                default: return degerler.Any(d => d is DateTime) ? degerler.First() : altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
+            }
         }
 
         // After the sums: the row grand-total column, Custom summaries, and check-box cells (ticked,
@@ -213,6 +261,14 @@ namespace DevExpress.XtraPivotGrid
                     object v = altKayit.Count == 0 ? null : c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? ozet(f, altKayit) : hucre.Value;
                     hucre.Value = f.FieldEdit is RepositoryItemCheckEdit ? (v is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate) : v;
                     hucre.Tag = altKayit;
+                    if (CustomCellValue != null)
+                    {
+                        var e = new PivotCellValueEventArgs(hucre);
+                        object once = e.Value;
+                        CustomCellValue(this, e);
+                        if (!Equals(e.Value, once))
+                            hucre.Value = e.Value;
+                    }
                 }
             }
         }
@@ -222,8 +278,11 @@ namespace DevExpress.XtraPivotGrid
 
         internal int SatirAlanSayisi => alanlar(PivotArea.RowArea).Count;
 
+        internal List<PivotGridField> SatirAlanlari => alanlar(PivotArea.RowArea);
+
         // The records that no field's FilterValues leaves out.
         private List<object> gorunen => kayitlar.Where(k => !Fields.Any(f => f.FilterValues.ValuesExcluded != null
-            && f.FilterValues.ValuesExcluded.Any(v => Convert.ToString(v) == Convert.ToString(deger(k, f))))).ToList();
+            && f.FilterValues.ValuesExcluded.Any(v => Convert.ToString(v) == Convert.ToString(deger(k, f)))
+            || f.FilterValues.ValuesIncluded != null && !f.FilterValues.ValuesIncluded.Any(v => Convert.ToString(v) == Convert.ToString(deger(k, f))))).ToList();
     }
 }

@@ -62,9 +62,20 @@ namespace DevExpress.XtraPivotGrid
         public int Width { get; set; } = 100;
 
         // Custom: the pivot's CustomSummary event gives the data cells' value instead of the sum.
-        public DevExpress.Data.PivotGrid.PivotSummaryType SummaryType { get; set; }
+        public DevExpress.Data.PivotGrid.PivotSummaryType SummaryType { get; set; } = DevExpress.Data.PivotGrid.PivotSummaryType.Sum;
 
-        // The values whose records the grid leaves out.
-        public PivotGridFieldFilterValues FilterValues { get; } = new PivotGridFieldFilterValues();
+        // The values whose records the grid leaves out (or the only ones it shows).
+        private PivotGridFieldFilterValues filterValues = new PivotGridFieldFilterValues();
+
+        public PivotGridFieldFilterValues FilterValues
+        {
+            get { return filterValues; }
+            set { filterValues = value; Grid?.RefreshData(); }
+        }
+
+        public bool IsColumn => area == PivotArea.ColumnArea;
+
+        // The format of the data cells' text.
+        public DevExpress.Utils.FormatInfo CellFormat { get; } = new DevExpress.Utils.FormatInfo();
     }
 }

@@ -1,4 +1,3 @@
-using DevExpress.PivotGrid.OLAP;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -6,7 +5,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraPivotGrid;
 using ZalveRel.Moduller.Genel;
-using ZalveRel.Moduller.MDagitim.Services;
 using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 using CalmeVel.EltevanServiceReferenceCL;
 using System;
@@ -223,7 +221,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 // Loaded with the current season, company and store; season keeps its default
                 // until the filter form is confirmed.
                 mgArray = kullanici.Servisler.getGenelClient().getMaingroupListbySeason(season);
-                gvData = kullanici.Servisler.getDagitimClient().getInitialStoreCpcPlan(season, company, sube);
+                gvData = kullanici.Servisler.getDagitimClient().getInitialStoreCpcPlan(company, sube);
                 gv.DataSource = gvData;
 
                 // RetrieveFields rebuilds the field list from the new data source, so every area,
