@@ -207,6 +207,10 @@ namespace DevExpress.XtraPivotGrid
                 editor.Tikla();
                 CloseEditor();
             }
+            // Only a click handler or a check edit may have changed the records; otherwise the
+            // clicked cell stays current, so it can be edited.
+            else if (CellClick == null)
+                return;
             if (IsHandleCreated)
                 BeginInvoke((Action)RefreshData);
             else
