@@ -9,8 +9,7 @@ namespace ElroNor
     {
         private string enumKodu(string master, long? value)
         {
-            return dpeSc.ENUM_DETAIL.Where(d => d.MASTER_ID == dpeSc.ENUM_MASTER.Where(m => m.CODE == master).Select(m => m.ID).FirstOrDefault() && d.VALUE_ID == value)
-                .Select(d => d.CODE).FirstOrDefault();
+            return getEnumDetail(master).Where(d => d.VALUE_ID == value).Select(d => d.CODE).FirstOrDefault();
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace ElroNor
         /// </summary>
         private ENUM_DETAIL[] kapasiteEnum1()
         {
-            string proje = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
-            return enumDegerleri(proje == "MNS" ? "PRODUCTTYPE" : "GENDER");
+            return getEnumDetail(getProject() == "MNS" ? "PRODUCTTYPE" : "GENDER");
         }
 
         /// <summary>
@@ -27,7 +26,7 @@ namespace ElroNor
         public STR_PHYSICAL_CPC_S[] getStrPhysicalCpc()
         {
             var enum1 = kapasiteEnum1();
-            var enum2 = enumDegerleri("MAINGROUP");
+            var enum2 = getEnumDetail("MAINGROUP");
             var stores = dpeSc.STORE.ToArray();
             return UOWSc.getRepository<STR_PHYSICAL_CPC>().getAll().ToArray().Select(c => new STR_PHYSICAL_CPC_S
             {
@@ -75,7 +74,7 @@ namespace ElroNor
             try
             {
                 var enum1 = kapasiteEnum1();
-                var enum2 = enumDegerleri("MAINGROUP");
+                var enum2 = getEnumDetail("MAINGROUP");
                 var stores = dpeSc.STORE.ToArray();
                 List<STR_PHYSICAL_CPC> newData = new List<STR_PHYSICAL_CPC>();
                 for (int i = 1; i < xls.GetLength(0); i++)

@@ -29,7 +29,7 @@ namespace ElroNor
 
         private INITIAL_DST_PLN_S[] iniPlan(INITIAL_DST_PLN[] rows)
         {
-            var mainGroups = enumDetay("MAINGROUP");
+            var mainGroups = getEnumDetail("MAINGROUP");
             var depolar = dpeSc.WAREHOUSE.Select(p => p.ID).ToArray();
             return (from p in rows
                     let stok = (from u in dpeSc.MATERIAL_PRODUCT
@@ -53,12 +53,6 @@ namespace ElroNor
                         OPTION_NAME = dpeSc.MATERIAL_OPTION.Where(o => o.ID == p.MATERIAL_ENUM_VALUE_ID).Select(o => o.CODE).FirstOrDefault(),
                         STORE_GROUP = dpeSc.ENUM_DETAIL.Where(e => e.MASTER_ID == p.ACCOUNT_ENUM_MASTER_ID && e.VALUE_ID == p.ACCOUNT_ENUM_VALUE_ID).Select(e => e.VALUE_DISPLAY).FirstOrDefault()
                     }).ToArray();
-        }
-
-        private ENUM_DETAIL[] enumDetay(string kod)
-        {
-            long master = dpeSc.ENUM_MASTER.Where(z => z.CODE == kod).Select(z => z.ID).FirstOrDefault();
-            return dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == master).ToArray();
         }
 
         /// <summary>
@@ -131,7 +125,7 @@ namespace ElroNor
             List<string> msg = new List<string>();
             object[,] xls = To2DArray(xldata);
             long company = dpeSc.USER.Where(u => u.ID == userId).Select(u => u.COMPANY_ID).FirstOrDefault() ?? 0;
-            ENUM_DETAIL[] mainGroups = enumDetay("MAINGROUP");
+            ENUM_DETAIL[] mainGroups = getEnumDetail("MAINGROUP");
             long storeGroupMaster = dpeSc.ENUM_MASTER.Where(z => z.CODE == "STOREGROUP").Select(z => z.ID).FirstOrDefault();
             long optionMaster = dpeSc.ENUM_MASTER.Where(z => z.CODE == "OPTION").Select(z => z.ID).FirstOrDefault();
             for (int i = 1; i < xls.GetLength(0); i++)
@@ -200,7 +194,7 @@ namespace ElroNor
         {
             List<string> msg = new List<string>();
             object[,] xls = To2DArray(xldata);
-            ENUM_DETAIL[][] enums = new[] { enumDetay("BRAND"), enumDetay("PRODUCTTYPE"), enumDetay("GENDER"), enumDetay("MAINGROUP") };
+            ENUM_DETAIL[][] enums = new[] { getEnumDetail("BRAND"), getEnumDetail("PRODUCTTYPE"), getEnumDetail("GENDER"), getEnumDetail("MAINGROUP") };
             STORE[] stores = dpeSc.STORE.ToArray();
             List<STORE_CPC_PLAN_S> lines = new List<STORE_CPC_PLAN_S>();
             for (int i = 1; i < xls.GetLength(0); i++)
@@ -244,8 +238,8 @@ namespace ElroNor
         /// </summary>
         public void StoreCpcGroup(long stid)
         {
-            long?[] brands = enumDetay("BRAND").Select(x => x.VALUE_ID).ToArray();
-            long?[] mainGroups = enumDetay("MAINGROUP").Select(x => x.VALUE_ID).ToArray();
+            long?[] brands = getEnumDetail("BRAND").Select(x => x.VALUE_ID).ToArray();
+            long?[] mainGroups = getEnumDetail("MAINGROUP").Select(x => x.VALUE_ID).ToArray();
             var sums = dpeSc.STORE_CPC_PLAN.Where(p => p.STORE_ID == stid && brands.Contains(p.COMPANY_ID) && mainGroups.Contains(p.MATERIAL_ATTRIBUTE3_ID))
                 .GroupBy(p => new { p.COMPANY_ID, p.MATERIAL_ATTRIBUTE1_ID, p.MATERIAL_ATTRIBUTE2_ID, p.MERCH_YEAR, p.MERCH_WEEK }).ToArray();
             foreach (var g in sums)

@@ -85,7 +85,7 @@ namespace ElroNor
         /// <summary>The chosen products with their size, option, colour, style and main group (the MAINGROUP enum's code).</summary>
         internal PRODUCT_DETAIL_S[] urunDetaylari(Func<MATERIAL_PRODUCT, bool> secim)
         {
-            var anaGruplar = dpeSc.ENUM_DETAIL.Where(d => d.MASTER_ID == dpeSc.ENUM_MASTER.Where(m => m.CODE == "MAINGROUP").Select(m => m.ID).FirstOrDefault()).ToList();
+            var anaGruplar = getEnumDetail("MAINGROUP").ToList();
             var bedenler = dpeSc.MATERIAL_SIZE.ToDictionary(z => z.ID, z => z.CODE);
             var renkler = dpeSc.MATERIAL_COLOR.ToDictionary(r => r.ID, r => r.CODE);
             return dpeSc.MATERIAL_PRODUCT.Where(secim)

@@ -19,7 +19,7 @@ namespace ElroNor
             long? companyId = master?.COMPANY_ID, seasonId = master?.SEASON_ID;
             string company = dpeSc.COMPANY.Where(c => c.ID == companyId).Select(c => c.CODE).FirstOrDefault();
             string season = dpeSc.SEASON.Where(s => s.ID == seasonId).Select(s => s.CODE).FirstOrDefault();
-            var maingroups = enumDegerleri("MAINGROUP");
+            var maingroups = getEnumDetail("MAINGROUP");
             return UOWSc.getRepository<SENDING_LIMIT_DETAIL>().SearchFor(d => d.MASTER_ID == masterId).ToArray().Select(d =>
             {
                 CALENDAR cal = dpeSc.CALENDAR.FirstOrDefault(c => c.ID == d.CALENDAR_ID);

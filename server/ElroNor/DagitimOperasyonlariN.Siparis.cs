@@ -11,15 +11,6 @@ namespace ElroNor
     public partial class DagitimOperasyonlariN : BaseDbControllerWithUser
     {
         /// <summary>
-        /// The values of one enum (ENUM_MASTER.CODE), e.g. MAINGROUP or GENDER.
-        /// </summary>
-        private ENUM_DETAIL[] enumDegerleri(string kod)
-        {
-            long masterId = dpeSc.ENUM_MASTER.Where(m => m.CODE == kod).Select(m => m.ID).FirstOrDefault();
-            return dpeSc.ENUM_DETAIL.Where(d => d.MASTER_ID == masterId).ToArray();
-        }
-
-        /// <summary>
         /// The company's orders, one row per season, store and product; the store is the one whose
         /// default warehouse is the order's WH_ID.
         /// </summary>
@@ -27,8 +18,8 @@ namespace ElroNor
         {
             var products = dpeSc.MATERIAL_PRODUCT.ToArray();
             var options = dpeSc.MATERIAL_OPTION.ToArray();
-            var maingroups = enumDegerleri("MAINGROUP");
-            var genders = enumDegerleri("GENDER");
+            var maingroups = getEnumDetail("MAINGROUP");
+            var genders = getEnumDetail("GENDER");
             return UOWSc.getRepository<ORDER_SUMM>().SearchFor(o => o.COMPANY_ID == companyid).ToArray().Select(o =>
             {
                 MATERIAL_PRODUCT p = products.FirstOrDefault(x => x.ID == o.PRODUCT_ID);
@@ -176,7 +167,7 @@ namespace ElroNor
         public GENERIC_SURROGATE[] getDstExcel(int tip, long dstId)
         {
             var stores = dpeSc.STORE.ToArray();
-            var maingroups = enumDegerleri("MAINGROUP");
+            var maingroups = getEnumDetail("MAINGROUP");
             return dpeSc.DST_DETAIL.Where(d => d.MASTER_ID == dstId).ToArray().Select(d =>
             {
                 STORE source = stores.FirstOrDefault(s => s.DEFAULT_WH_ID == d.SOURCE_WH_ID);

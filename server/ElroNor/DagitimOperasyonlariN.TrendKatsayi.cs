@@ -17,7 +17,7 @@ namespace ElroNor
         public SALES_FACTOR_S[] getSalesFactor()
         {
             var companies = dpeSc.COMPANY.ToArray();
-            var maingroups = enumDegerleri("MAINGROUP");
+            var maingroups = getEnumDetail("MAINGROUP");
             return UOW.getRepository<SALES_FACTOR>().getAll().ToArray().Select(f => new SALES_FACTOR_S
             {
                 ID = f.ID,
@@ -61,7 +61,7 @@ namespace ElroNor
             try
             {
                 var companies = dpeSc.COMPANY.ToArray();
-                var maingroups = enumDegerleri("MAINGROUP");
+                var maingroups = getEnumDetail("MAINGROUP");
                 var days = dpeSc.CALENDAR.ToArray();
                 List<SALES_FACTOR> newData = new List<SALES_FACTOR>();
                 for (int i = 1; i < xls.GetLength(0); i++)
