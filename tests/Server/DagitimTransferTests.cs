@@ -1,21 +1,17 @@
 using System;
 using System.Linq;
 using ElroNor;
-using ElroNor.sapTransferEmri;
 using EltevanEntityLibrary.ApiEntities;
 using EltevanEntityLibrary.ServiceApiSurrogates;
 using EltevanEntityLibrary.UtilEntities;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Dagitim;
-using SapTransferEmri;
 using Xunit;
 
 namespace Tests.Server
 {
     public class DagitimTransferTests : TestDb
     {
-        private const string Sap = "http://127.0.0.1:18736/sap/ZTRANSFER_EMIRLERI/";
-
         public DagitimTransferTests()
         {
             Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 'Bir', 0, 10), (2, 1, 'S2', 'İki', 0, 20)");
@@ -23,27 +19,12 @@ namespace Tests.Server
             Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE) VALUES (1, 'P1')");
         }
 
-        private static DST_DETAIL_S Satir(int qty) => new DST_DETAIL_S { MASTER_ID = 1, PRODUCT_ID = 1, SOURCE_WH_ID = 10, TARGET_WH_ID = 20, SOURCE_STORE_CODE = "S1", TARGET_STORE_CODE = "S2", QTY = qty };
-
         [Fact]
-        public void SavedTransferLineGoesToSapAndCanBeDeleted()
+        public void TransferLineCanBeDeletedOnce()
         {
-            var sap = SapStandIn.Baslat(Sap);
-            OperationResult sonuc;
-            try { sonuc = new DagitimOperasyonlariN(1).TransferDetayKaydet(Satir(3)); }
-            finally { sap.Stop(); }
-            Assert.Equal(BasariDurumu.HataYok, sonuc.BasariDurumu);
-            var cevap = (ZVKRD_TRANSFER_EMRIResponse)sonuc.ObjectResult;
-            Assert.Equal(("TE-S1-S2-1", "1 kalem, 3 adet"), (cevap.EV_BELGE_NO, cevap.EV_MESAJ));
-
-            // With SAP unreachable the line is saved and the result carries the failed call.
-            var hata = new DagitimOperasyonlariN(1).TransferDetayKaydet(Satir(4));
-            Assert.Equal(1, Assert.Single(hata.Errors).Code);
-            long id;
-            using (var db = new DataPortEntitiesSc())
-                id = db.DST_DETAIL.Where(d => d.QTY == 3).Select(d => d.ID).Single();
-            Assert.Equal(BasariDurumu.HataYok, new DagitimOperasyonlariN(1).TransferDetayRuleEvent(new GENERIC_SURROGATE { ID1 = id }).BasariDurumu);
-            Assert.Equal(BasariDurumu.Hata, new DagitimOperasyonlariN(1).TransferDetayRuleEvent(new GENERIC_SURROGATE { ID1 = id }).BasariDurumu);
+            Sql("INSERT INTO DST_DETAIL (ID, MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (5, 1, 1, 10, 20, 3)");
+            Assert.Equal(BasariDurumu.HataYok, new DagitimOperasyonlariN(1).TransferDetayRuleEvent(new GENERIC_SURROGATE { ID1 = 5 }).BasariDurumu);
+            Assert.Equal(BasariDurumu.Hata, new DagitimOperasyonlariN(1).TransferDetayRuleEvent(new GENERIC_SURROGATE { ID1 = 5 }).BasariDurumu);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Text;
+using EltevanEntityLibrary.ApiEntities;
 using EltevanSurrogateLibrary.Genel;
 using global::Server.Servisler;
 using Xunit;
@@ -62,6 +63,26 @@ namespace Tests.Server
         {
             var ex = Assert.ThrowsAny<FaultException>(() => Call<IServiceGenel, bool>("Genel", g => { g.deleteStore(new RENVAREN_SUBE_S { ID = 42 }); return true; }));
             Assert.False(string.IsNullOrEmpty(ex.Message));
+        }
+
+        [Fact]
+        public void TransferOrderAnswerReachesTheCallerThroughTheContract()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 'Bir', 0, 10), (2, 1, 'S2', 'İki', 0, 20)");
+            Sql("INSERT INTO WAREHOUSE (ID, WH_LOCATION_ID, WERKS, LGORT, INFO1) VALUES (10, 100, '1000', '0001', '10'), (20, 200, '2000', '0001', '20')");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE) VALUES (1, 'P1')");
+            Func<int, EltevanSurrogateLibrary.Dagitim.DST_DETAIL_S> satir = qty => new EltevanSurrogateLibrary.Dagitim.DST_DETAIL_S { MASTER_ID = 1, PRODUCT_ID = 1, SOURCE_WH_ID = 10, TARGET_WH_ID = 20, SOURCE_STORE_CODE = "S1", TARGET_STORE_CODE = "S2", QTY = qty };
+            var sap = SapTransferEmri.SapStandIn.Baslat(System.Configuration.ConfigurationManager.AppSettings["sapTransferEmri"]);
+            OperationResult sonuc;
+            try { sonuc = Call<IServiceDagitim, OperationResult>("Dagitim", d => d.TransferDetayKaydet(satir(3))); }
+            finally { sap.Stop(); }
+            var cevap = Assert.IsType<ElroNor.sapTransferEmri.ZVKRD_TRANSFER_EMRIResponse>(sonuc.ObjectResult);
+            Assert.Equal(("TE-S1-S2-1", "1 kalem, 3 adet"), (cevap.EV_BELGE_NO, cevap.EV_MESAJ));
+
+            // With SAP unreachable the line is saved and the result carries the failed call.
+            var hata = Assert.Single(Call<IServiceDagitim, OperationResult>("Dagitim", d => d.TransferDetayKaydet(satir(4))).Errors);
+            Assert.Equal(1, hata.Code);
+            Assert.False(string.IsNullOrEmpty(hata.Message));
         }
 
         [Fact]

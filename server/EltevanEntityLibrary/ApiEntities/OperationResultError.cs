@@ -5,6 +5,10 @@ namespace EltevanEntityLibrary.ApiEntities
     /// </summary>
     public class OperationResultError
     {
+        public OperationResultError()
+        {
+        }
+
         public OperationResultError(int code, string message)
         {
             Code = code;
