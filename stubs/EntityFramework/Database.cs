@@ -92,7 +92,7 @@ namespace System.Data.Entity
             Open();
             var cmd = connection.CreateCommand();
             cmd.Transaction = saveTransaction ?? userTransaction;
-            cmd.CommandText = SqlText.Translate(sql);
+            cmd.CommandText = SqlText.Translate(SqlServerForms.Translate(sql));
             cmd.CommandTimeout = 5;
             for (int i = 0; parameters != null && i < parameters.Length; i++)
             {
@@ -284,13 +284,54 @@ namespace System.Data.Entity
             ("GETUTCDATE", 0, a => DateTime.UtcNow.ToString(Values.DateFormat, CultureInfo.InvariantCulture)),
             ("LEN", 1, a => IsNull(a[0]) ? (object)DBNull.Value : (long)Convert.ToString(a[0], CultureInfo.InvariantCulture).TrimEnd(' ').Length),
             ("NEWID", 0, a => Guid.NewGuid().ToString()),
+            ("DATEADD", 3, DateAdd),
         };
+
+        /// <summary>DATEADD(datepart, number, date); SqlServerForms quotes the date part, which SQL Server writes bare.</summary>
+        private static object DateAdd(object[] a)
+        {
+            if (IsNull(a[1]) || IsNull(a[2])) return DBNull.Value;
+            int n = (int)Convert.ToDouble(a[1], CultureInfo.InvariantCulture);
+            var d = a[2] as DateTime? ?? DateTime.Parse(Convert.ToString(a[2], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            switch (Convert.ToString(a[0], CultureInfo.InvariantCulture).ToLowerInvariant())
+            {
+                case "year": case "yy": case "yyyy": d = d.AddYears(n); break;
+                case "quarter": case "qq": case "q": d = d.AddMonths(3 * n); break;
+                case "month": case "mm": case "m": d = d.AddMonths(n); break;
+                case "dayofyear": case "dy": case "y": case "day": case "dd": case "d": case "weekday": case "dw": case "w": d = d.AddDays(n); break;
+                case "week": case "wk": case "ww": d = d.AddDays(7 * n); break;
+                case "hour": case "hh": d = d.AddHours(n); break;
+                case "minute": case "mi": case "n": d = d.AddMinutes(n); break;
+                case "second": case "ss": case "s": d = d.AddSeconds(n); break;
+                case "millisecond": case "ms": d = d.AddMilliseconds(n); break;
+                default: throw new ArgumentException("DATEADD: unknown date part " + a[0]);
+            }
+            return d.ToString(Values.DateFormat, CultureInfo.InvariantCulture);
+        }
 
         public static void Bind(SQLiteConnection connection)
         {
             foreach (var f in All)
                 connection.BindFunction(new SQLiteFunctionAttribute(f.Name, f.Args, FunctionType.Scalar), new Function(f.Body));
         }
+    }
+
+    /// <summary>
+    /// SQL Server forms that SQLite reads otherwise, leaving string literals alone:
+    /// - DATEADD's bare date part (DATEADD(year, 0, d)) becomes a string, which SqlServerFunctions' DATEADD takes;
+    /// - INFORMATION_SCHEMA.VIEWS becomes the schema's views from sqlite_master, with TABLE_NAME.
+    /// </summary>
+    internal static class SqlServerForms
+    {
+        private static readonly Regex Token = new Regex(
+            @"'(?:[^']|'')*'" +
+            @"|(?<=(?<![\w.])DATEADD\s*\(\s*)(?<part>[A-Za-z]+)(?=\s*,)" +
+            @"|(?<views>(?<![\w.])INFORMATION_SCHEMA\s*\.\s*VIEWS\b)",
+            RegexOptions.IgnoreCase | RegexOptions.Compiled);
+
+        public static string Translate(string sql) =>
+            sql == null ? null : Token.Replace(sql, m =>
+                m.Groups["part"].Success ? "'" + m.Value + "'" : m.Groups["views"].Success ? "(SELECT name AS TABLE_NAME FROM sqlite_master WHERE type = 'view')" : m.Value);
     }
 }
 
