@@ -2,6 +2,7 @@ using System.Linq;
 using ControllerLib.Base;
 using EltevanSurrogateLibrary.Butce;
 using SolnoLia;
+using SolnoLia.ErpEntegrasyonNS;
 
 namespace CydeMex
 {
@@ -33,6 +34,14 @@ namespace CydeMex
                 secilenDegerlerinFormulleri = dpe.RENVAREN_BUTCE_SECILEN_DEGER.Where(p => p.BASLIK_ID == butceId).OrderBy(p => p.ID).ToArray(),
                 rakamlar = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(p => p.BASLIK_ID == butceId && p.REVIZYON_ID == revizyonId).ToArray(),
             };
+        }
+
+        /// <summary>
+        /// Fills a revision's current-period (DEGER_GD) or prior-period (DEGER_OD) figures from the budget's sales views.
+        /// </summary>
+        public void updateButceErpEntegrasyon(int butceId, int revizyonId, ErpEntegrasyonTip islemTipi)
+        {
+            new ErpEntegrasyon(butceId, revizyonId, islemTipi, true);
         }
 
         /// <summary>

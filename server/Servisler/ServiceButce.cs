@@ -14,6 +14,7 @@ namespace Server.Servisler
         [OperationContract] void updateButceDetayKulSiraNoTutaraGore(int butceno, int revizyonNo, int birimDbId);
         [OperationContract] void updateButceBirimler(ButceDetayBirimSurrogate[] butceDetayBirimSurrogate);
         [OperationContract] Butce getButce(int butceId, int revizyonId, bool secim, int secimId);
+        [OperationContract] void updateButceErpEntegrasyon(int butceId, int revizyonId, ErpEntegrasyonTip islemTipi);
     }
 
     public class ServiceButce : ServisBase, IServiceButce
@@ -25,5 +26,6 @@ namespace Server.Servisler
         public void updateButceDetayKulSiraNoTutaraGore(int butceno, int revizyonNo, int birimDbId) => Cagir(u => new ButceOperasyonlari(u).updateButceDetayKulSiraNo(butceno, revizyonNo, birimDbId));
         public void updateButceBirimler(ButceDetayBirimSurrogate[] butceDetayBirimSurrogate) => Cagir(u => new ButceOperasyonlari(u).updateButceBirimler(butceDetayBirimSurrogate));
         public Butce getButce(int butceId, int revizyonId, bool secim, int secimId) => Cagir(u => new ButceOperasyonlari(u).getButce(butceId, revizyonId, secim, secimId));
+        public void updateButceErpEntegrasyon(int butceId, int revizyonId, ErpEntegrasyonTip islemTipi) => Cagir(u => new ButceOperasyonlari(u).updateButceErpEntegrasyon(butceId, revizyonId, islemTipi));
     }
 }
