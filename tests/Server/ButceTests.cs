@@ -6,24 +6,26 @@ using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Butce;
 using SolnoLia;
 using SolnoLia.Dynamic;
-using SolnoLia.ErpEntegrasyonNS;
+using global::Server.Servisler;
 using Xunit;
 
 namespace Tests.Server
 {
-    public class ButceTests : TestDb
+    public class ButceTests : ServisTestDb
     {
         private static ButceOperasyonlari Butce() => new ButceOperasyonlari(1);
 
         private static double[] Rakamlar(Func<RENVAREN_BUTCE_DETAY_BIRIM, double> alan) =>
             Butce().getButce(1, 2, false, 0).rakamlar.OrderBy(r => r.ID).Select(alan).ToArray();
 
-        /// <summary>Budget 1, revisions 1 and 2: region B1 above stores M1 and M2, one period (January 2026), one value (TUTAR).</summary>
+        private void Erp(ErpEntegrasyonTip tip) => Call<IServiceButce, int>("Butce", b => { b.updateButceErpEntegrasyon(1, 2, tip); return 0; });
+
+        /// <summary>Budget 1, revisions 1 and 2: region B1 above stores M1 and M2 (group MAGAZA), one period (January 2026), one value (SATIS's TUTAR).</summary>
         public ButceTests()
         {
             Sql("INSERT INTO RENVAREN_BUTCE_BASLIK (ID, ADI, BAS_TAR, BIT_TAR, SIRKET_NO, USER_ID, EKLEME_TARIHI) VALUES (1, 'B', '2026-01-01', '2026-12-31', 1, 1, '2025-12-01')");
             Sql("INSERT INTO RENVAREN_BUTCE_REVIZYON (BASLIK_ID, REVIZYON_ID, DURUM, ACIKLAMA) VALUES (1, 1, 0, 'R1'), (1, 2, 1, 'R2')");
-            Sql("INSERT INTO RENVAREN_BUTCE_KIRILIM (ID, BASLIK_ID, GROUP_NAME, FIELD_NAME) VALUES (1, 1, 'G', 'BOLGE'), (2, 1, 'G', 'MAGAZA')");
+            Sql("INSERT INTO RENVAREN_BUTCE_KIRILIM (ID, BASLIK_ID, GROUP_NAME, FIELD_NAME) VALUES (1, 1, 'MAGAZA', 'BOLGE'), (2, 1, 'MAGAZA', 'MAGAZA')");
             Sql("INSERT INTO RENVAREN_BUTCE_DETAY (BASLIK_ID, SIRA_ID, ROOT_ID, DUZEY_ID, KIRILIM_ID, KIRILIMDB_ID, BOYUT_ADI) VALUES (1, 1, 1, 1, 0, 1, 'B1'), (1, 2, 1, 2, 1, 2, 'M1'), (1, 3, 1, 2, 1, 2, 'M2')");
             Sql("INSERT INTO RENVAREN_BUTCE_DETAY_DONEM (BASLIK_ID, SIRA_ID, DETAY_SIRA_ID, BAS_TARIH, BIT_TARIH) VALUES (1, 1, 1, '2026-01-01', '2026-01-31'), (1, 1, 2, '2026-01-01', '2026-01-31'), (1, 1, 3, '2026-01-01', '2026-01-31')");
             Sql("INSERT INTO RENVAREN_BUTCE_DEGERLER (ID, TABLE_NAME, FIELD_NAME, GROUP_NAME, FORMUL_TYPE) VALUES (1, 'SATIS', 'TUTAR', 'SATIS', 'TOPLAM')");
@@ -65,40 +67,30 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void ALinkedBudgetsRefreshFailingLeavesTheSavedFigures()
+        public void AUnitUpdateRefreshesTheLinkedBudgetsCurrentPeriodFromTheSalesView()
         {
-            // The refresh runs after the commit and stops at its INFORMATION_SCHEMA.VIEWS check, which SQLite lacks.
+            // Budget 1 revision 2 is linked to itself: after the save, its DEGER_GD are January's sales of company 1 per store, and the region's their sum.
             Sql("INSERT INTO RENVAREN_BUTCE_LINK_BASLIK (BASLIK_ID, REVIZYON_ID, LINK_BASLIK_ID, LINK_REVIZYON_ID) VALUES (1, 2, 1, 2)");
-            var ex = Assert.ThrowsAny<Exception>(() => Butce().updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20 } }));
-            Assert.Contains("INFORMATION_SCHEMA", ex.Message);
+            Sql("INSERT INTO BUTCE_SATIS (SIRKET_NO, TARIH, BOLGE, MAGAZA, TUTAR) VALUES (1, '2026-01-10', 'B1', 'M1', 100), (1, '2026-01-20', 'B1', 'M2', 30), (1, '2026-02-01', 'B1', 'M1', 999), (2, '2026-01-10', 'B1', 'M1', 999)");
+            Call<IServiceButce, int>("Butce", b => { b.updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20 } }); return 0; });
             Assert.Equal(new[] { 10.0, 20, 7 }, Rakamlar(r => r.DEGER));
+            Assert.Equal(new[] { 130.0, 100, 30 }, Rakamlar(r => r.DEGER_GD));
+            Assert.Equal(new[] { 9.0, 9, 9 }, Rakamlar(r => r.DEGER_OD));
         }
 
         [Fact]
-        public void PastPeriodRefreshZeroesTheColumnThenStopsAtDateadd()
+        public void ErpIntegrationFillsTheLeafRowsFromTheSalesViews()
         {
-            // Without chosen values the view check passes; the period query's DATEADD(year, ...) is SQL Server's.
-            Sql("DELETE FROM RENVAREN_BUTCE_SECILEN_DEGER");
-            var ex = Assert.ThrowsAny<Exception>(() => new ButceGecmisDonemRefresh(1, 2, new DataPortEntitiesSc(), true));
-            Assert.Contains("no such column: year", ex.Message);
-            Assert.Equal(new[] { 0.0, 0, 0 }, Rakamlar(r => r.DEGER_OD));
-            Assert.Equal(new[] { 9.0, 9, 9 }, Rakamlar(r => r.DEGER_GD));
-        }
-
-        [Fact]
-        public void ErpIntegrationFillsTheLeafRowsFromTheSalesTable()
-        {
-            Sql("CREATE TABLE BUTCE_G_SATIS_T (BOLGE TEXT, MAGAZA TEXT, SIRKET_NO INTEGER, TARIH TEXT, TUTAR REAL)");
-            Sql("INSERT INTO BUTCE_G_SATIS_T VALUES ('B1', 'M1', 1, '2026-01-10', 100), ('B1', 'M1', 1, '2026-01-20', 50), ('B1', 'M2', 1, '2026-01-05', 30), " +
-                "('B1', 'M1', 1, '2026-02-01', 999), ('B1', 'M1', 2, '2026-01-10', 999), ('B2', 'M1', 1, '2026-01-10', 999), ('B1', 'M1', 1, '2025-01-10', 40)");
-            new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE, true);
+            Sql("INSERT INTO BUTCE_SATIS (SIRKET_NO, TARIH, BOLGE, MAGAZA, TUTAR) VALUES (1, '2026-01-10', 'B1', 'M1', 100), (1, '2026-01-20', 'B1', 'M1', 50), (1, '2026-01-05', 'B1', 'M2', 30), " +
+                "(1, '2026-02-01', 'B1', 'M1', 999), (2, '2026-01-10', 'B1', 'M1', 999), (1, '2026-01-10', 'B2', 'M1', 999), (1, '2025-01-10', 'B1', 'M1', 40)");
+            Erp(ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE);
             Assert.Equal(new[] { 0.0, 150, 30 }, Rakamlar(r => r.DEGER_GD));
-            new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.ONCEKI_DONEM_GUNCELLE, true);
+            Erp(ErpEntegrasyonTip.ONCEKI_DONEM_GUNCELLE);
             Assert.Equal(new[] { 0.0, 40, 0 }, Rakamlar(r => r.DEGER_OD));
 
             // A weekly budget matches on year(TARIH), which only SQL Server has: nothing is written.
             Sql("UPDATE RENVAREN_BUTCE_BASLIK SET DONEM = 1");
-            var ex = Assert.ThrowsAny<Exception>(() => new ErpEntegrasyon(1, 2, ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE, true));
+            var ex = Assert.ThrowsAny<FaultException>(() => Erp(ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE));
             Assert.Contains("no such function: year", ex.Message);
             Assert.Equal(new[] { 0.0, 150, 30 }, Rakamlar(r => r.DEGER_GD));
         }

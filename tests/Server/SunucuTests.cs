@@ -1,47 +1,13 @@
-using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
-using System.Text;
 using EltevanSurrogateLibrary.Genel;
 using global::Server.Servisler;
 using Xunit;
 
 namespace Tests.Server
 {
-    public class SunucuTests : TestDb, IDisposable
+    public class SunucuTests : ServisTestDb
     {
-        private readonly int port;
-        private readonly List<ServiceHost> hosts;
-
-        public SunucuTests()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            hosts = OnOwnThread(() => Sunucu.Baslat("127.0.0.1", port));
-        }
-
-        public void Dispose() => OnOwnThread(() => { hosts.ForEach(h => h.Close()); return 0; });
-
-        private T Call<C, T>(string servis, Func<C, T> islem, string sifre = "admin") => OnOwnThread(() => CallOnThisThread(servis, islem, sifre));
-
-        private T CallOnThisThread<C, T>(string servis, Func<C, T> islem, string sifre)
-        {
-            var channel = new ChannelFactory<C>(Sunucu.Baglanti(), new EndpointAddress($"http://127.0.0.1:{port}/{servis}")).CreateChannel();
-            using (new OperationContextScope((IContextChannel)channel))
-            {
-                var istek = new HttpRequestMessageProperty();
-                istek.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:" + sifre));
-                OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = istek;
-                return islem(channel);
-            }
-        }
-
         [Fact]
         public void SeededUserReachesTheController()
         {
