@@ -6,6 +6,7 @@ using ElroNor;
 using ElroNor.DagitimOlusturma.Asorti;
 using ElroNor.Raporlar;
 using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Genel.Pivot;
 using Xunit;
 
@@ -67,6 +68,23 @@ namespace Tests.Server
             var ex = Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
             Assert.Equal("Kriterlere uygun dağıtım oluşmadı !", ex.Message);
             Assert.Empty(Tablo<DST_MASTER>());
+        }
+
+        [Fact]
+        public void AllocationKeepsEachProductsNeedAndSurplusApart()
+        {
+            // Warehouse 10 also holds 5 of product 2; open orders: store 2 takes 3 of product 1 and 2
+            // of product 2, store 3 (warehouse 30) 4 of product 1. RENRIREX first writes a zero line
+            // for each source and target.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (2, 'P2', 5)");
+            Sql("INSERT INTO STORE (ID, CODE, DEFAULT_WH_ID) VALUES (3, 'S3', 30)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 2, 3, 1, 1, 5)");
+            Sql("INSERT INTO ORDER_SUMM (WH_ID, PRODUCT_ID, ORDER_QTY, SHIP_QTY) VALUES (20, 1, 4, 1), (20, 2, 2, 0), (30, 1, 4, 0)");
+            var emir = new DagitimEmri { dy = DagitimYontemiTipi.SipariseGore, productIDs = new long[] { 1, 2 }, kaynakDepoIds = new long[] { 10 }, hedefDepoIds = new long[] { 20, 30 } };
+            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            Assert.Equal(new[] { "1:10>20=3", "1:10>30=4", "2:10>20=2" },
+                Tablo<DST_DETAIL>().Select(d => d.PRODUCT_ID + ":" + d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).OrderBy(x => x));
         }
 
         [Fact]

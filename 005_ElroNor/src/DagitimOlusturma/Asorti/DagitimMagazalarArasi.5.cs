@@ -190,6 +190,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 #region Hedefler
                 foreach (var hedef in _hedefler.Where(a => a.material.PRODUCT_ID == skuId))
                 {
+                    if (yontemIhtiyaci(hedef, kaynaklar)) continue;
                     if (prj == "MNS")
                     {
                         decimal mnsSales =
@@ -502,7 +503,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
 
                         foreach (var hedef in _hedefler.Where(a => a.material.PRODUCT_ID == skuId).OrderBy(sr).ToArray())
                         {
-                            int kalanIhtiyac = hedef.IHT_MIKTAR - insertDetay.Where(a => a.TARGET_WH_ID == hedef.envanter.WH_ID).Select(a => a.QTY).Sum();
+                            int kalanIhtiyac = hedef.IHT_MIKTAR - insertDetay.Where(a => a.TARGET_WH_ID == hedef.envanter.WH_ID && a.PRODUCT_ID == skuId).Select(a => a.QTY).Sum();
                             int borcMiktar;
                             // Each target takes at most dagitimMiktar per pass, and 0 means all of
                             // its remaining need.
@@ -605,11 +606,11 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                     #region LotsuzDagit
 
                                     // mkn starts at the largest NET_MIKTAR among sources of this
-                                    // size that have no transfer line as source yet. The result is
+                                    // size that have sent none of it to this target yet. The result is
                                     // 0 when there are none, and then the unit-by-unit loop below
                                     // does not run.
                                     var addMax = (from hf in kaynaklar
-                                                  join htpf in insertDetay on hf.envanter.WH_ID equals htpf.SOURCE_WH_ID into jm
+                                                  join htpf in insertDetay.Where(a => a.PRODUCT_ID == skuId && a.TARGET_WH_ID == hedef.envanter.WH_ID && a.QTY > 0) on hf.envanter.WH_ID equals htpf.SOURCE_WH_ID into jm
                                                   from htpf in jm.DefaultIfEmpty()
                                                   where hf.material.PRODUCT_ID == skuId && hf.material.MODEL_CODE != "UNASS" && htpf == null
                                                   select new
@@ -662,12 +663,12 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                                     continue;
                                                 }
 
-                                            // Remaining surplus is FZL_MIKTAR minus every quantity
-                                            // already sent from this store. That includes lines
-                                            // written in earlier passes and from earlier sizes.
+                                            // Remaining surplus is FZL_MIKTAR minus the quantity of
+                                            // this size already sent from this store, in this and
+                                            // earlier passes.
                                             int fazla =
                                                 kaynak.FZL_MIKTAR -
-                                                insertDetay.Where(a => (a.SOURCE_WH_ID == kaynak.envanter.WH_ID))
+                                                insertDetay.Where(a => (a.SOURCE_WH_ID == kaynak.envanter.WH_ID) && a.PRODUCT_ID == skuId)
                                                     .Select(a => a.QTY)
                                                     .Sum();
 

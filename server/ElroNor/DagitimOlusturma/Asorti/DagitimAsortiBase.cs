@@ -4,6 +4,7 @@ using System.Linq;
 using ControllerLib.Base;
 using DagitimKütüphaneSc.Classes;
 using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Dagitim;
 using EltevanSurrogateLibrary.Envanter;
 using EltevanSurrogateLibrary.Genel.Pivot;
@@ -32,6 +33,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
         protected List<PRODUCT_LIFE> shInv = new List<PRODUCT_LIFE>();
         protected List<SALES_FACTOR> msf = new List<SALES_FACTOR>();
         protected List<SHIPMENT_PLAN> pln = new List<SHIPMENT_PLAN>();
+        protected List<ORDER_SUMM> siparisler = new List<ORDER_SUMM>();
         // Store periods and material plans kept apart from shInv; none are kept here, so the joins
         // on them leave the stock rows as they are.
         protected List<PRODUCT_LIFE> stPer = new List<PRODUCT_LIFE>();
@@ -50,6 +52,9 @@ namespace ElroNor.DagitimOlusturma.Asorti
         protected DagitimAsortiBase(DagitimEmri de)
         {
             this.de = de;
+            // A method's window sends only the formulas it uses; the others count as none.
+            de.hedefFormuller = de.hedefFormuller ?? new TableLinkDagitimFormul[0];
+            de.kaynakFormuller = de.kaynakFormuller ?? new TableLinkDagitimFormul[0];
             prj = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
             // The screen's methods send the need and surplus days as the IHTIYAC_GUN and FAZLA_GUN
             // target formulas rather than as ihtiyacGun and fazlaGun.
@@ -59,7 +64,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
         }
 
         private int formulDegeri(string alan) =>
-            (int)(de.hedefFormuller ?? new TableLinkDagitimFormul[0]).Where(p => p.FIELD_NAME == alan).Select(p => p.limitDeger).FirstOrDefault();
+            (int)de.hedefFormuller.Where(p => p.FIELD_NAME == alan).Select(p => p.limitDeger).FirstOrDefault();
 
         /// <summary>
         /// Writes the header's detail lines and returns the header id.
@@ -110,6 +115,32 @@ namespace ElroNor.DagitimOlusturma.Asorti
             shInv = dpe.PRODUCT_LIFE.ToList();
             msf = dpe.SALES_FACTOR.ToList();
             pln = dpe.SHIPMENT_PLAN.ToList();
+            siparisler = de.dy == DagitimYontemiTipi.SipariseGore ? dpeSc.Set<ORDER_SUMM>().ToList() : new List<ORDER_SUMM>();
+            // The performance method serves the best-selling targets of each product first.
+            if (de.dy == DagitimYontemiTipi.PERFORMANS)
+                hedefler = hedefler.OrderByDescending(h => satis(h.envanter.WH_ID, h.material.PRODUCT_ID)).ToArray();
+        }
+
+        private decimal satis(long whId, long urunId) =>
+            (decimal)ssi.Where(x => x.WH_ID == whId && x.ALLOCATE_LEVEL == ihtAllocateLevel && x.SKU_ID == urunId).Select(x => x.QTY).DefaultIfEmpty(0).FirstOrDefault();
+
+        /// <summary>
+        /// The target's need by the order's method, for the methods whose need is not worked out from
+        /// sales: the order method takes the open order quantity (ORDER_QTY - SHIP_QTY) of the
+        /// target's store and product, the performance method gathers all that the sources still
+        /// hold of the product. Returns false for the need method, which works it out from sales.
+        /// </summary>
+        protected bool yontemIhtiyaci(ENVANTER_GUNCEL hedef, ENVANTER_GUNCEL[] kaynaklar)
+        {
+            long urunId = hedef.material.PRODUCT_ID;
+            if (de.dy == DagitimYontemiTipi.SipariseGore)
+                hedef.IHT_MIKTAR = Math.Max(0, siparisler.Where(o => o.WH_ID == hedef.envanter.WH_ID && o.PRODUCT_ID == urunId).Sum(o => o.ORDER_QTY - o.SHIP_QTY));
+            else if (de.dy == DagitimYontemiTipi.PERFORMANS)
+                hedef.IHT_MIKTAR = kaynaklar.Where(k => k.material.PRODUCT_ID == urunId && k.envanter.WH_ID != hedef.envanter.WH_ID).Sum(k => k.FZL_MIKTAR);
+            else
+                return false;
+            hedef.SATIS_MIKTAR = satis(hedef.envanter.WH_ID, urunId);
+            return true;
         }
 
         protected string getSiralamaHedefOrders(string[] siralama) => string.Join(", ", siralama ?? new string[0]);
