@@ -3,6 +3,7 @@ using System.ServiceModel;
 using DevExpress.XtraPivotGrid;
 using EltevanEntitiyLibrarySc;
 using Xunit;
+using ZalveRel.Moduller.Giris;
 using ZalveRel.Moduller.MDagitim.Forms;
 using ZalveRel.Moduller.MDagitim.MVC.Model;
 using ZalveRel.Moduller.MDagitim.Yontem;
@@ -63,6 +64,47 @@ namespace Tests.Client
                 Assert.Equal((10L, 20L, 8), (satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY));
                 Assert.Equal(0, new EltevanEntityLibrary.DataportEntities().DST_MASTER.Single().DST_METHOD);
             }
+        }
+
+        // Ticks every listed source row and the stores of the given warehouses, then runs the method.
+        private void Dagit(IDagitimYontem yontem, params long[] depolar) => OnOwnThread(() =>
+        {
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            var pencere = new FrmDagitimYontem(yontem, "");
+            yontem.filtreClickKaynak(pencere.pgKaynak);
+            yontem.filtreClickHedef(pencere.pgHedef);
+            foreach (var s in (RENVAREN_STOK_GUNCEL_C[])pencere.pgKaynak.DataSource) s.SEC = s.DEPO_DETAY_ID == 10;
+            foreach (var s in (RENVAREN_DGT_SUBE_VIEW_C[])pencere.pgHedef.DataSource) s.SEC = depolar.Contains(s.DEPO_DETAY_ID);
+            // The run stops at "exec RENVAREN_DGT_INSERT" after the lines are written.
+            Assert.ThrowsAny<FaultException>(() => yontem.dagit());
+            return 0;
+        });
+
+        private static string[] Satirlar()
+        {
+            using (var db = new DataPortEntitiesSc())
+                return db.DST_DETAIL.ToArray().Select(d => d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).ToArray();
+        }
+
+        [Fact]
+        public void OrderMethodSendsEachStoresOpenOrders()
+        {
+            // Store 2 ordered 6 and was sent 1.
+            Sql("INSERT INTO ORDER_SUMM (WH_ID, PRODUCT_ID, ORDER_QTY, SHIP_QTY) VALUES (20, 1, 6, 1)");
+            Assert.True(Baglan("admin"));
+            Dagit(new SipariseGoreYontem(Kullanici.Instance.project), 20);
+            Assert.Equal(new[] { "10>20=5" }, Satirlar());
+        }
+
+        [Fact]
+        public void PerformanceMethodGathersTheStockIntoTheBestSellingStore()
+        {
+            // Store 3 (warehouse 30) sold 20, more than store 2's 14.
+            Sql("INSERT INTO STORE (ID, CODE, DEFAULT_WH_ID) VALUES (3, 'S3', 30)");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 30, 0, 0, 20)");
+            Assert.True(Baglan("admin"));
+            Dagit(new PerformansaGoreToparlama(), 20, 30);
+            Assert.Equal(new[] { "10>30=8" }, Satirlar());
         }
     }
 }
