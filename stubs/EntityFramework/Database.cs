@@ -103,6 +103,7 @@ namespace System.Data.Entity
                 }
                 else cmd.Parameters.Add(new SQLiteParameter("@p" + i, Values.ToDb(parameters[i])));
             }
+            Procedure.Call(cmd);
             return cmd;
         }
 
@@ -120,22 +121,24 @@ namespace System.Data.Entity
             var list = new List<T>();
             using (var cmd = Command(sql, parameters))
             using (var r = cmd.ExecuteReader())
-            {
-                if (typeof(T) == typeof(object) || Values.IsSimple(typeof(T)))
+                do // a procedure's rows are those of its last statement
                 {
-                    while (r.Read()) list.Add((T)Values.ToClr(Values.Read(r, 0), typeof(T)));
-                    return list;
-                }
-                var props = Enumerable.Range(0, r.FieldCount).Select(i => typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                    .FirstOrDefault(p => p.CanWrite && string.Equals(p.Name, r.GetName(i), StringComparison.OrdinalIgnoreCase))).ToArray();
-                while (r.Read())
-                {
-                    var item = Activator.CreateInstance<T>();
-                    for (int i = 0; i < props.Length; i++)
-                        props[i]?.SetValue(item, Values.ToClr(Values.Read(r, i), props[i].PropertyType));
-                    list.Add(item);
-                }
-            }
+                    list.Clear();
+                    if (typeof(T) == typeof(object) || Values.IsSimple(typeof(T)))
+                    {
+                        while (r.Read()) list.Add((T)Values.ToClr(Values.Read(r, 0), typeof(T)));
+                        continue;
+                    }
+                    var props = Enumerable.Range(0, r.FieldCount).Select(i => typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                        .FirstOrDefault(p => p.CanWrite && string.Equals(p.Name, r.GetName(i), StringComparison.OrdinalIgnoreCase))).ToArray();
+                    while (r.Read())
+                    {
+                        var item = Activator.CreateInstance<T>();
+                        for (int i = 0; i < props.Length; i++)
+                            props[i]?.SetValue(item, Values.ToClr(Values.Read(r, i), props[i].PropertyType));
+                        list.Add(item);
+                    }
+                } while (Procedure.Exec.IsMatch(sql) && r.NextResult());
             return list;
         }
 
@@ -249,20 +252,25 @@ namespace System.Data.Entity
     ///   SQLite file. (ATTACHing the file once per schema name was tried: a write through an alias inside a transaction
     ///   that also wrote through main fails with "database is locked", so the prefixes are stripped instead.)
     /// - EF's {0}, {1}... placeholders become the parameters @p0, @p1...
+    /// - the database and schema before a table ([DataPortRenvaren].[dst]., dataportdess.renvaren., renvaren.) are dropped too.
+    /// - DELETE t WHERE … and TRUNCATE TABLE t become DELETE FROM t WHERE … and DELETE FROM t.
     /// - ISNULL( becomes IFNULL( (ISNULL is a keyword in SQLite, so no function of that name can be registered).
     /// </summary>
     internal static class SqlText
     {
         private static readonly Regex Token = new Regex(
             @"'(?:[^']|'')*'" +
-            @"|(?<![\w\].""])(?:\[(?:dbo|dst|scm|bdgo|cstm)\]|""(?:dbo|dst|scm|bdgo|cstm)""|\b(?:dbo|dst|scm|bdgo|cstm)\b)\s*\.(?=\s*[\[""\w])" +
+            @"|(?<![\w\].""])(?:(?:\[DataPortRenvaren\]|\bdataportdess\b)\s*\.\s*)?" +
+            @"(?:\[(?:dbo|dst|scm|bdgo|cstm|renvaren)\]|""(?:dbo|dst|scm|bdgo|cstm)""|\b(?:dbo|dst|scm|bdgo|cstm|renvaren)\b)\s*\.(?=\s*[\[""\w])" +
+            @"|(?<d>\bDELETE\s+(?!FROM\b)(?=(?:[\[\w.\]]|\s*\.\s*)+\s*(?:\bWHERE\b|;|$)))|(?<d>\bTRUNCATE\s+TABLE\s+)" +
             @"|\{(?<p>\d+)\}" +
             @"|(?<f>(?<![\w.])ISNULL(?=\s*\())",
             RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         public static string Translate(string sql) =>
             sql == null ? null : Token.Replace(sql, m =>
-                m.Value[0] == '\'' ? m.Value : m.Groups["p"].Success ? "@p" + m.Groups["p"].Value : m.Groups["f"].Success ? "IFNULL" : "");
+                m.Value[0] == '\'' ? m.Value : m.Groups["p"].Success ? "@p" + m.Groups["p"].Value : m.Groups["f"].Success ? "IFNULL"
+                : m.Groups["d"].Success ? "DELETE FROM " : "");
     }
 
     /// <summary>SQL Server functions that SQLite parses but lacks, bound on every connection (ISNULL: see SqlText).</summary>

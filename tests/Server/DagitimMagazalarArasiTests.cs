@@ -38,12 +38,18 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void RunWritesDistributionThenStopsAtSingleAssortmentProcedure()
+        public void RunWritesDistributionAndItsSingleAssortments()
         {
-            // tekAsortileriEkle runs "exec RENVAREN_DGT_INSERT", which only SQL Server has.
-            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(Emir()));
+            // BR writes the lines through BulkInsertAll as RENRIREX does, without its zero lines; "exec RENVAREN_DGT_INSERT"
+            // then adds the size of product 1 to the single assortment and points the line at it.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET SIZE_ID = 4 WHERE ID = 1");
+            int id = new DagitimOperasyonlariN(1).createDagitim(Emir());
+            Assert.Equal(Tablo<DST_MASTER>().Single().ID, id);
             var satir = Tablo<DST_DETAIL>().Single();
             Assert.Equal((Tablo<DST_MASTER>().Single().ID, 10L, 20L, 8, 13), (satir.MASTER_ID, satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.REQ_QTY.Value));
+            var tek = Tablo<MATERIAL_ASORTI_DETAIL>().Single();
+            Assert.Equal((1L, 4L, tek.ID), (tek.MASTER_ID, tek.SIZE_ID, satir.ASORTI_DETAIL_ID));
             Assert.Equal(3, Tablo<DST_FILTERS>().Length);
         }
 
@@ -53,7 +59,7 @@ namespace Tests.Server
             Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
             var emir = Emir();
             emir.ihtiyacHesapla = emir.sifirDagitim = true;
-            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            new DagitimOperasyonlariN(1).createDagitim(emir);
             var satir = Tablo<DST_DETAIL>().Single();
             Assert.Equal((10L, 20L, 0, 1L), (satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.ASORTI_ID.Value));
             Assert.Contains(Tablo<LOGS>(), l => l.TABLE_NAME == "DST_MASTER" && l.NOTE.StartsWith("SkuId:1"));
