@@ -1,5 +1,4 @@
 using System.Linq;
-using System.ServiceModel;
 using DevExpress.XtraPivotGrid;
 using EltevanEntitiyLibrarySc;
 using Xunit;
@@ -53,9 +52,7 @@ namespace Tests.Client
                 Assert.Throws<System.Exception>(() => yontem.dagit());
                 stok[0].SEC = true;
                 subeler.Single(s => s.DEPO_DETAY_ID == 20).SEC = true;
-                // The run writes the distribution, then stops at "exec RENVAREN_DGT_INSERT", which only
-                // SQL Server has.
-                Assert.ThrowsAny<FaultException>(() => yontem.dagit());
+                Assert.True(yontem.dagit() > 0);
                 return 0;
             });
             using (var db = new DataPortEntitiesSc())
@@ -75,8 +72,7 @@ namespace Tests.Client
             yontem.filtreClickHedef(pencere.pgHedef);
             foreach (var s in (RENVAREN_STOK_GUNCEL_C[])pencere.pgKaynak.DataSource) s.SEC = s.DEPO_DETAY_ID == 10;
             foreach (var s in (RENVAREN_DGT_SUBE_VIEW_C[])pencere.pgHedef.DataSource) s.SEC = depolar.Contains(s.DEPO_DETAY_ID);
-            // The run stops at "exec RENVAREN_DGT_INSERT" after the lines are written.
-            Assert.ThrowsAny<FaultException>(() => yontem.dagit());
+            Assert.True(yontem.dagit() > 0);
             return 0;
         });
 

@@ -88,7 +88,7 @@ namespace Tests.Server
             Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 2, 3, 1, 1, 5)");
             Sql("INSERT INTO ORDER_SUMM (WH_ID, PRODUCT_ID, ORDER_QTY, SHIP_QTY) VALUES (20, 1, 4, 1), (20, 2, 2, 0), (30, 1, 4, 0)");
             var emir = new DagitimEmri { dy = DagitimYontemiTipi.SipariseGore, productIDs = new long[] { 1, 2 }, kaynakDepoIds = new long[] { 10 }, hedefDepoIds = new long[] { 20, 30 } };
-            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            new DagitimOperasyonlariN(1).createDagitim(emir);
             Assert.Equal(new[] { "1:10>20=3", "1:10>30=4", "2:10>20=2" },
                 Tablo<DST_DETAIL>().Select(d => d.PRODUCT_ID + ":" + d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).OrderBy(x => x));
         }
