@@ -22,6 +22,7 @@ namespace Tests.Client
             Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 1, 3, 1, 1, 8), (20, 1, 3, 1, 1, 1)");
             Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 20, 0, 0, 14)");
             Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P1', 7, 30)");
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'"); // lines through BulkInsertAll, no zero lines
         }
 
         [Fact]
@@ -52,9 +53,7 @@ namespace Tests.Client
                 Assert.Throws<System.Exception>(() => yontem.dagit());
                 stok[0].SEC = true;
                 subeler.Single(s => s.DEPO_DETAY_ID == 20).SEC = true;
-                // The run writes the distribution, then stops at "exec RENVAREN_DGT_INSERT", which only
-                // SQL Server has.
-                Assert.ThrowsAny<FaultException>(() => yontem.dagit());
+                Assert.True(yontem.dagit() > 0);
                 return 0;
             });
             using (var db = new DataPortEntitiesSc())

@@ -37,7 +37,7 @@ namespace Tests.Client
             Assert.Contains(Kullanici.Instance.menuYetkiler, m => m.MENU_KODU == "MAIN");
             Assert.Equal(1, Kullanici.Instance.companyYetkiler.Single().COMPANY_ID);
             Assert.Equal("ADMIN", Kullanici.Instance.kodu);
-            Assert.Equal("DEFAULT", Kullanici.Instance.project);
+            Assert.Equal("RENRIREX", Kullanici.Instance.project);
             Assert.Equal(1, Kullanici.Instance.KullaniciID);
 
             Assert.False(Baglan("wrong"));

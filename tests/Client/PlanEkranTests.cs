@@ -68,8 +68,8 @@ namespace Tests.Client
                 frm.Close();
                 return kutu;
             });
-            // The plan itself comes from the stored procedure INITIAL_STORE_CPC_PLN (SQL Server): each load reports its failure.
-            Assert.Equal(new[] { "HATA", "HATA" }, kutular);
+            // The plan loads (INITIAL_STORE_CPC_PLN: no store capacities, no cells) without an error box.
+            Assert.Empty(kutular);
             using (var db = new DataPortEntitiesSc())
                 Assert.Equal((15, 3), db.STORE_CPC_PLAN.Where(p => p.COMPANY_ID == 1 && p.MATERIAL_ATTRIBUTE3_ID == 4).ToArray().Select(p => (p.QTY.Value, p.SKU_QTY.Value)).Single());
         }

@@ -78,6 +78,7 @@ namespace Tests.Client
             Sql("INSERT INTO SEASON (ID, CODE) VALUES (2, 'SS26')");
             Sql("INSERT INTO MATERIAL_SIZE (ID, CODE) VALUES (4, '38')");
             Sql("INSERT INTO MATERIAL_SIZE_QTY (COMPANY_ID, SEASON_ID, SIZE_ID, ENUM_MASTER1_ID, ENUM_MASTER2_ID, ENUM_MASTER3_ID, ENUM_VALUE1_ID, ENUM_VALUE2_ID, ENUM_VALUE3_ID, MIN_QTY, MAX_QTY, OPT_QTY, ORDER_VAL) VALUES (1, 2, 4, 3, 2, 5, 31, 21, 51, 1, 4, 0, 1), (1, 2, 4, 3, 2, 5, 31, 21, 52, 2, 6, 0, 1)");
+            Proje("EREN"); // the layout of the projects without one of their own: min and max per store group
             OnOwnThread(() =>
             {
                 // The filter window opens modally: the season and company are chosen in it.

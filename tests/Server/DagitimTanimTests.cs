@@ -28,6 +28,7 @@ namespace Tests.Server
             Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, STYLE_ID, COLOR_ID, COMPANY_ID) VALUES (5, 'O5', 7, 3, 1)");
             Sql("INSERT INTO SEASON (ID, CODE) VALUES (2, 'SS26')");
             Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 10)");
+            Proje("ARF"); // a project without a layout of its own: model, colour, season, store, forbidden, brand
             object[] baslik = { "Model", "Renk", "Sezon", "Mağaza", "Yasak", "Marka" };
 
             var hatali = Dagitim().importStrMtrCom(new[] { baslik, new object[] { "ST7", "RED", "SS26", "S9", "1", "C1" } }, 1);
@@ -41,7 +42,7 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void ImportsReportBadRowsAndStopAtSqlServerOnlyDeletes()
+        public void MainSizeAndSourceMinimumImportsReportBadRowsOrReplaceTheRows()
         {
             Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (1, 'BRAND'), (2, 'GENDER'), (3, 'MAINGROUP')");
             Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE) VALUES (1, 11, 'B1'), (2, 21, 'W'), (3, 31, 'G1')");
@@ -50,13 +51,33 @@ namespace Tests.Server
             Proje("ARF");
             object[] baslik = { "Marka", "Cinsiyet", "Grup", "Beden", "Ana Beden" };
             Assert.Equal(new[] { "1. satırda hata! Beden kayıtlı değil. (XL)" }, Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "XL", "40" } }));
+            object[] kaynakBaslik = { "Marka", "Cinsiyet", "Grup", "Mağaza", "Beden", "Min" };
             Assert.Equal(new[] { "1. satırda hata! Mağaza kayıtlı değil. (S9)" },
-                Dagitim().importSourceMin(new[] { new object[] { "Marka", "Cinsiyet", "Grup", "Mağaza", "Beden", "Min" }, new object[] { "B1", "W", "G1", "S9", "40", "2" } }));
-            // A valid sheet reaches the batch of "DELETE [DataPortRenvaren].[dst].[MAIN_SIZE] WHERE …",
-            // which only SQL Server runs: the list then holds just the exception text.
-            var sonuc = Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "40" } });
-            Assert.Contains("DataPortRenvaren", Assert.Single(sonuc));
-            Assert.Empty(Tablo<MAIN_SIZE>());
+                Dagitim().importSourceMin(new[] { kaynakBaslik, new object[] { "B1", "W", "G1", "S9", "40", "2" } }));
+            // A valid sheet runs "DELETE [DataPortRenvaren].[dst].[MAIN_SIZE] WHERE …" for its keys, then inserts its rows.
+            Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "40" } });
+            Assert.Equal("İçe aktarım başarılı.", Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "42" } })[0]);
+            var ms = Tablo<MAIN_SIZE>().Single();
+            Assert.Equal((11L, 21L, 31L, 4L, 42), (ms.MATERIAL_ATTRIBUTE1_ID.Value, ms.MATERIAL_ATTRIBUTE2_ID.Value, ms.MATERIAL_ATTRIBUTE3_ID.Value, ms.SIZE_ID.Value, ms.MAIN_SIZE1.Value));
+            Assert.Equal("Yeni Kayıtlar Eklendi...", Dagitim().importSourceMin(new[] { kaynakBaslik, new object[] { "B1", "W", "G1", "S1", "40", "2" } }).Last());
+            var sm = Tablo<SOURCE_MIN>().Single();
+            Assert.Equal((1L, 40, 2), (sm.STORE_ID.Value, sm.MAIN_SIZE.Value, sm.MIN_QTY.Value));
+        }
+
+        [Fact]
+        public void MinMaxLimitImportReplacesTheStoresLimits()
+        {
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, VALUE_DISPLAY) VALUES (9, 4, 'M'), (7, 5, 'O5'), (8, 3, 'RED')");
+            Sql("INSERT INTO STORE (ID, CODE) VALUES (1, 'S1')");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE) VALUES (6, '000000000000000006')");
+            Proje("RENRIREX");
+            object[] baslik = { "Mağaza", "Beden", "Option", "Renk", "Ürün", "Min", "Max" };
+            Assert.Equal(new[] { "1. satırda hata! Mağaza kayıtlı değil. (S9)" }, Dagitim().importMinMaxLimit(new[] { baslik, new object[] { "S9", "M", "O5", "RED", "", "1", "4" } }));
+            // Each row first deletes the store's limit of the same key ("DELETE [DataPortRenvaren].[dst].[MINMAX_LIMIT] WHERE …").
+            Dagitim().importMinMaxLimit(new[] { baslik, new object[] { "S1", "M", "O5", "RED", "", "1", "4" }, new object[] { "S1", "", "", "", "6", "0", "2" } });
+            Assert.Equal("Yeni Kayıtlar Eklendi...", Dagitim().importMinMaxLimit(new[] { baslik, new object[] { "S1", "M", "O5", "RED", "", "2", "5" } }).Last());
+            Assert.Equal(new[] { "1:0:4/3/5:2-5", "1:6:1/1/1:0-2" }, Tablo<MINMAX_LIMIT>().Select(l => l.STORE_ID + ":" + l.MATERIAL_ATTRIBUTE4_ID + ":" + l.MATERIAL_ATTRIBUTE1_ID + "/" +
+                l.MATERIAL_ATTRIBUTE3_ID + "/" + l.MATERIAL_ATTRIBUTE2_ID + ":" + l.MIN_QTY + "-" + l.MAX_QTY).OrderBy(x => x));
         }
 
         [Fact]
@@ -90,8 +111,10 @@ namespace Tests.Server
             Dagitim().updateOption(new GENERIC_SURROGATE { ID1 = 6, ID2 = 3 });
             Assert.Equal(new long?[] { 2, 3 }, Dagitim().getOptions().Select(o => o.ID2));
             Assert.Equal(new[] { "1. satırda hata! Option kayıtlı değil. (O9)" }, Dagitim().importOption(new[] { new object[] { "Option", "Değer" }, new object[] { "O9", "1" } }));
-            // "update dataportdess.renvaren.MATERIAL_OPTION …" names a SQL Server database: it stops there.
-            Assert.ThrowsAny<Exception>(() => Dagitim().deleteOptions());
+            Assert.Equal("Options updated...", Dagitim().importOption(new[] { new object[] { "Option", "Değer" }, new object[] { "O5", "7" } }).Last());
+            Assert.Equal(new long?[] { 7, 3 }, Dagitim().getOptions().Select(o => o.ID2));
+            Dagitim().deleteOptions();
+            Assert.Empty(Dagitim().getOptions());
         }
 
         [Fact]

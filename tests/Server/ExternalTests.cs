@@ -57,11 +57,21 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void StoredProcedureReportsStopAtExec()
+        public void StoredProcedureReportsAnswerFromPlansAndPurchaseOrders()
         {
+            // Option O1 (style 9) of supplier 5 passes phases 1, 2 and 3; its order line of 10 moved 6 on to phase 2 and 2 of them on to 3.
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, STYLE_ID, SEASON_ID, SUPPLIER_ID) VALUES (1, 'O1', 9, 7, 5)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (11, 'P11', 1)");
+            Sql("INSERT INTO PLN_PLAN (SEZON_ID, SAFHA_ID, VERSION_ID, OPTION_ID, TEDARIKCI_ID, COMPANY_ID, YEAR, WEEK, MIKTAR) VALUES " +
+                "(7, 1, 1, 1, 5, 3, 2026, 10, 10), (7, 2, 1, 1, 5, 3, 2026, 12, 10), (7, 3, 1, 1, 5, 3, 2026, 14, 4), (7, 3, 1, 1, 5, 3, 2026, 15, 6)");
+            Sql("INSERT INTO SCM_PO_DETAIL (ID, PRODUCT_ID, SAS_DETAIL_ID, PO_TYPE, PO_DATE, QUANTITY) VALUES (1, 11, 8, 'FIRST', '2026-02-01 00:00:00', 10)");
+            Sql("INSERT INTO SCM_PO_MOVEMENT (PO_DETAIL_ID, SOURCE_PHASE_ID, TARGET_PHASE_ID, QUANTITY) VALUES (1, 1, 2, 6), (1, 2, 3, 2)");
             var scm = new ExternalScm(2);
-            foreach (Action a in new Action[] { () => scm.GetPlanList(7, false, 1), () => scm.getOptionSafhaPath(7, 1), () => scm.getSupplierSelfReport(7, 5, 1), () => scm.getSafhaPositionsExternal(7, 1, "O") })
-                Assert.Contains("EXEC", Assert.ThrowsAny<Exception>(a).Message);
+            var konum = scm.getSafhaPositionsExternal(7, 2, "O1").Single();
+            Assert.Equal((11L, 3L, 4.0, 10.0, 8L, 1), (konum.PRODUCT_ID, konum.TARGET_SAFHA_ID, konum.QUANTITY, konum.ORDER_TOTAL, konum.SASDETAILID, konum.PO_TYPE));
+            Assert.Equal(new[] { "1:2026/10:10", "2:2026/12:10", "3:2026/14:10" }, scm.getOptionSafhaPath(7, 1).Select(p => p.SAFHA_ID + ":" + p.YEAR + "/" + p.WEEK + ":" + p.MIKTAR));
+            Assert.Equal(new[] { "O1:1:10:6", "O1:2:10:2", "O1:3:10:0" }, scm.getSupplierSelfReport(7, 5, 9).Select(p => p.OPTION_CODE + ":" + p.SAFHA_ID + ":" + p.PLAN_QUANTITY + ":" + p.DONE_QUANTITY));
+            Assert.Equal((5L, 1), scm.GetPlanList(7, false, 1).Select(p => (p.SUPPLIER_ID, p.VERSION_ID)).Single());
         }
 
         [Fact]

@@ -70,7 +70,7 @@ namespace Tests.Server
             Assert.Contains(Call<IYetki, RENVAREN_YTK_CROSS_MENU_S[]>("Yetki", y => y.getYtkMenuList()), m => m.MENU_KODU == "MAIN");
             Assert.Equal(1, Call<IYetki, RENVAREN_YTK_CROSS_COMPANY_S[]>("Yetki", y => y.getYtkCompanyList()).Single().COMPANY_ID);
             Assert.Contains(Call<IServiceButce, EltevanSurrogateLibrary.Butce.GenelAyarlarSurrogate[]>("Butce", b => b.getGenelAyarlar()), a => a.CODE == "PROJECT");
-            Assert.Equal("DEFAULT", Call<IServiceDagitim, EltevanEntitiyLibrarySc.GENERAL_SETTINGS>("Dagitim", d => d.getGeneralSettings("PROJECT")).VALUE_STR);
+            Assert.Equal("RENRIREX", Call<IServiceDagitim, EltevanEntitiyLibrarySc.GENERAL_SETTINGS>("Dagitim", d => d.getGeneralSettings("PROJECT")).VALUE_STR);
             Assert.Equal("ADMIN", Call<IServiceGenel, EltevanEntitiyLibrarySc.USER>("Genel", g => g.getUser("admin")).CODE);
         }
     }
