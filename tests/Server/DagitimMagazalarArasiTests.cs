@@ -6,6 +6,7 @@ using ElroNor;
 using ElroNor.DagitimOlusturma.Asorti;
 using ElroNor.Raporlar;
 using EltevanEntitiyLibrarySc;
+using EltevanSurrogateLibrary;
 using EltevanSurrogateLibrary.Genel.Pivot;
 using Xunit;
 
@@ -38,12 +39,18 @@ namespace Tests.Server
         }
 
         [Fact]
-        public void RunWritesDistributionThenStopsAtSingleAssortmentProcedure()
+        public void RunWritesDistributionAndItsSingleAssortments()
         {
-            // tekAsortileriEkle runs "exec RENVAREN_DGT_INSERT", which only SQL Server has.
-            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(Emir()));
+            // BR writes the lines through BulkInsertAll as RENRIREX does, without its zero lines; "exec RENVAREN_DGT_INSERT"
+            // then adds the size of product 1 to the single assortment and points the line at it.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET SIZE_ID = 4 WHERE ID = 1");
+            int id = new DagitimOperasyonlariN(1).createDagitim(Emir());
+            Assert.Equal(Tablo<DST_MASTER>().Single().ID, id);
             var satir = Tablo<DST_DETAIL>().Single();
             Assert.Equal((Tablo<DST_MASTER>().Single().ID, 10L, 20L, 8, 13), (satir.MASTER_ID, satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.REQ_QTY.Value));
+            var tek = Tablo<MATERIAL_ASORTI_DETAIL>().Single();
+            Assert.Equal((1L, 4L, tek.ID), (tek.MASTER_ID, tek.SIZE_ID, satir.ASORTI_DETAIL_ID));
             Assert.Equal(3, Tablo<DST_FILTERS>().Length);
         }
 
@@ -53,7 +60,7 @@ namespace Tests.Server
             Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
             var emir = Emir();
             emir.ihtiyacHesapla = emir.sifirDagitim = true;
-            Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
+            new DagitimOperasyonlariN(1).createDagitim(emir);
             var satir = Tablo<DST_DETAIL>().Single();
             Assert.Equal((10L, 20L, 0, 1L), (satir.SOURCE_WH_ID, satir.TARGET_WH_ID, satir.QTY, satir.ASORTI_ID.Value));
             Assert.Contains(Tablo<LOGS>(), l => l.TABLE_NAME == "DST_MASTER" && l.NOTE.StartsWith("SkuId:1"));
@@ -67,6 +74,23 @@ namespace Tests.Server
             var ex = Assert.Throws<FaultException>(() => new DagitimOperasyonlariN(1).createDagitim(emir));
             Assert.Equal("Kriterlere uygun dağıtım oluşmadı !", ex.Message);
             Assert.Empty(Tablo<DST_MASTER>());
+        }
+
+        [Fact]
+        public void AllocationKeepsEachProductsNeedAndSurplusApart()
+        {
+            // Warehouse 10 also holds 5 of product 2; open orders: store 2 takes 3 of product 1 and 2
+            // of product 2, store 3 (warehouse 30) 4 of product 1. RENRIREX first writes a zero line
+            // for each source and target.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (2, 'P2', 5)");
+            Sql("INSERT INTO STORE (ID, CODE, DEFAULT_WH_ID) VALUES (3, 'S3', 30)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 2, 3, 1, 1, 5)");
+            Sql("INSERT INTO ORDER_SUMM (WH_ID, PRODUCT_ID, ORDER_QTY, SHIP_QTY) VALUES (20, 1, 4, 1), (20, 2, 2, 0), (30, 1, 4, 0)");
+            var emir = new DagitimEmri { dy = DagitimYontemiTipi.SipariseGore, productIDs = new long[] { 1, 2 }, kaynakDepoIds = new long[] { 10 }, hedefDepoIds = new long[] { 20, 30 } };
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "1:10>20=3", "1:10>30=4", "2:10>20=2" },
+                Tablo<DST_DETAIL>().Select(d => d.PRODUCT_ID + ":" + d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).OrderBy(x => x));
         }
 
         [Fact]
