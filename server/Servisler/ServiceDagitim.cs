@@ -113,6 +113,10 @@ namespace Server.Servisler
         [OperationContract] List<string> importStoreCpcPlan(object[][] xldata);
         [OperationContract] List<string> importGrStoreCpcPlan(object[][] xldata);
         [OperationContract] void StoreCpcGroup(long stid);
+        // The distribution screen's report and merge windows.
+        [OperationContract] EltevanEntityLibrary.DagitimVeri getGunlukDagitimRaporu(DateTime date);
+        [OperationContract] DST_MASTER[] getDstMasterList();
+        [OperationContract] void dagitimlariBirlestir(long[] ids);
     }
 
     public class ServiceDagitim : ServisBase, IServiceDagitim
@@ -217,5 +221,8 @@ namespace Server.Servisler
         public List<string> importStoreCpcPlan(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importStoreCpcPlan(xldata));
         public List<string> importGrStoreCpcPlan(object[][] xldata) => Cagir(u => new DagitimOperasyonlariN(u).importGrStoreCpcPlan(xldata));
         public void StoreCpcGroup(long stid) => Cagir(u => new DagitimOperasyonlariN(u).StoreCpcGroup(stid));
+        public EltevanEntityLibrary.DagitimVeri getGunlukDagitimRaporu(DateTime date) => Cagir(u => new ElroNor.Raporlar.GenelRaporlar().getGunlukDagitimRaporu(date));
+        public DST_MASTER[] getDstMasterList() => Cagir(u => new DagitimOperasyonlariN(u).getDstMasterList());
+        public void dagitimlariBirlestir(long[] ids) => Cagir(u => new DagitimOperasyonlariN(u).dagitimlariBirlestir(ids));
     }
 }

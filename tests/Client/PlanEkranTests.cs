@@ -15,7 +15,7 @@ namespace Tests.Client
     {
         // Closes the message boxes shown on this thread from now on, keeping their captions. The
         // thread's windows get no synchronization context, as in Program.Main.
-        private static List<string> kutulariKapat()
+        internal static List<string> kutulariKapat()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             var kutular = new List<string>();

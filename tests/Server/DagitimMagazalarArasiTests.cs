@@ -4,7 +4,6 @@ using System.ServiceModel;
 using DagitimKütüphaneSc.Classes;
 using ElroNor;
 using ElroNor.DagitimOlusturma.Asorti;
-using ElroNor.Raporlar;
 using EltevanEntitiyLibrarySc;
 using EltevanSurrogateLibrary.Genel.Pivot;
 using Xunit;
@@ -88,15 +87,6 @@ namespace Tests.Server
             Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
             new DagitimMagazalarArasi(Emir()).WriteLogToDb(notlar);
             Assert.Equal(new[] { "a", "b", "a", "b" }, Tablo<LOGS>().Where(l => l.MASTER_ID == 9 && l.TABLE_NAME == "DST_FILTERS").Select(l => l.NOTE));
-        }
-
-        [Fact]
-        public void DailyReportHoldsThatDaysLines()
-        {
-            var gun = new DateTime(2026, 12, 1);
-            Sql("INSERT INTO RENVAREN_DGT_DETAY_VIEW (ID, BASLIK_ID, SKU_ID, K_DEPO_ID, H_DEPO_ID, MIKTAR, TARIH) VALUES (1, 5, 1, 10, 20, 3, {0}), (2, 6, 1, 10, 20, 4, {1})", gun, gun.AddDays(1));
-            var rapor = new GenelRaporlar().getGunlukDagitimRaporu(gun);
-            Assert.Equal((5L, 3), rapor.DETAY.Select(d => (d.BASLIK_ID, d.MIKTAR)).Single());
         }
     }
 }

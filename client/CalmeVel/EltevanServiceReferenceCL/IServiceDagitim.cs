@@ -239,5 +239,14 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         
         [System.ServiceModel.OperationContractAttribute()]
         void StoreCpcGroup(long stid);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        DagitimVeri getGunlukDagitimRaporu(System.DateTime date);
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        DST_MASTER[] getDstMasterList();
+        
+        [System.ServiceModel.OperationContractAttribute()]
+        void dagitimlariBirlestir(long[] ids);
     }
 }

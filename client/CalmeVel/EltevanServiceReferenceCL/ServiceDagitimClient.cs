@@ -163,5 +163,11 @@ namespace CalmeVel.EltevanServiceReferenceCL {
         public string[] importGrStoreCpcPlan(object[][] xldata) => base.Channel.importGrStoreCpcPlan(xldata);
         
         public void StoreCpcGroup(long stid) => base.Channel.StoreCpcGroup(stid);
+        
+        public DagitimVeri getGunlukDagitimRaporu(System.DateTime date) => base.Channel.getGunlukDagitimRaporu(date);
+        
+        public DST_MASTER[] getDstMasterList() => base.Channel.getDstMasterList();
+        
+        public void dagitimlariBirlestir(long[] ids) => base.Channel.dagitimlariBirlestir(ids);
     }
 }

@@ -23,9 +23,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.Model
             DST_MASTER master = client.getDstMaster(id);
             if (master == null)
                 throw new Exception("Dağıtım bulunamadı: " + id);
-            var yontem = (DagitimYontemiTipi)master.DST_METHOD;
-            // The header keeps no type; each method makes one type of distribution.
-            var tip = yontem == DagitimYontemiTipi.PERFORMANS ? DagitimTipi.TOPLAMAP : yontem == DagitimYontemiTipi.SIPARISEGORE ? DagitimTipi.ENVANTERDEN : DagitimTipi.DIREKT_IHTIYAC;
+            var tip = tipi(master.DST_METHOD);
             baslik = new DagitimBaslik { ID = master.ID, YONTEM = (short)master.DST_METHOD, DAGITIM_TIPI = (short)tip };
             string tipAdi = tip == DagitimTipi.TOPLAMAP ? "Toparlama" : tip == DagitimTipi.ENVANTERDEN ? "Ilk Dağıtım" : "RPT";
             dagitimlar = client.getDstDetailList(id).Select(d => new Dagitim
@@ -46,6 +44,13 @@ namespace ZalveRel.Moduller.MDagitim.MVC.Model
             }).ToList();
             bs_kaynaklar.DataSource = kaynaklar;
             bs_dagitimlar.DataSource = dagitimlar;
+        }
+
+        // The header keeps no type; each method makes one type of distribution.
+        public static DagitimTipi tipi(int dstMethod)
+        {
+            var yontem = (DagitimYontemiTipi)dstMethod;
+            return yontem == DagitimYontemiTipi.PERFORMANS ? DagitimTipi.TOPLAMAP : yontem == DagitimYontemiTipi.SIPARISEGORE ? DagitimTipi.ENVANTERDEN : DagitimTipi.DIREKT_IHTIYAC;
         }
 
         public DagitimBaslik getBaslik() => baslik;

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CalmeVel.EltevanServiceReferenceCL;
+using Xunit;
+using ZalveRel.Moduller.MDagitim.Forms;
+using ZalveRel.Moduller.MSimulasyon.Forms;
+
+namespace Tests.Client
+{
+    /// <summary>
+    /// The distribution screen's windows against the service: today's distributions, the merge of
+    /// distributions, the orders and the capacity.
+    /// </summary>
+    public class DagitimPencereTests : ClientTestBase
+    {
+        // Distributions 1 and 2 by performance (method 4) made today, 3 by performance yesterday, 4 by
+        // order (method 1) today, 5 by performance today but approved for the ERP.
+        public DagitimPencereTests()
+        {
+            Sql("INSERT INTO DST_MASTER (ID, DST_METHOD, REC_DATE, ERP_ONAY) VALUES (1, 4, {0}, NULL), (2, 4, {0}, 0), (3, 4, {1}, NULL), (4, 1, {0}, NULL), (5, 4, {0}, 1)",
+                DateTime.Now, DateTime.Now.AddDays(-1));
+            Sql("INSERT INTO DST_DETAIL (MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (1, 1, 10, 20, 3), (2, 1, 10, 30, 4), (2, 1, 10, 40, 5), (3, 1, 10, 20, 6)");
+            Assert.True(Baglan("admin"));
+        }
+
+        // Opens the window, hands it to the check and closes it, on a thread of its own.
+        private static T Ac<F, T>(Func<F> yeni, Func<F, T> bak) where F : Form => OnOwnThread(() =>
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            F frm = yeni();
+            frm.Show();
+            T sonuc = bak(frm);
+            frm.Close();
+            return sonuc;
+        });
+
+        [Fact]
+        public void TodaysDistributionsListTheLinesMadeToday()
+        {
+            var satirlar = Ac(() => new FrmDagitimRapor(), f => (RENVAREN_DGT_DETAY_VIEW[])f.gridControl1.DataSource);
+            Assert.Equal(new[] { (1L, 3), (2L, 4), (2L, 5) }, satirlar.Select(d => (d.BASLIK_ID, d.MIKTAR)).OrderBy(d => d));
+            Assert.Equal(DateTime.Today, satirlar[0].TARIH);
+        }
+
+        [Fact]
+        public void MergeMovesTheChosenDistributionsLinesUnderTheFirst()
+        {
+            var (once, sonra, detay) = Ac(() => new FrmDagitimBirlestirme(DagitimTipi.TOPLAMAP), f =>
+            {
+                var ilk = ((DST_MASTER[])f.gridBaslik.DataSource).Select(m => m.ID).ToArray();
+                f.gridBaslik.ClearSelection();
+                f.gridBaslik.Rows[0].Selected = f.gridBaslik.Rows[1].Selected = true;
+                PlanEkranTests.kutulariKapat();
+                f.btnBirlestir.PerformClick();
+                return (ilk, ((DST_MASTER[])f.gridBaslik.DataSource).Select(m => m.ID).ToArray(), ((DST_DETAIL_S[])f.gridDetay.DataSource).Length);
+            });
+            Assert.Equal(new long[] { 1, 2, 3 }, once);
+            Assert.Equal(new long[] { 1, 3 }, sonra);
+            Assert.Equal(3, detay);
+            using (var db = new EltevanEntitiyLibrarySc.DataPortEntitiesSc())
+                Assert.Equal(new long[] { 1, 1, 1, 3 }, db.DST_DETAIL.Select(d => d.MASTER_ID).OrderBy(m => m).ToArray());
+        }
+
+        [Fact]
+        public void OrdersListTheCompanysOrders()
+        {
+            Sql("INSERT INTO ORDER_SUMM (COMPANY_ID, SEASON_ID, WH_ID, PRODUCT_ID, ORDER_QTY, SHIP_QTY) VALUES (1, 2, 10, 1, 7, 0), (2, 2, 10, 1, 9, 0)");
+            Assert.Equal(7, Ac(() => new FrmDagitimSiparis(), f => ((ORDER_SUMM_S[])f.gridControl1.DataSource).Single().ORDER_QTY));
+        }
+
+        [Fact]
+        public void CapacityListsTheStoresOptionCapacity()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 'Mağaza 1', 10)");
+            Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, PRODUCT_QTY, OPTION_QTY) VALUES (1, 500, 40)");
+            var c = Ac(() => new OptionDashboard(), f => ((STR_PHYSICAL_CPC_S[])f.gridControl1.DataSource).Single());
+            Assert.Equal(("Mağaza 1", 40), (c.STORE, c.OPTION_QTY));
+        }
+    }
+}
