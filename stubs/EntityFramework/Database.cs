@@ -262,7 +262,7 @@ namespace System.Data.Entity
             @"'(?:[^']|'')*'" +
             @"|(?<![\w\].""])(?:(?:\[DataPortRenvaren\]|\bdataportdess\b)\s*\.\s*)?" +
             @"(?:\[(?:dbo|dst|scm|bdgo|cstm|renvaren)\]|""(?:dbo|dst|scm|bdgo|cstm)""|\b(?:dbo|dst|scm|bdgo|cstm|renvaren)\b)\s*\.(?=\s*[\[""\w])" +
-            @"|(?<d>\bDELETE\s+(?!FROM\b)(?=(?:[\[\w.\]]|\s*\.\s*)+\s*(?:\bWHERE\b|;|$)))|(?<d>\bTRUNCATE\s+TABLE\s+)" +
+            @"|(?<d>\bDELETE\s+(?!FROM\b)(?=(?:[\[\w\]]|\s*\.\s*)+\s*(?:\bWHERE\b|;|$)))|(?<d>\bTRUNCATE\s+TABLE\s+)" +
             @"|\{(?<p>\d+)\}" +
             @"|(?<f>(?<![\w.])ISNULL(?=\s*\())",
             RegexOptions.IgnoreCase | RegexOptions.Compiled);
