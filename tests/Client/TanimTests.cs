@@ -179,6 +179,50 @@ namespace Tests.Client
             Assert.Equal(1, Deger("SELECT COUNT(*) FROM STORE WHERE NAME = 'Yeni ad'"));
         }
 
+        // Picks an item of a drop-down cell as the user does: the cell edited, the item chosen in its box.
+        private static void Sec(DataGridView grid, int satir, string metin)
+        {
+            grid.CurrentCell = grid[1, satir];
+            grid.BeginEdit(true);
+            var kutu = (ComboBox)grid.EditingControl;
+            kutu.SelectedIndex = kutu.FindStringExact(metin);
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void KoliLimitInsertSavesTheValuesPickedInItsDropDowns()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (104, 'KAYNAK')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (104, 11, 'D', 'Depo A'), (102, 2, 'M', 'Erkek')");
+            Ekran(() => new TanimKoliLimit(), frm =>
+            {
+                Cevapla<FrmEditInsertForm>(f =>
+                {
+                    Sec(f.vGridControl1, f.vGridControl1.Rows["rowMATERIAL_ATTRIBUTE1_ID"].Index, "Depo A");
+                    Sec(f.vGridControl1, f.vGridControl1.Rows["rowMATERIAL_ATTRIBUTE2_ID"].Index, "Erkek");
+                    Kaydet(f, "rowQTY", 12);
+                });
+                frm.bInsert.PerformClick();
+                return 0;
+            });
+            Assert.Equal(11002012, Deger("SELECT MATERIAL_ATTRIBUTE1_ID * 1000000 + MATERIAL_ATTRIBUTE2_ID * 1000 + QTY FROM PARCEL_LIMIT"));
+        }
+
+        [Fact]
+        public void KoliLimitDeletesItsLastRowAndStaysOnTheRowBefore()
+        {
+            Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (1, 1, 1, 6), (1, 1, 1, 8)");
+            var kalan = Ekran(() => new TanimKoliLimit(), frm =>
+            {
+                frm.gridControl1.CurrentCell = frm.gridControl1.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Cevapla<Form>(f => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "MessageBoxForm");
+                frm.bDelete.PerformClick();
+                return ((PARCEL_LIMIT_S)frm.bindingSource1.Current).QTY;
+            });
+            Assert.Equal(6, kalan);
+            Assert.Equal(1, Deger("SELECT COUNT(*) FROM PARCEL_LIMIT"));
+        }
+
         [Fact]
         public void OptionListsAndSavesTheEditWindow()
         {

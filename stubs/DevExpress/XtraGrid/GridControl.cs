@@ -39,6 +39,36 @@ namespace DevExpress.XtraGrid
             {
                 bs.DataSourceChanged -= kaynakDegisti;
                 bs.DataSourceChanged += kaynakDegisti;
+                if (bs != izlenen)
+                {
+                    // The grid hears of the source's changes before Mono's grid does: bound again
+                    // after its handler is in.
+                    izlenen = bs;
+                    bs.CurrencyManager.ListChanged += listeDegisti;
+                    DataSource = null;
+                    DataSource = bs;
+                }
+            }
+        }
+
+        private BindingSource izlenen, birakilan;
+
+        // Mono's grid, given a list that shrank below its current row (the last row deleted), moves
+        // to a row no longer there ("Parameter name: y") and leaves the source's position past the
+        // end: the grid lets go of such a list and is bound again once the source has reset.
+        private void listeDegisti(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            if (sender != izlenen.CurrencyManager)
+                return;
+            if (izlenen == birakilan && e.ListChangedType == System.ComponentModel.ListChangedType.Reset)
+            {
+                birakilan = null;
+                DataSource = izlenen;
+            }
+            else if (DataSource == izlenen && CurrentRow != null && CurrentRow.Index >= izlenen.Count)
+            {
+                birakilan = izlenen;
+                DataSource = null;
             }
         }
 

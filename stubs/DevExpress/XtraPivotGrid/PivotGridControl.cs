@@ -29,7 +29,6 @@ namespace DevExpress.XtraPivotGrid
             OptionsView = new PivotGridOptionsView();
             CellBeginEdit += (s, e) => eskiDeger = this[e.ColumnIndex, e.RowIndex].Value;
             CellValueChanged += hucreDegisti;
-            CellParsing += hucreOkunuyor;
         }
 
         public PivotGridFieldCollection Fields { get; }
@@ -75,6 +74,7 @@ namespace DevExpress.XtraPivotGrid
                 foreach (var f in veriAlan)
                     Columns.Add(new DataGridViewTextBoxColumn
                     {
+                        CellTemplate = new VeriHucre(),
                         HeaderText = string.Join(" | ", new[] { k.Replace("\t", " | "), veriAlan.Count > 1 || k == "" ? f.Caption : null }.Where(x => !string.IsNullOrEmpty(x))),
                         Tag = Tuple.Create(k, f),
                         ValueType = tarihMi(f) ? typeof(DateTime) : typeof(decimal),
@@ -114,15 +114,18 @@ namespace DevExpress.XtraPivotGrid
                 BeginInvoke((Action)RefreshData);
         }
 
-        // A date typed in a data cell is read in the field's CellFormat ("dd.MM.yyyy") when it fits.
-        private void hucreOkunuyor(object sender, DataGridViewCellParsingEventArgs e)
+        // A date typed in a data cell is read in the field's CellFormat ("dd.MM.yyyy") when it fits,
+        // else in the current culture (Mono's grid raises no CellParsing).
+        private class VeriHucre : DataGridViewTextBoxCell
         {
-            string bicim = Columns[e.ColumnIndex].DefaultCellStyle.Format;
-            if (e.DesiredType == typeof(DateTime) && !string.IsNullOrEmpty(bicim)
-                && DateTime.TryParseExact(Convert.ToString(e.Value), bicim, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out DateTime t))
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
             {
-                e.Value = t;
-                e.ParsingApplied = true;
+                var kultur = System.Globalization.CultureInfo.CurrentCulture;
+                if (ValueType == typeof(DateTime) && formattedValue is string metin && metin.Trim().Length > 0
+                    && (DateTime.TryParseExact(metin.Trim(), cellStyle.Format ?? "", kultur, System.Globalization.DateTimeStyles.None, out DateTime t)
+                        || DateTime.TryParse(metin, kultur, System.Globalization.DateTimeStyles.None, out t)))
+                    return t;
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
 
@@ -198,7 +201,7 @@ namespace DevExpress.XtraPivotGrid
             CellClick?.Invoke(this, hucre);
             if (f.FieldEdit is RepositoryItemCheckEdit)
             {
-                CheckEdit editor = new CheckEdit { EditValue = hucre.Value is bool b && b };
+                CheckEdit editor = new CheckEdit { EditValue = isaretli(f, hucre.Value) == CheckState.Checked };
                 ilkDeger = editor.EditValue;
                 aktifHucre = hucre;
                 ActiveEditor = editor;
@@ -217,6 +220,13 @@ namespace DevExpress.XtraPivotGrid
                 RefreshData();
         }
 
+        // A check cell's state: its editor's ValueChecked ticked, ValueUnchecked not, grey otherwise.
+        private static CheckState isaretli(PivotGridField f, object v)
+        {
+            var edit = (RepositoryItemCheckEdit)f.FieldEdit;
+            return Equals(v, edit.ValueChecked) ? CheckState.Checked : Equals(v, edit.ValueUnchecked) ? CheckState.Unchecked : CheckState.Indeterminate;
+        }
+
         private PivotGridField veriAlani(int c) => Columns[c].Tag as PivotGridField ?? ((Tuple<string, PivotGridField>)Columns[c].Tag).Item2;
 
         private object ozet(PivotGridField f, List<object> altKayit)
@@ -232,8 +242,10 @@ namespace DevExpress.XtraPivotGrid
                 case DevExpress.Data.PivotGrid.PivotSummaryType.Max: return degerler.Count == 0 ? null : degerler.Max();
                 case DevExpress.Data.PivotGrid.PivotSummaryType.Min: return degerler.Count == 0 ? null : degerler.Min();
                 case DevExpress.Data.PivotGrid.PivotSummaryType.Average: return degerler.Count == 0 ? null : (object)degerler.Average(d => Convert.ToDecimal(d));
-                // Dates are not summed: the cell shows the first record's.
-                default: return degerler.Any(d => d is DateTime) ? degerler.First() : altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
+                // Dates are not summed: the cell shows the first record's. A check cell shows its
+                // records' common value, none for a mix.
+                default: if (f.FieldEdit is RepositoryItemCheckEdit) return degerler.Count == altKayit.Count && degerler.Distinct().Count() == 1 ? degerler[0] : null;
+                    return degerler.Any(d => d is DateTime) ? degerler.First() : altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
             }
         }
 
@@ -263,7 +275,7 @@ namespace DevExpress.XtraPivotGrid
                     var altKayit = hucreler[r][c - ilkVeri];
                     var hucre = Rows[r].Cells[c];
                     object v = altKayit.Count == 0 ? null : c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? ozet(f, altKayit) : hucre.Value;
-                    hucre.Value = f.FieldEdit is RepositoryItemCheckEdit ? (v is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate) : v;
+                    hucre.Value = f.FieldEdit is RepositoryItemCheckEdit ? isaretli(f, v) : v;
                     hucre.Tag = altKayit;
                     if (CustomCellValue != null)
                     {

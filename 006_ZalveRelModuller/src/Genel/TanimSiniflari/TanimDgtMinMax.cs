@@ -453,8 +453,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     if (wb != null)
                     {
                         wb.Close(Type.Missing, Type.Missing, Type.Missing);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(excelSheet);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wb);
+                        Marshal.ReleaseComObject(excelSheet);
+                        Marshal.ReleaseComObject(wb);
                         excelApp.Quit(); //bunu yapmazsak eğer excel ordan kapanmıyor, excel arka planda çalışıyor olarak gözükecek. Yanlızca task managerdan kapatabiliriz.
                     }
                     excelApp = null;

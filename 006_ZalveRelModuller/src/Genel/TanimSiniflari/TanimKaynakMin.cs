@@ -468,8 +468,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                         ax.Close();
                         // COM references are released after Close, so the workbook and sheet
                         // wrappers do not keep Excel alive.
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(bx);
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(ax);
+                        Marshal.ReleaseComObject(bx);
+                        Marshal.ReleaseComObject(ax);
                         app.Quit();
                     }
                     app = null;

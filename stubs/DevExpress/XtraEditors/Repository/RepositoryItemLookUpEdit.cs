@@ -79,12 +79,43 @@ namespace DevExpress.XtraEditors.Repository
 
         internal override DataGridViewCell HucreYap()
         {
-            return new DataGridViewComboBoxCell { DataSource = liste, DisplayMember = DisplayMember, ValueMember = ValueMember, FlatStyle = FlatStyle.Flat };
+            return new LookUpHucre { DataSource = liste, DisplayMember = DisplayMember, ValueMember = ValueMember, FlatStyle = FlatStyle.Flat };
         }
 
         internal override DataGridViewColumn KolonYap()
         {
-            return new DataGridViewComboBoxColumn { DataSource = liste, DisplayMember = DisplayMember, ValueMember = ValueMember, FlatStyle = FlatStyle.Flat };
+            return new DataGridViewComboBoxColumn { CellTemplate = new LookUpHucre(), DataSource = liste, DisplayMember = DisplayMember, ValueMember = ValueMember, FlatStyle = FlatStyle.Flat };
+        }
+
+        // Mono's combo cell neither shows its value's display text nor maps the chosen text back
+        // to its value: this cell does both, and opens its drop-down on its value.
+        private class LookUpHucre : DataGridViewComboBoxCell
+        {
+            private object bul(object deger, string kimden, string neye)
+            {
+                if (DataSource is IList l && deger != null)
+                    foreach (object o in l)
+                        if (Convert.ToString(kimden == null ? o : TypeDescriptor.GetProperties(o)[kimden]?.GetValue(o)) == Convert.ToString(deger))
+                            return neye == null ? o : TypeDescriptor.GetProperties(o)[neye]?.GetValue(o);
+                return null;
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return bul(formattedValue, DisplayMember, ValueMember) ?? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return bul(value, ValueMember, DisplayMember) is object metin ? Convert.ToString(metin) : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                if (DataGridView.EditingControl is ComboBox cb)
+                    cb.SelectedIndex = cb.FindStringExact(Convert.ToString(initialFormattedValue));
+            }
         }
     }
 }
