@@ -1,5 +1,6 @@
 using System.Linq;
 using System.ServiceModel;
+using System.Windows.Forms;
 using DevExpress.XtraPivotGrid;
 using EltevanEntitiyLibrarySc;
 using Xunit;
@@ -22,6 +23,15 @@ namespace Tests.Client
             Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 1, 3, 1, 1, 8), (20, 1, 3, 1, 1, 1)");
             Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 20, 0, 0, 14)");
             Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P1', 7, 30)");
+        }
+
+        // A click on the data cell of a field over a record, as the grid raises it.
+        private static void Tikla(PivotGridControl pg, string alan, object kayit)
+        {
+            var kolon = pg.Columns.Cast<DataGridViewColumn>().First(c => (c.Tag as System.Tuple<string, PivotGridField>)?.Item2.FieldName == alan);
+            var satir = pg.Rows.Cast<DataGridViewRow>().First(r => ((System.Collections.Generic.List<object>)r.Cells[kolon.Index].Tag).Contains(kayit));
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(pg, new object[] { new DataGridViewCellEventArgs(kolon.Index, satir.Index) });
         }
 
         [Fact]
@@ -50,7 +60,13 @@ namespace Tests.Client
                 Assert.Equal(new[] { 8, 1 }, stok.Select(s => s.NET_ENVANTER));
                 var subeler = (RENVAREN_DGT_SUBE_VIEW_C[])hedef.DataSource;
                 Assert.Throws<System.Exception>(() => yontem.dagit());
-                stok[0].SEC = true;
+                // The stock row's SEC cell clicked: ticked, unticked, ticked again.
+                for (int i = 0; i < 3; i++)
+                {
+                    Tikla(kaynak, "SEC", stok[0]);
+                    System.Windows.Forms.Application.DoEvents();
+                    Assert.Equal(i != 1, stok[0].SEC);
+                }
                 subeler.Single(s => s.DEPO_DETAY_ID == 20).SEC = true;
                 // The run writes the distribution, then stops at "exec RENVAREN_DGT_INSERT", which only
                 // SQL Server has.

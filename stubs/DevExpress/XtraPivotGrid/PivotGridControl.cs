@@ -121,8 +121,8 @@ namespace DevExpress.XtraPivotGrid
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
             {
                 var kultur = System.Globalization.CultureInfo.CurrentCulture;
-                if (ValueType == typeof(DateTime) && formattedValue is string metin && metin.Trim().Length > 0
-                    && (DateTime.TryParseExact(metin.Trim(), cellStyle.Format ?? "", kultur, System.Globalization.DateTimeStyles.None, out DateTime t)
+                if (OwningColumn?.ValueType == typeof(DateTime) && formattedValue is string metin && metin.Trim().Length > 0
+                    && (DateTime.TryParseExact(metin.Trim(), OwningColumn?.DefaultCellStyle.Format ?? "", kultur, System.Globalization.DateTimeStyles.None, out DateTime t)
                         || DateTime.TryParse(metin, kultur, System.Globalization.DateTimeStyles.None, out t)))
                     return t;
                 return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
