@@ -12,7 +12,7 @@ namespace ZalveRel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // An exception in a window's action is shown in WinForms' error dialog and the program
-            // goes on (Continue), as under .NET; Mono would end the program.
+            // goes on unless Abort is chosen, as under .NET; Mono would end the program.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             Application.ThreadException += (s, e) =>
             {

@@ -274,7 +274,7 @@ namespace DevExpress.XtraPivotGrid
                 {
                     var altKayit = hucreler[r][c - ilkVeri];
                     var hucre = Rows[r].Cells[c];
-                    object v = altKayit.Count == 0 ? null : c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? ozet(f, altKayit) : hucre.Value;
+                    object v = altKayit.Count == 0 ? null : c >= ilkToplam || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom || f.FieldEdit is RepositoryItemCheckEdit ? ozet(f, altKayit) : hucre.Value;
                     hucre.Value = f.FieldEdit is RepositoryItemCheckEdit ? isaretli(f, v) : v;
                     hucre.Tag = altKayit;
                     if (CustomCellValue != null)
