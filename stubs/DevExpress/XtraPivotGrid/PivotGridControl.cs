@@ -244,7 +244,9 @@ namespace DevExpress.XtraPivotGrid
                 case DevExpress.Data.PivotGrid.PivotSummaryType.Average: return degerler.Count == 0 ? null : (object)degerler.Average(d => Convert.ToDecimal(d));
                 // Dates are not summed: the cell shows the first record's. A check cell shows its
                 // records' common value, none for a mix.
-                default: if (f.FieldEdit is RepositoryItemCheckEdit) return degerler.Count == altKayit.Count && degerler.Distinct().Count() == 1 ? degerler[0] : null;
+                default:
+                    if (f.FieldEdit is RepositoryItemCheckEdit)
+                        return degerler.Count == altKayit.Count && degerler.Distinct().Count() == 1 ? degerler[0] : null;
                     return degerler.Any(d => d is DateTime) ? degerler.First() : altKayit.Sum(x => Convert.ToDecimal(deger(x, f) ?? 0));
             }
         }
