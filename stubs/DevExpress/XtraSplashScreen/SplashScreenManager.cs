@@ -29,7 +29,9 @@ namespace DevExpress.XtraSplashScreen
 
         public static void CloseForm()
         {
-            Default?.form.Close();
+            // Disposed rather than closed: under Mono a Close() while a modal window runs its loop
+            // never reaches the form, which then stays on screen.
+            Default?.form.Dispose();
             Default = null;
         }
 
