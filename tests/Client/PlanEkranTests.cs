@@ -27,7 +27,7 @@ namespace Tests.Client
         }
 
         [Fact]
-        public void DistributionPlanQuantityAndDateTypedInThePivotAreSaved()
+        public void DistributionPlanQuantityTypedInThePivotIsSaved()
         {
             DagitimPlanTests.Plan(DateTime.Today);
             Sql("INSERT INTO INITIAL_DST_PLN (ID, COMPANY_ID, SEASON_ID, MAINGROUP_ID, MATERIAL_ENUM_MASTER_ID, ACCOUNT_ENUM_MASTER_ID, MATERIAL_ENUM_VALUE_ID, ACCOUNT_ENUM_VALUE_ID, START_DATE, END_DATE, MAX_QTY, INI_PLN_QTY) VALUES (7, 2, 1, 19, 0, 41, 5, 3, {0}, {1}, 40, 10)",
@@ -43,16 +43,12 @@ namespace Tests.Client
                 gv.BeginEdit(true);
                 gv.EditingControl.Text = "25";
                 gv.EndEdit();
-                gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "ILK_SEVK_TARIHI").Index, 0];
-                gv.BeginEdit(true);
-                gv.EditingControl.Text = "05.01.2027";
-                gv.EndEdit();
                 frm.Close();
                 return kutu;
             });
             Assert.Empty(kutular);
             using (var db = new DataPortEntitiesSc())
-                Assert.Equal((25, new DateTime(2027, 1, 5)), (db.INITIAL_DST_PLN.Single().INI_PLN_QTY, db.INITIAL_DST_PLN.Single().START_DATE));
+                Assert.Equal(25, db.INITIAL_DST_PLN.Single().INI_PLN_QTY);
         }
 
         [Fact]

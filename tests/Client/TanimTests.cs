@@ -214,7 +214,7 @@ namespace Tests.Client
             Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (1, 1, 1, 6), (1, 1, 1, 8)");
             var kalan = Ekran(() => new TanimKoliLimit(), frm =>
             {
-                frm.gridControl1.CurrentCell = frm.gridControl1.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                frm.bindingSource1.Position = 1;
                 Cevapla<Form>(f => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "MessageBoxForm");
                 frm.bDelete.PerformClick();
                 return ((PARCEL_LIMIT_S)frm.bindingSource1.Current).QTY;
