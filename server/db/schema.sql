@@ -53,7 +53,7 @@ CREATE TABLE WAREHOUSE (ID INTEGER PRIMARY KEY, WH_LOCATION_ID INTEGER, NAME TEX
 CREATE TABLE STORE_WH_LOCATION (ID INTEGER PRIMARY KEY, STORE_ID INTEGER, WH_LOCATION_ID INTEGER);
 CREATE TABLE RENVAREN_SUBE_TANIMLAYICI (ID INTEGER PRIMARY KEY, SUBE_ID INTEGER, CODE TEXT, VALUE TEXT);
 CREATE TABLE SEASON_SALES (ID INTEGER PRIMARY KEY, PRODUCT_ID INTEGER, WH_ID INTEGER, SALES_WEEK INTEGER, THREFORE INTEGER, QTY INTEGER, QTYLY INTEGER, APPROVAL_STATUS INTEGER);
--- i16: the lines of the distributions (DST_MASTER, DST_DETAIL) with their product, option, style, target store and warehouse,
+-- the lines of the distributions (DST_MASTER, DST_DETAIL) with their product, option, style, target store and warehouse,
 -- as the daily distribution report reads them (TARIH: the day the distribution was made).
 CREATE VIEW RENVAREN_DGT_DETAY_VIEW AS SELECT d.ID, d.MASTER_ID AS BASLIK_ID, d.PRODUCT_ID AS SKU_ID, d.SOURCE_WH_ID AS K_DEPO_ID, d.TARGET_WH_ID AS H_DEPO_ID,
   d.QTY AS MIKTAR, NULL AS SATIS_KANAL_ID, s.ID AS SUBE_ID, w.WH_LOCATION_ID AS DEPO_BASLIK_ID, d.TARGET_WH_ID AS DEPO_DETAY_ID, d.PRODUCT_ID, d.OPTION_ID,
@@ -96,7 +96,7 @@ CREATE TABLE RENVAREN_BUTCE_LINK_BASLIK (ID INTEGER PRIMARY KEY, BASLIK_ID INTEG
 CREATE TABLE TARIH (TARIH TEXT, LFL_TARIH TEXT, HAFTA INTEGER);
 CREATE TABLE RENVAREN_URUN_SEZON (ID INTEGER PRIMARY KEY, SEZON_ADI TEXT, ONCEKI_SEZON_ID INTEGER);
 CREATE TABLE RENVAREN_URUN_SEZON_DETAY (ID INTEGER PRIMARY KEY, SEZON_ID INTEGER, DETAY_SEZON_ID INTEGER);
--- i17: the sales views a budget's figures are filled from, named BUTCE_<level groups>_<value group>_T (ErpEntegrasyon) and
+-- the sales views a budget's figures are filled from, named BUTCE_<level groups>_<value group>_T (ErpEntegrasyon) and
 -- _VIEW (ButceGecmisDonemRefresh), here for levels of the group MAGAZA (fields BOLGE, MAGAZA) and values of the group SATIS
 -- (TUTAR, MIKTAR), over one row per sale with the company, date and season the budgets filter on.
 CREATE TABLE BUTCE_SATIS (ID INTEGER PRIMARY KEY, SIRKET_NO INTEGER, TARIH TEXT, SEZON TEXT, BOLGE TEXT, MAGAZA TEXT, TUTAR REAL, MIKTAR REAL);
@@ -166,7 +166,7 @@ CREATE TABLE INITIAL_DST_PLN (ID INTEGER PRIMARY KEY, CODE TEXT, NAME TEXT, COMP
   INI_PLN_QTY INTEGER NOT NULL DEFAULT 0);
 INSERT INTO YTK_MENU (KODU, ADI) VALUES ('DAGITIM_PLAN', 'Dağıtım planı'), ('KAPASITE_PLAN', 'Kapasite planı');
 INSERT INTO YTK_CROSS_MENU (KULLANICI_ID, MENU_ID) SELECT 1, ID FROM YTK_MENU WHERE KODU IN ('DAGITIM_PLAN', 'KAPASITE_PLAN');
--- i13: stored procedures. SQL_PROCEDURE keeps each procedure the code calls: its NAME, its PARAMETERS (the @names, comma
+-- stored procedures. SQL_PROCEDURE keeps each procedure the code calls: its NAME, its PARAMETERS (the @names, comma
 -- separated, in call order) and its BODY in the SQL of SQLite, which takes values only through those @parameters. The stand-in
 -- (stubs/EntityFramework/Procedure.cs) runs "exec NAME args" (positional or @name = value) as that body; the rows of the
 -- last statement of the body are the result. SCM_PO_DETAIL / SCM_PO_MOVEMENT: the purchase-order lines of the supplier side
