@@ -293,6 +293,7 @@ namespace System.Data.Entity
             ("LEN", 1, a => IsNull(a[0]) ? (object)DBNull.Value : (long)Convert.ToString(a[0], CultureInfo.InvariantCulture).TrimEnd(' ').Length),
             ("NEWID", 0, a => Guid.NewGuid().ToString()),
             ("DATEADD", 3, DateAdd),
+            ("YEAR", 1, a => IsNull(a[0]) ? (object)DBNull.Value : (long)(a[0] as DateTime? ?? DateTime.Parse(Convert.ToString(a[0], CultureInfo.InvariantCulture), CultureInfo.InvariantCulture)).Year),
         };
 
         /// <summary>DATEADD(datepart, number, date); SqlServerForms quotes the date part, which SQL Server writes bare.</summary>

@@ -88,11 +88,12 @@ namespace Tests.Server
             Erp(ErpEntegrasyonTip.ONCEKI_DONEM_GUNCELLE);
             Assert.Equal(new[] { 0.0, 40, 0 }, Rakamlar(r => r.DEGER_OD));
 
-            // A weekly budget matches on year(TARIH), which only SQL Server has: nothing is written.
+            // A weekly budget sums the days of its week (TARIH.HAFTA) in the period's year.
             Sql("UPDATE RENVAREN_BUTCE_BASLIK SET DONEM = 1");
-            var ex = Assert.ThrowsAny<FaultException>(() => Erp(ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE));
-            Assert.Contains("no such function: year", ex.Message);
-            Assert.Equal(new[] { 0.0, 150, 30 }, Rakamlar(r => r.DEGER_GD));
+            Sql("UPDATE RENVAREN_BUTCE_DETAY_DONEM SET HAFTA = 2");
+            Sql("INSERT INTO TARIH (TARIH, HAFTA) VALUES ('2026-01-10', 2), ('2025-01-10', 2), ('2026-01-20', 3), ('2026-01-05', 1)");
+            Erp(ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE);
+            Assert.Equal(new[] { 0.0, 100, 0 }, Rakamlar(r => r.DEGER_GD));
         }
 
         [Fact]
