@@ -214,6 +214,8 @@ namespace Tests.Client
             Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (1, 1, 1, 6), (1, 1, 1, 8)");
             var kalan = Ekran(() => new TanimKoliLimit(), frm =>
             {
+                // The grid's own binding settles first (it makes row 0 current), then the last row is chosen.
+                Application.DoEvents();
                 frm.bindingSource1.Position = 1;
                 Cevapla<Form>(f => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "MessageBoxForm");
                 frm.bDelete.PerformClick();
