@@ -18,7 +18,7 @@ namespace ElroNor
         public List<string> importMainSize(object[][] xldata)
         {
 
-            // Reads the PROJECT setting; every step below runs only when it equals "ARF", so for
+            // Reads the PROJECT setting; every step below runs only when it equals "VALTATRO", so for
             // any other project the method returns an empty list.
             string ac = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
 
@@ -29,7 +29,7 @@ namespace ElroNor
             {
                 // Nothing is written unless every row passes validation, because the import half
                 // only runs when msg is still empty after the checks.
-                if (ac == "ARF")
+                if (ac == "VALTATRO")
                 {
                     var t1 = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "BRAND").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
                     var t2 = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "GENDER").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();

@@ -22,9 +22,9 @@ namespace ElroNor
                     .GENERAL_SETTINGS
                     .Where(p => p.CODE == "PROJECT")
                     .Select(p => p.VALUE_STR).FirstOrDefault();
-            // Options are returned only for the VALTATRO project; otherwise the result is null,
+            // Options are returned only for the ARF project; otherwise the result is null,
             // not an empty array.
-            if(proje== "VALTATRO")
+            if(proje== "ARF")
             lst = dpeSc.MATERIAL_OPTION
                     .Where( m=> m.ATTRIBUTE3_ID != null)
                     .Select(m => new GENERIC_SURROGATE { ID1=m.ID
@@ -67,7 +67,7 @@ namespace ElroNor
             object[,] rows = To2DArray(xldata);
             try
             {
-                if (proje == "VALTATRO")
+                if (proje == "ARF")
                 {
                     var atts =  dpeSc.MATERIAL_OPTION
                     .Select(p => new GENERIC_SURROGATE

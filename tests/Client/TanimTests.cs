@@ -131,16 +131,8 @@ namespace Tests.Client
         [Fact]
         public void AsortiImportReportsABadRowInFrmImportAndWritesOnlyTheGoodOne()
         {
-            string dosya = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
-            var app = new Excel.Application();
-            Excel._Workbook wb = app.Workbooks.Add();
-            object[][] satirlar = { new object[] { "COMPANY", "ASORTI_CODE", "SIZE_CODE", "QUANTITY", "GENDER", "BRAND" },
-                new object[] { "C1", "A9", "M", 4, "W", "BA" }, new object[] { "C1", "A9", "XXL", 1, "W", "BA" } };
-            for (int r = 0; r < 3; r++)
-                for (int c = 0; c < 6; c++)
-                    wb.ActiveSheet.Cells[r + 1, c + 1] = satirlar[r][c];
-            wb.SaveAs(dosya);
-            app.Quit();
+            string dosya = Sayfa(new object[] { "COMPANY", "ASORTI_CODE", "SIZE_CODE", "QUANTITY", "GENDER", "BRAND" },
+                new object[] { "C1", "A9", "M", 4, "W", "BA" }, new object[] { "C1", "A9", "XXL", 1, "W", "BA" });
 
             string[] mesajlar = Ekran(() => new TanimAsortiMaster(), frm =>
             {
@@ -155,12 +147,94 @@ namespace Tests.Client
             Assert.Equal(1, Deger("SELECT COUNT(*) FROM MATERIAL_ASORTI_DETAIL"));
         }
 
-        // Mono's open-file dialog: the file's path in its name box, then its Open button.
-        private static void DosyaSec(Form f, string dosya)
+        private static string YeniDosya() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+
+        // An .xlsx in the temp folder holding the rows.
+        private static string Sayfa(params object[][] satirlar)
+        {
+            string dosya = YeniDosya();
+            var app = new Excel.Application();
+            Excel._Workbook wb = app.Workbooks.Add();
+            for (int r = 0; r < satirlar.Length; r++)
+                for (int c = 0; c < satirlar[r].Length; c++)
+                    wb.ActiveSheet.Cells[r + 1, c + 1] = satirlar[r][c];
+            wb.SaveAs(dosya);
+            app.Quit();
+            return dosya;
+        }
+
+        // The cells of an .xlsx from A1 to the given cell, as text.
+        private static string[] Oku(string dosya, string son)
+        {
+            var app = new Excel.Application();
+            Excel.Workbook wb = app.Workbooks.Open(dosya);
+            object[,] hucreler = ((Excel.Worksheet)wb.Worksheets[1]).Range["A1", son].Value2;
+            app.Quit();
+            return hucreler.Cast<object>().Select(h => h?.ToString()).ToArray();
+        }
+
+        // Mono's file dialogs: the file's path in the name box, then the dialog's button.
+        private static void DosyaSec(Form f, string dosya, string dugme = "Open")
         {
             var kontroller = f.Controls.Cast<Control>().SelectMany(Alt).ToList();
             kontroller.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
-            kontroller.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            Tikla(f, dugme);
+        }
+
+        private static void Tikla(Form f, string dugme) => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
+
+        // Imports the sheet through "Excel'den Al" and exports the list through "Excel'e Ver" to a
+        // new file, answering the file dialogs and the closing message; gives the import's lines.
+        private string[] AlVeVer(Func<ITanimIslemleri> islem, string giris, string cikis) => Ekran(islem, frm =>
+        {
+            string[] lines = null;
+            Cevapla<Form>(f => DosyaSec(f, giris), "DialogForm");
+            Cevapla<FrmImport>(f => { lines = f.memoHata.Lines; f.DialogResult = DialogResult.OK; });
+            frm.bImport.PerformClick();
+            Cevapla<Form>(f => DosyaSec(f, cikis, "Save"), "DialogForm");
+            Cevapla<Form>(f => Tikla(f, "OK"), "MessageBoxForm");
+            frm.bExport.PerformClick();
+            return lines;
+        });
+
+        [Fact]
+        public void AnaBedenImportsASheetAndExportsTheList()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            string cikis = YeniDosya();
+            var mesajlar = AlVeVer(() => new TanimAnaBeden(), Sayfa(new object[] { "Marka", "Cinsiyet", "Grup", "Beden", "Ana Beden" }, new object[] { "BA", "W", "SH", "M", "40" }), cikis);
+            Assert.Equal("İçe aktarım başarılı.", mesajlar[0]);
+            Assert.Equal(new[] { "BRAND", "GENDER", "MAINGROUP", "SIZE", "MAIN SIZE", "BA", "W", "SH", "M", "40" }, Oku(cikis, "E2"));
+        }
+
+        [Fact]
+        public void OrderListExportsTheTransferSheetUnderSollalioAndClosesTheWaitForm()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'SOLLALIO' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO SEASON (ID, CODE) VALUES (2, 'SS26')");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 'Mağaza 1', 10)");
+            Sql("INSERT INTO ORDER_SUMM (COMPANY_ID, SEASON_ID, WH_ID, ORDER_QTY, SHIP_QTY) VALUES (1, 2, 10, 5, 0)");
+            string cikis = YeniDosya();
+            var acik = Ekran(() => new TanimOrderList(), frm =>
+            {
+                Assert.IsType<ORDER_SUMM_S>(frm.bindingSource1.Current);
+                Cevapla<Form>(f => DosyaSec(f, cikis, "Save"), "DialogForm");
+                frm.bExport.PerformClick();
+                return Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible);
+            });
+            Assert.False(acik);
+            Assert.Equal("KAYNAK MAĞAZA KOD", Oku(cikis, "I1")[0]);
+        }
+
+        [Fact]
+        public void OptionImportsASheetAndExportsTheList()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MATERIAL_OPTION (CODE, COMPANY_ID, ATTRIBUTE3_ID) VALUES ('O1', 1, 5)");
+            string cikis = YeniDosya();
+            var mesajlar = AlVeVer(() => new TanimOption(), Sayfa(new object[] { "OPTION", "TR1TO2" }, new object[] { "O1", "7" }), cikis);
+            Assert.Equal("Options updated...", mesajlar.Last());
+            Assert.Equal(new[] { "OPTION", "TR1TO2", "O1", "7" }, Oku(cikis, "B2"));
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
@@ -217,7 +291,7 @@ namespace Tests.Client
                 // The grid's own binding settles first (it makes row 0 current), then the last row is chosen.
                 Application.DoEvents();
                 frm.bindingSource1.Position = 1;
-                Cevapla<Form>(f => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick(), "MessageBoxForm");
+                Cevapla<Form>(f => Tikla(f, "Yes"), "MessageBoxForm");
                 frm.bDelete.PerformClick();
                 return ((PARCEL_LIMIT_S)frm.bindingSource1.Current).QTY;
             });
@@ -228,7 +302,7 @@ namespace Tests.Client
         [Fact]
         public void OptionListsAndSavesTheEditWindow()
         {
-            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
             Sql("INSERT INTO MATERIAL_OPTION (CODE, COMPANY_ID, ATTRIBUTE3_ID) VALUES ('O1', 1, 5)");
             var kod = Ekran(() => new TanimOption(), frm =>
             {

@@ -48,17 +48,19 @@ namespace Tests.Server
             Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE) VALUES (1, 11, 'B1'), (2, 21, 'W'), (3, 31, 'G1')");
             Sql("INSERT INTO MATERIAL_SIZE (ID, CODE) VALUES (4, 'M')");
             Sql("INSERT INTO STORE (ID, CODE) VALUES (1, 'S1')");
-            Proje("ARF");
             object[] baslik = { "Marka", "Cinsiyet", "Grup", "Beden", "Ana Beden" };
+            Assert.Empty(Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "40" } }));
+            Proje("VALTATRO");
             Assert.Equal(new[] { "1. satırda hata! Beden kayıtlı değil. (XL)" }, Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "XL", "40" } }));
-            object[] kaynakBaslik = { "Marka", "Cinsiyet", "Grup", "Mağaza", "Beden", "Min" };
-            Assert.Equal(new[] { "1. satırda hata! Mağaza kayıtlı değil. (S9)" },
-                Dagitim().importSourceMin(new[] { kaynakBaslik, new object[] { "B1", "W", "G1", "S9", "40", "2" } }));
             // A valid sheet runs "DELETE [DataPortRenvaren].[dst].[MAIN_SIZE] WHERE …" for its keys, then inserts its rows.
             Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "40" } });
             Assert.Equal("İçe aktarım başarılı.", Dagitim().importMainSize(new[] { baslik, new object[] { "B1", "W", "G1", "M", "42" } })[0]);
             var ms = Tablo<MAIN_SIZE>().Single();
             Assert.Equal((11L, 21L, 31L, 4L, 42), (ms.MATERIAL_ATTRIBUTE1_ID.Value, ms.MATERIAL_ATTRIBUTE2_ID.Value, ms.MATERIAL_ATTRIBUTE3_ID.Value, ms.SIZE_ID.Value, ms.MAIN_SIZE1.Value));
+            Proje("ARF");
+            object[] kaynakBaslik = { "Marka", "Cinsiyet", "Grup", "Mağaza", "Beden", "Min" };
+            Assert.Equal(new[] { "1. satırda hata! Mağaza kayıtlı değil. (S9)" },
+                Dagitim().importSourceMin(new[] { kaynakBaslik, new object[] { "B1", "W", "G1", "S9", "40", "2" } }));
             Assert.Equal("Yeni Kayıtlar Eklendi...", Dagitim().importSourceMin(new[] { kaynakBaslik, new object[] { "B1", "W", "G1", "S1", "40", "2" } }).Last());
             var sm = Tablo<SOURCE_MIN>().Single();
             Assert.Equal((1L, 40, 2), (sm.STORE_ID.Value, sm.MAIN_SIZE.Value, sm.MIN_QTY.Value));
@@ -106,7 +108,7 @@ namespace Tests.Server
         {
             Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, ATTRIBUTE3_ID) VALUES (5, 'O5', 2), (6, 'O6', NULL)");
             Assert.Null(Dagitim().getOptions());
-            Proje("VALTATRO");
+            Proje("ARF");
             Assert.Equal("O5", Dagitim().getOptions().Single().STRVAL1);
             Dagitim().updateOption(new GENERIC_SURROGATE { ID1 = 6, ID2 = 3 });
             Assert.Equal(new long?[] { 2, 3 }, Dagitim().getOptions().Select(o => o.ID2));

@@ -366,7 +366,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void export()
         {
             var project = kullanici.Servisler.getDagitimClient().getProject();
-            DST_JOBS_S dST_JOBS_S = (DST_JOBS_S)bs.Current;
+            DST_JOBS_S dST_JOBS_S = bs.Current as DST_JOBS_S;
             PeraTools pt = new PeraTools();
 
             if (SplashScreenManager.Default == null)
@@ -377,7 +377,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             if (project == "SOLLALIO")
             {
               // A null DST_ID on the current row falls back to 1.
-              var str= kullanici.Servisler.getDagitimClient().getDstExcel(1, dST_JOBS_S.DST_ID??1);
+              var str= kullanici.Servisler.getDagitimClient().getDstExcel(1, dST_JOBS_S?.DST_ID??1);
                 List<GENERIC_SURROGATE> list = str.ToList();
                 DataTable dt1 = pt.GetColumnNames(list);
                 // Maps generic surrogate field names to the Turkish headers of the transfer sheet.
