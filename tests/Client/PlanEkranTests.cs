@@ -73,5 +73,26 @@ namespace Tests.Client
             using (var db = new DataPortEntitiesSc())
                 Assert.Equal((15, 3), db.STORE_CPC_PLAN.Where(p => p.COMPANY_ID == 1 && p.MATERIAL_ATTRIBUTE3_ID == 4).ToArray().Select(p => (p.QTY.Value, p.SKU_QTY.Value)).Single());
         }
+
+        [Fact]
+        public void CapacityPlanShowsItsMonthsAndWeeksInNumberOrder()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (52, 'PRODUCTTYPE')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (52, 1, 'T1', 'TYPE1')");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID) VALUES (1, 1, 'S1', 'Store one', 5)");
+            Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, MATERIAL_ENUM1_VALUE_ID, PRODUCT_QTY) VALUES (1, 1, 10)");
+            foreach (var (gun, hafta) in new[] { (new DateTime(2026, 12, 14), 51), (new DateTime(2026, 9, 7), 37), (new DateTime(2026, 11, 2), 45), (new DateTime(2026, 10, 5), 41) })
+                Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ({0}, 2026, {1}, {2}, 'ay')", gun, hafta, gun.Month);
+            Assert.True(Baglan("admin"));
+            var basliklar = OnOwnThread(() =>
+            {
+                var frm = new FrmKapasitePlan();
+                frm.Show();
+                var kolonlar = frm.Controls.OfType<PivotGridControl>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
+                frm.Close();
+                return kolonlar.Where(h => h.StartsWith("2026")).Select(h => h.Substring(0, h.LastIndexOf(" | "))).Distinct().ToList();
+            });
+            Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 12 | 51" }, basliklar);
+        }
     }
 }

@@ -100,14 +100,21 @@ namespace Tests.Client
         {
             Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
             Sql("INSERT INTO MAIN_SIZE (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, SIZE_ID, MAIN_SIZE1) VALUES (1, 1, 1, 1, 0)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ATTRIBUTE1_ID, GENDER_ID, MAINGROUP_ID, SIZE_ID) VALUES (1, 1, 1, 1), (1, 1, 1, 2)");
             var liste = Ekran(() => new TanimAnaBeden(), frm =>
             {
-                Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowMAIN_SIZE", 1));
+                // Each drop-down's pick swaps the next one's list (brand, gender, main group, size).
+                Cevapla<FrmEditInsertForm>(f =>
+                {
+                    foreach (var (satir, metin) in new[] { ("rowMATERIAL_ATTRIBUTE1_ID", "BA"), ("rowMATERIAL_ATTRIBUTE2_ID", "W"), ("rowMATERIAL_ATTRIBUTE3_ID", "SH"), ("rowSIZE_ID", "M") })
+                        Sec(f.vGridControl1, f.vGridControl1.Rows[satir].Index, metin);
+                    Kaydet(f, "rowMAIN_SIZE", 1);
+                });
                 frm.bInsert.PerformClick();
                 return (MAIN_SIZE_S[])frm.bindingSource1.DataSource;
             });
-            Assert.Equal(new[] { "S", null }, liste.Select(m => m.SIZE));
-            Assert.Equal(1, Deger("SELECT MAIN_SIZE1 FROM MAIN_SIZE WHERE ID = 2"));
+            Assert.Equal(new[] { "S", "M" }, liste.Select(m => m.SIZE));
+            Assert.Equal(1111, Deger("SELECT MATERIAL_ATTRIBUTE1_ID * 1000 + MATERIAL_ATTRIBUTE2_ID * 100 + MATERIAL_ATTRIBUTE3_ID * 10 + MAIN_SIZE1 FROM MAIN_SIZE WHERE ID = 2 AND SIZE_ID = 2"));
         }
 
         [Fact]
@@ -173,9 +180,12 @@ namespace Tests.Client
             var ad = Ekran(() => new TanimSube(), frm =>
             {
                 GridEdit(frm, "SUBE_ADI", "Yeni ad");
-                return ((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE;
+                // The M check cell, read-only as the screen sets it, opens no editor.
+                var m = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "ATTRIBUTE12");
+                frm.gridControl1.CurrentCell = frm.gridControl1.Rows[0].Cells[m.Index];
+                return (((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE, frm.gridControl1.BeginEdit(true));
             });
-            Assert.Equal("S1", ad);
+            Assert.Equal(("S1", false), ad);
             Assert.Equal(1, Deger("SELECT COUNT(*) FROM STORE WHERE NAME = 'Yeni ad'"));
         }
 

@@ -67,7 +67,7 @@ namespace DevExpress.XtraPivotGrid
             var satirAlan = alanlar(PivotArea.RowArea);
             var kolonAlan = alanlar(PivotArea.ColumnArea);
             var veriAlan = alanlar(PivotArea.DataArea);
-            var kolonlar = gorunen.GroupBy(k => anahtar(k, kolonAlan)).OrderBy(g => g.Key, StringComparer.Ordinal).Select(g => g.Key).ToList();
+            var kolonlar = gorunen.GroupBy(k => anahtar(k, kolonAlan)).OrderBy(g => g.First(), new Sira(kolonAlan)).Select(g => g.Key).ToList();
             foreach (var f in satirAlan)
                 Columns.Add(new DataGridViewTextBoxColumn { HeaderText = f.Caption, ReadOnly = true });
             foreach (var k in kolonlar)
@@ -81,7 +81,7 @@ namespace DevExpress.XtraPivotGrid
                         DefaultCellStyle = { Format = f.CellFormat.FormatType == DevExpress.Utils.FormatType.None ? null : f.CellFormat.FormatString }
                     });
             // With no field shown there is nothing to put in a row.
-            foreach (var grup in gorunen.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.Key, StringComparer.Ordinal))
+            foreach (var grup in gorunen.Where(k => Columns.Count > 0).GroupBy(k => anahtar(k, satirAlan)).OrderBy(g => g.First(), new Sira(satirAlan)))
             {
                 var satir = Rows[Rows.Add()];
                 var ilk = grup.First();
@@ -159,6 +159,16 @@ namespace DevExpress.XtraPivotGrid
         private static object deger(object kayit, PivotGridField f) => kayit.GetType().GetProperty(f.FieldName)?.GetValue(kayit, null);
 
         private static string anahtar(object kayit, List<PivotGridField> alanlar) => string.Join("\t", alanlar.Select(f => Convert.ToString(deger(kayit, f))));
+
+        // Orders records by the values of the fields in turn: numbers as numbers, dates as dates, text as text.
+        private class Sira : IComparer<object>
+        {
+            private readonly List<PivotGridField> alanlar;
+
+            internal Sira(List<PivotGridField> alanlar) { this.alanlar = alanlar; }
+
+            public int Compare(object x, object y) => alanlar.Select(f => Comparer.Default.Compare(deger(x, f), deger(y, f))).FirstOrDefault(c => c != 0);
+        }
 
         // A click on a data cell raises CellClick (the click of the grid's own cells is hidden). A
         // check-edit cell then opens its CheckEdit as ActiveEditor (ShownEditor), ticks and clicks

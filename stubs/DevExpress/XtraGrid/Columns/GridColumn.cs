@@ -77,11 +77,11 @@ namespace DevExpress.XtraGrid.Columns
                 yeni.Name = Column.Name;
                 yeni.HeaderText = Column.HeaderText;
                 yeni.Width = Column.Width;
-                yeni.ReadOnly = Column.ReadOnly;
                 yeni.Visible = Column.Visible;
                 int yer = Column.Index, sira = Column.DisplayIndex;
                 grid.Columns.RemoveAt(yer);
                 grid.Columns.Insert(yer, yeni);
+                yeni.ReadOnly = Column.ReadOnly;
                 yeni.DisplayIndex = sira;
                 Column = yeni;
             }

@@ -42,9 +42,14 @@ namespace DevExpress.XtraVerticalGrid.Rows
             }
         }
 
+        // A list changed while the row's own cell is being edited (its pick is committing) is
+        // shown once the commit is done.
         private void editorDegisti(object sender, System.EventArgs e)
         {
-            row.Grid.HucreYap(row);
+            if (row.Grid.IsCurrentCellInEditMode && row.Grid.CurrentCell.RowIndex == row.GridRow.Index)
+                row.Grid.BeginInvoke((System.Action)(() => row.Grid.HucreYap(row)));
+            else
+                row.Grid.HucreYap(row);
         }
 
         public object Value
