@@ -30,7 +30,7 @@ namespace Tests.Client
         public void DistributionPlanQuantityTypedInThePivotIsSaved()
         {
             DagitimPlanTests.Plan(DateTime.Today);
-            Sql("INSERT INTO INITIAL_DST_PLN (ID, COMPANY_ID, SEASON_ID, MAINGROUP_ID, MATERIAL_ENUM_MASTER_ID, ACCOUNT_ENUM_MASTER_ID, MATERIAL_ENUM_VALUE_ID, ACCOUNT_ENUM_VALUE_ID, START_DATE, END_DATE, MAX_QTY, INI_PLN_QTY) VALUES (7, 2, 1, 19, 0, 41, 5, 3, {0}, {1}, 40, 10)",
+            Sql("INSERT INTO INITIAL_DST_PLN (ID, COMPANY_ID, SEASON_ID, MAINGROUP_ID, MATERIAL_ENUM_MASTER_ID, ACCOUNT_ENUM_MASTER_ID, MATERIAL_ENUM_VALUE_ID, ACCOUNT_ENUM_VALUE_ID, START_DATE, END_DATE, MAX_QTY, INI_PLN_QTY) VALUES (7, 2, 1, 19, 0, 41, 5, 3, {0}, {1}, 50, 38)",
                 DateTime.Today, DateTime.Today.AddDays(60));
             Assert.True(Baglan("admin"));
             var kutular = OnOwnThread(() =>
@@ -41,14 +41,16 @@ namespace Tests.Client
                 var gv = frm.Controls.OfType<PivotGridControl>().Single();
                 gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "DAGITIM ADET").Index, 0];
                 gv.BeginEdit(true);
-                gv.EditingControl.Text = "25";
+                gv.EditingControl.Text = "45";
                 gv.EndEdit();
+                // The grid's record is scaled to the typed value (38 * (1 + 7/38) in decimal is 44.999…).
+                Assert.Equal(45, ((CalmeVel.EltevanServiceReferenceCL.INITIAL_DST_PLN_S[])gv.DataSource).Single().INI_PLN_QTY);
                 frm.Close();
                 return kutu;
             });
             Assert.Empty(kutular);
             using (var db = new DataPortEntitiesSc())
-                Assert.Equal(25, db.INITIAL_DST_PLN.Single().INI_PLN_QTY);
+                Assert.Equal(45, db.INITIAL_DST_PLN.Single().INI_PLN_QTY);
         }
 
         [Fact]
@@ -81,7 +83,9 @@ namespace Tests.Client
             Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (52, 1, 'T1', 'TYPE1')");
             Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID) VALUES (1, 1, 'S1', 'Store one', 5)");
             Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, MATERIAL_ENUM1_VALUE_ID, PRODUCT_QTY) VALUES (1, 1, 10)");
-            foreach (var (gun, hafta) in new[] { (new DateTime(2026, 12, 14), 51), (new DateTime(2026, 9, 7), 37), (new DateTime(2026, 11, 2), 45), (new DateTime(2026, 10, 5), 41) })
+            // Weeks 49 and 53 run into the next month: each belongs to the month of its first day.
+            foreach (var (gun, hafta) in new[] { (new DateTime(2026, 12, 14), 51), (new DateTime(2026, 9, 7), 37), (new DateTime(2026, 11, 2), 45), (new DateTime(2026, 10, 5), 41),
+                (new DateTime(2026, 11, 30), 49), (new DateTime(2026, 12, 1), 49), (new DateTime(2026, 12, 28), 53), (new DateTime(2027, 1, 1), 53) })
                 Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ({0}, 2026, {1}, {2}, 'ay')", gun, hafta, gun.Month);
             Assert.True(Baglan("admin"));
             var basliklar = OnOwnThread(() =>
@@ -92,7 +96,38 @@ namespace Tests.Client
                 frm.Close();
                 return kolonlar.Where(h => h.StartsWith("2026")).Select(h => h.Substring(0, h.LastIndexOf(" | "))).Distinct().ToList();
             });
-            Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 12 | 51" }, basliklar);
+            Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 11 | 49", "2026 | 12 | 51", "2026 | 12 | 53" }, basliklar);
+        }
+
+        [Fact]
+        public void CapacityPlanCellKeepsTheTypedQuantityForALaterSkuEdit()
+        {
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (52, 'PRODUCTTYPE')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (52, 1, 'T1', 'TYPE1')");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID, STOREBRAND_ID) VALUES (1, 1, 'S1', 'Store one', 5, 4)");
+            Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, MATERIAL_ENUM1_VALUE_ID, PRODUCT_QTY) VALUES (1, 1, 10)");
+            Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ('2026-03-02', 2026, 10, 3, 'Mart')");
+            Sql("INSERT INTO STORE_CPC_PLAN (COMPANY_ID, STORE_ID, MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, MERCH_YEAR, MERCH_WEEK, QTY, SKU_QTY) VALUES (1, 1, 1, 1, 4, 2026, 10, 14, 2)");
+            Assert.True(Baglan("admin"));
+            var kutular = OnOwnThread(() =>
+            {
+                var kutu = kutulariKapat();
+                var frm = new FrmKapasitePlan();
+                frm.Show();
+                var gv = frm.Controls.OfType<PivotGridControl>().Single();
+                foreach (var (baslik, metin) in new[] { ("ADET", "12"), ("SKU", "3") })
+                {
+                    gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "2026 | 3 | 10 | " + baslik).Index, 0];
+                    gv.BeginEdit(true);
+                    gv.EditingControl.Text = metin;
+                    gv.EndEdit();
+                }
+                frm.Close();
+                return kutu;
+            });
+            Assert.Empty(kutular);
+            using (var db = new DataPortEntitiesSc())
+                Assert.Equal((12, 3), db.STORE_CPC_PLAN.ToArray().Select(p => (p.QTY.Value, p.SKU_QTY.Value)).Single());
         }
     }
 }

@@ -43,11 +43,16 @@ namespace Tests.Client
                 // One row (no row fields), a column a store and the grand total.
                 Assert.Equal(3, gv.Columns.Count);
                 Assert.Equal(new object[] { CheckState.Unchecked, CheckState.Checked, CheckState.Indeterminate }, gv.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
-                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gv, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                var tikla = typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                tikla.Invoke(gv, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Cagir(frm, "btnKaydet_ItemClick", null, null);
+                // Saved, then set back as an import would: the next save sends only the next click.
+                Assert.Equal(1, Sql("UPDATE STRMTR_COM SET FORBIDDEN = 0 WHERE ID = 1 AND FORBIDDEN = 1"));
+                tikla.Invoke(gv, new object[] { new DataGridViewCellEventArgs(1, 0) });
                 Cagir(frm, "btnKaydet_ItemClick", null, null);
                 return 0;
             });
-            Assert.Equal(1, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE ID = 1 AND FORBIDDEN = 1"));
+            Assert.Equal(0, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1"));
         }
 
         [Fact]

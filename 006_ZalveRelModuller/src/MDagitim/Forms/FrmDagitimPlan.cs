@@ -513,9 +513,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     }
 
                     // The grid copy is written only after the service update succeeded, so a
-                    // failed update leaves the old cell value. The cast to int drops any fraction.
-                    // On the zero branch, percent already holds the absolute new value.
-                    drillDataSource[i][e.DataField] = (int)(oldEditorValue == decimal.Zero
+                    // failed update leaves the old cell value. The value is rounded before the cast
+                    // to int. On the zero branch, percent already holds the absolute new value.
+                    drillDataSource[i][e.DataField] = (int)Math.Round(oldEditorValue == decimal.Zero
                         ? percent
                         : oldEditorValue * (decimal.One + percent));
                 }

@@ -381,8 +381,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             for (int i = 0; i < ds.RowCount; i++)
             {
                 // curval is read before the service call, so the write-back scales from the value
-                // the row held before the edit. The (int) cast on that result truncates toward
-                // zero.
+                // the row held before the edit. The result is rounded before the (int) cast, so
+                // the cell shows the value that was saved.
                 decimal curval = Convert.ToDecimal(ds[i][e.DataField]);
                 try
                 {
@@ -418,7 +418,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     return;
                 }
                 // Reflect the changed value in the corresponding records of your data source.
-                ds[i][e.DataField] = (int)(curval == 0 ? diffPercent : curval * (1 + diffPercent));
+                ds[i][e.DataField] = (int)Math.Round(curval == 0 ? diffPercent : curval * (1 + diffPercent));
             }
         }
 

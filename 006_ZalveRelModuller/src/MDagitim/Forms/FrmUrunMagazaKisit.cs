@@ -818,14 +818,15 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         }
 
         /// <summary>
-        /// Sends every recorded change, in the order it was recorded, as one array. The grid is
-        /// only refreshed, not reloaded from the service.
+        /// Sends every recorded change, in the order it was recorded, as one array, then empties the
+        /// pending list. The grid is only refreshed, not reloaded from the service.
         /// </summary>
         private void btnKaydet_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             Funcs.showWaitForm("İşlem gerçekleştiriliyor...");
 
             kullanici.Servisler.getDagitimClient().updateStrMtrCom(list.ToArray());
+            list.Clear();
             this.gv.RefreshData();
             Funcs.closeWaitForm();
             btnKaydet.Enabled = false;
