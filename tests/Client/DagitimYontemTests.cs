@@ -80,6 +80,24 @@ namespace Tests.Client
             }
         }
 
+        [Fact]
+        public void NeedMethodListsTheSourceInTheRenrirexLayout()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Assert.True(Baglan("admin"));
+            var basliklar = OnOwnThread(() =>
+            {
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+                var yontem = new IhtiyacHesabinaGoreMA();
+                var pencere = new FrmDagitimYontem(yontem, "");
+                pencere.Show();
+                yontem.kaynakHFClb[106].SetItemChecked(0, true);
+                yontem.filtreClickKaynak(pencere.pgKaynak);
+                return pencere.pgKaynak.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
+            });
+            Assert.Equal(new[] { "MAINGROUP_ID", "ÜST BARKOD", "ÜRÜN ADI", "RENK_ID" }, basliklar.SkipWhile(b => b != "MAINGROUP_ID").Take(4));
+        }
+
         // Ticks every listed source row and the stores of the given warehouses, then runs the method.
         private void Dagit(IDagitimYontem yontem, params long[] depolar) => OnOwnThread(() =>
         {

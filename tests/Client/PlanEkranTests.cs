@@ -84,15 +84,26 @@ namespace Tests.Client
             foreach (var (gun, hafta) in new[] { (new DateTime(2026, 12, 14), 51), (new DateTime(2026, 9, 7), 37), (new DateTime(2026, 11, 2), 45), (new DateTime(2026, 10, 5), 41) })
                 Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ({0}, 2026, {1}, {2}, 'ay')", gun, hafta, gun.Month);
             Assert.True(Baglan("admin"));
+            List<string> kutular = null;
             var basliklar = OnOwnThread(() =>
             {
+                kutular = kutulariKapat();
                 var frm = new FrmKapasitePlan();
                 frm.Show();
-                var kolonlar = frm.Controls.OfType<PivotGridControl>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
+                var gv = frm.Controls.OfType<PivotGridControl>().Single();
+                var kolonlar = gv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
+                // A SKU cell's 0 committed unchanged saves no plan line.
+                gv.CurrentCell = gv[kolonlar.FindIndex(h => h.EndsWith("SKU")), 0];
+                gv.BeginEdit(true);
+                gv.EditingControl.Text = "0";
+                gv.EndEdit();
                 frm.Close();
                 return kolonlar.Where(h => h.StartsWith("2026")).Select(h => h.Substring(0, h.LastIndexOf(" | "))).Distinct().ToList();
             });
             Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 12 | 51" }, basliklar);
+            Assert.Empty(kutular);
+            using (var db = new DataPortEntitiesSc())
+                Assert.Empty(db.STORE_CPC_PLAN);
         }
     }
 }

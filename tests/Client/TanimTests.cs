@@ -88,6 +88,10 @@ namespace Tests.Client
             frm.gridControl1.CurrentCell.Value = deger;
         }
 
+        // The captions of the grid's shown columns, left to right.
+        private static string[] Basliklar(FrmTanimForm frm) => frm.gridControl1.Columns.Cast<DataGridViewColumn>()
+            .Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+
         private static void Kaydet(FrmEditInsertForm f, string satir, object deger)
         {
             f.vGridControl1.Rows[satir].Properties.Value = deger;
@@ -111,9 +115,10 @@ namespace Tests.Client
                     Kaydet(f, "rowMAIN_SIZE", 1);
                 });
                 frm.bInsert.PerformClick();
-                return (MAIN_SIZE_S[])frm.bindingSource1.DataSource;
+                return ((MAIN_SIZE_S[])frm.bindingSource1.DataSource, Basliklar(frm));
             });
-            Assert.Equal(new[] { "S", "M" }, liste.Select(m => m.SIZE));
+            Assert.Equal(new[] { "S", "M" }, liste.Item1.Select(m => m.SIZE));
+            Assert.Equal(new[] { "BRAND", "GENDER", "MAINGROUP", "SIZE", "MAIN SIZE" }, liste.Item2);
             Assert.Equal(1111, Deger("SELECT MATERIAL_ATTRIBUTE1_ID * 1000 + MATERIAL_ATTRIBUTE2_ID * 100 + MATERIAL_ATTRIBUTE3_ID * 10 + MAIN_SIZE1 FROM MAIN_SIZE WHERE ID = 2 AND SIZE_ID = 2"));
         }
 
@@ -257,7 +262,12 @@ namespace Tests.Client
                 // The M check cell, read-only as the screen sets it, opens no editor.
                 var m = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "ATTRIBUTE12");
                 frm.gridControl1.CurrentCell = frm.gridControl1.Rows[0].Cells[m.Index];
-                return (((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE, frm.gridControl1.BeginEdit(true));
+                var sonuc = (((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE, frm.gridControl1.BeginEdit(true));
+                // The columns keep their places when the list is loaded again.
+                var once = Basliklar(frm);
+                frm.bRefresh.PerformClick();
+                Assert.Equal(once, Basliklar(frm));
+                return sonuc;
             });
             Assert.Equal(("S1", false), ad);
             Assert.Equal(1, Deger("SELECT COUNT(*) FROM STORE WHERE NAME = 'Yeni ad'"));
@@ -318,9 +328,10 @@ namespace Tests.Client
             {
                 Cevapla<FrmEditInsertForm>(f => Kaydet(f, "rowID2", "7"));
                 frm.bEdit.PerformClick();
-                return ((GENERIC_SURROGATE[])frm.bindingSource1.DataSource).Single().STRVAL1;
+                return (((GENERIC_SURROGATE[])frm.bindingSource1.DataSource).Single().STRVAL1, Basliklar(frm));
             });
-            Assert.Equal("O1", kod);
+            Assert.Equal("O1", kod.Item1);
+            Assert.Equal(new[] { "OPTION KODU", "TR1TO2" }, kod.Item2);
             Assert.Equal(7, Deger("SELECT ATTRIBUTE3_ID FROM MATERIAL_OPTION WHERE CODE = 'O1'"));
         }
     }

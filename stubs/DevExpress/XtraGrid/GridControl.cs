@@ -18,6 +18,8 @@ namespace DevExpress.XtraGrid
         public Views.Grid.GridView MainView { get; set; }
 
         // Puts the columns in the places their VisibleIndex asks for; the others keep their order after them.
+        // Mono's setter sorts all columns by DisplayIndex with a sort that is not stable, so each
+        // column is moved past the last place in turn (no column ties with it there).
         internal void Sirala()
         {
             var sirali = new System.Collections.Generic.List<DataGridViewColumn>();
@@ -27,7 +29,7 @@ namespace DevExpress.XtraGrid
                 System.Linq.Enumerable.OrderBy(sirali, c => MainView.Columns.Bul(c)?.Istenen ?? int.MaxValue),
                 c => MainView.Columns.Bul(c)?.Sira ?? 0), c => c.DisplayIndex));
             for (int i = 0; i < sirali.Count; i++)
-                sirali[i].DisplayIndex = i;
+                sirali[i].DisplayIndex = sirali.Count;
         }
 
         // The grid makes its columns when it is bound; a BindingSource bound while it held no

@@ -2,7 +2,7 @@
 // are grouped by the row fields (one grid row a group) and by the column fields (one grid column a
 // group and data field); each data cell shows the sum of its data field over the records under it.
 // Filter-area and hidden fields are not shown. A data cell whose field has a FieldEdit can be
-// edited: the edit raises EditValueChanged and the grid is then summed again.
+// edited: an edit that changes the value raises EditValueChanged and the grid is then summed again.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -25,7 +25,7 @@ namespace DevExpress.XtraPivotGrid
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
             RowHeadersVisible = false;
-            Fields = new PivotGridFieldCollection();
+            Fields = new PivotGridFieldCollection(this);
             OptionsView = new PivotGridOptionsView();
             CellBeginEdit += (s, e) => eskiDeger = this[e.ColumnIndex, e.RowIndex].Value;
             CellValueChanged += hucreDegisti;
@@ -55,7 +55,7 @@ namespace DevExpress.XtraPivotGrid
             Type tip = dataSource?.GetType().GetElementType() ?? kayitlar.FirstOrDefault()?.GetType();
             if (tip != null)
                 foreach (var p in tip.GetProperties())
-                    Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea) { Grid = this });
+                    Fields.Add(new PivotGridField(p.Name, PivotArea.FilterArea));
             RefreshData();
         }
 
@@ -106,6 +106,8 @@ namespace DevExpress.XtraPivotGrid
             if (yukleniyor || e.RowIndex < 0 || !(Columns[e.ColumnIndex].Tag is Tuple<string, PivotGridField> kolon))
                 return;
             var hucre = this[e.ColumnIndex, e.RowIndex];
+            if (Equals(hucre.Value, eskiDeger))
+                return;
             var editor = new BaseEdit(kolon.Item2.FieldEdit, hucre.Value);
             EditValueChanged?.Invoke(this, new EditValueChangedEventArgs(kolon.Item2, eskiDeger, editor, (List<object>)hucre.Tag));
             // The records may have been changed by the handler: the sums are made again once the
