@@ -77,16 +77,17 @@ namespace Tests.Client
         }
 
         [Fact]
-        public void CapacityPlanShowsItsMonthsAndWeeksInNumberOrder()
+        public void CapacityPlanShowsItsMonthsAndWeeksInNumberOrderAndSavesTheChangedCells()
         {
             Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (52, 'PRODUCTTYPE')");
             Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (52, 1, 'T1', 'TYPE1')");
-            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID) VALUES (1, 1, 'S1', 'Store one', 5)");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID, STOREBRAND_ID) VALUES (1, 1, 'S1', 'Store one', 5, 4)");
             Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, MATERIAL_ENUM1_VALUE_ID, PRODUCT_QTY) VALUES (1, 1, 10)");
             // Weeks 49 and 53 run into the next month: each belongs to the month of its first day.
             foreach (var (gun, hafta) in new[] { (new DateTime(2026, 12, 14), 51), (new DateTime(2026, 9, 7), 37), (new DateTime(2026, 11, 2), 45), (new DateTime(2026, 10, 5), 41),
                 (new DateTime(2026, 11, 30), 49), (new DateTime(2026, 12, 1), 49), (new DateTime(2026, 12, 28), 53), (new DateTime(2027, 1, 1), 53) })
                 Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ({0}, 2026, {1}, {2}, 'ay')", gun, hafta, gun.Month);
+            Sql("INSERT INTO STORE_CPC_PLAN (COMPANY_ID, STORE_ID, MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, MERCH_YEAR, MERCH_WEEK, QTY, SKU_QTY) VALUES (1, 1, 1, 1, 4, 2026, 37, 14, 2)");
             Assert.True(Baglan("admin"));
             List<string> kutular = null;
             var basliklar = OnOwnThread(() =>
@@ -96,49 +97,21 @@ namespace Tests.Client
                 frm.Show();
                 var gv = frm.Controls.OfType<PivotGridControl>().Single();
                 var kolonlar = gv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
-                // A SKU cell's 0 committed unchanged saves no plan line.
-                gv.CurrentCell = gv[kolonlar.FindIndex(h => h.EndsWith("SKU")), 0];
-                gv.BeginEdit(true);
-                gv.EditingControl.Text = "0";
-                gv.EndEdit();
+                // A SKU cell's 0 committed unchanged saves no plan line; 14 typed as 12 stays 12 when the week's SKU is then typed.
+                foreach (var (baslik, metin) in new[] { ("2026 | 10 | 41 | SKU", "0"), ("2026 | 9 | 37 | ADET", "12"), ("2026 | 9 | 37 | SKU", "3") })
+                {
+                    gv.CurrentCell = gv[kolonlar.IndexOf(baslik), 0];
+                    gv.BeginEdit(true);
+                    gv.EditingControl.Text = metin;
+                    gv.EndEdit();
+                }
                 frm.Close();
                 return kolonlar.Where(h => h.StartsWith("2026")).Select(h => h.Substring(0, h.LastIndexOf(" | "))).Distinct().ToList();
             });
             Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 11 | 49", "2026 | 12 | 51", "2026 | 12 | 53" }, basliklar);
             Assert.Empty(kutular);
             using (var db = new DataPortEntitiesSc())
-                Assert.Empty(db.STORE_CPC_PLAN);
-        }
-
-        [Fact]
-        public void CapacityPlanCellKeepsTheTypedQuantityForALaterSkuEdit()
-        {
-            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (52, 'PRODUCTTYPE')");
-            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, CODE, VALUE_DISPLAY) VALUES (52, 1, 'T1', 'TYPE1')");
-            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, REGION_ID, STOREBRAND_ID) VALUES (1, 1, 'S1', 'Store one', 5, 4)");
-            Sql("INSERT INTO STR_PHYSICAL_CPC (STORE_ID, MATERIAL_ENUM1_VALUE_ID, PRODUCT_QTY) VALUES (1, 1, 10)");
-            Sql("INSERT INTO CALENDAR (DATE, MERCH_YEAR, MERCH_WEEK, MONTH, MONTH_NAME) VALUES ('2026-03-02', 2026, 10, 3, 'Mart')");
-            Sql("INSERT INTO STORE_CPC_PLAN (COMPANY_ID, STORE_ID, MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, MERCH_YEAR, MERCH_WEEK, QTY, SKU_QTY) VALUES (1, 1, 1, 1, 4, 2026, 10, 14, 2)");
-            Assert.True(Baglan("admin"));
-            var kutular = OnOwnThread(() =>
-            {
-                var kutu = kutulariKapat();
-                var frm = new FrmKapasitePlan();
-                frm.Show();
-                var gv = frm.Controls.OfType<PivotGridControl>().Single();
-                foreach (var (baslik, metin) in new[] { ("ADET", "12"), ("SKU", "3") })
-                {
-                    gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "2026 | 3 | 10 | " + baslik).Index, 0];
-                    gv.BeginEdit(true);
-                    gv.EditingControl.Text = metin;
-                    gv.EndEdit();
-                }
-                frm.Close();
-                return kutu;
-            });
-            Assert.Empty(kutular);
-            using (var db = new DataPortEntitiesSc())
-                Assert.Equal((12, 3), db.STORE_CPC_PLAN.ToArray().Select(p => (p.QTY.Value, p.SKU_QTY.Value)).Single());
+                Assert.Equal((37, 12, 3), db.STORE_CPC_PLAN.ToArray().Select(p => ((int)p.MERCH_WEEK, p.QTY.Value, p.SKU_QTY.Value)).Single());
         }
     }
 }
