@@ -285,7 +285,10 @@ namespace ElroNor
             var anaBeden = dpeSc.MAIN_SIZE.ToArray();
             Func<long, long, string> ad = (master, value) => deger.Where(e => e.MASTER_ID == master && e.VALUE_ID == value).Select(e => e.VALUE_DISPLAY).FirstOrDefault();
             string sezon = dpeSc.SEASON.Where(p => p.ID == season).Select(p => p.CODE).FirstOrDefault();
-            string firma = dpeSc.COMPANY.Where(p => p.ID == company).Select(p => p.NAME).FirstOrDefault();
+            // Under ARF the company id is a brand (the BRAND enum's value, as getBrandList lists it).
+            string firma = getProject() == "ARF"
+                ? getEnumDetail("BRAND").Where(d => d.VALUE_ID == company).Select(d => d.VALUE_DISPLAY).FirstOrDefault()
+                : dpeSc.COMPANY.Where(p => p.ID == company).Select(p => p.NAME).FirstOrDefault();
             return UOWSc.getRepository<MATERIAL_SIZE_QTY>().GetWhere(p => p.SEASON_ID == season && p.COMPANY_ID == company).ToArray().Select(p => new MATERIAL_SIZE_PLN_S
             {
                 ID = p.ID,

@@ -39,10 +39,13 @@ namespace Tests.Client
                 var frm = new FrmDagitimPlan();
                 frm.Show();
                 var gv = frm.Controls.OfType<PivotGridControl>().Single();
+                var toplam = PlanlamaEkranTests.Alan<BarStaticItem>(frm, "bsDst");
+                var once = int.Parse(toplam.Caption);
                 gv.CurrentCell = gv[gv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "DAGITIM ADET").Index, 0];
                 gv.BeginEdit(true);
                 gv.EditingControl.Text = "45";
                 gv.EndEdit();
+                Assert.Equal(once + 7, int.Parse(toplam.Caption));
                 // The grid's record is scaled to the typed value (38 * (1 + 7/38) in decimal is 44.999…).
                 Assert.Equal(45, ((CalmeVel.EltevanServiceReferenceCL.INITIAL_DST_PLN_S[])gv.DataSource).Single().INI_PLN_QTY);
                 frm.Close();
@@ -97,13 +100,14 @@ namespace Tests.Client
                 frm.Show();
                 var gv = frm.Controls.OfType<PivotGridControl>().Single();
                 var kolonlar = gv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
-                // A SKU cell's 0 committed unchanged saves no plan line; 14 typed as 12 stays 12 when the week's SKU is then typed.
-                foreach (var (baslik, metin) in new[] { ("2026 | 10 | 41 | SKU", "0"), ("2026 | 9 | 37 | ADET", "12"), ("2026 | 9 | 37 | SKU", "3") })
+                // A SKU cell's 0 committed unchanged saves no plan line; 14 typed as 12,7 is saved as 13, not 12, and stays 13 when the week's SKU is then typed.
+                foreach (var (baslik, metin) in new[] { ("2026 | 10 | 41 | SKU", "0"), ("2026 | 9 | 37 | ADET", "12,7"), ("2026 | 9 | 37 | SKU", "3") })
                 {
                     gv.CurrentCell = gv[kolonlar.IndexOf(baslik), 0];
                     gv.BeginEdit(true);
                     gv.EditingControl.Text = metin;
                     gv.EndEdit();
+                    Assert.Equal(0, Sql("UPDATE STORE_CPC_PLAN SET QTY = QTY WHERE QTY = 12"));
                 }
                 frm.Close();
                 return kolonlar.Where(h => h.StartsWith("2026")).Select(h => h.Substring(0, h.LastIndexOf(" | "))).Distinct().ToList();
@@ -111,7 +115,7 @@ namespace Tests.Client
             Assert.Equal(new[] { "2026 | 9 | 37", "2026 | 10 | 41", "2026 | 11 | 45", "2026 | 11 | 49", "2026 | 12 | 51", "2026 | 12 | 53" }, basliklar);
             Assert.Empty(kutular);
             using (var db = new DataPortEntitiesSc())
-                Assert.Equal((37, 12, 3), db.STORE_CPC_PLAN.ToArray().Select(p => ((int)p.MERCH_WEEK, p.QTY.Value, p.SKU_QTY.Value)).Single());
+                Assert.Equal((37, 13, 3), db.STORE_CPC_PLAN.ToArray().Select(p => ((int)p.MERCH_WEEK, p.QTY.Value, p.SKU_QTY.Value)).Single());
         }
     }
 }

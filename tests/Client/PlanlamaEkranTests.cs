@@ -26,7 +26,7 @@ namespace Tests.Client
             Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, SIZE_ID, MAINGROUP_ID) VALUES (1, 'M100-SYH-S', 1, 1, 7), (2, 'M100-SYH-M', 1, 2, 7)");
         }
 
-        private static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        internal static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         private static void Cagir(object o, string ad, params object[] args) => o.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
@@ -50,9 +50,16 @@ namespace Tests.Client
                 Assert.Equal(1, Sql("UPDATE STRMTR_COM SET FORBIDDEN = 0 WHERE ID = 1 AND FORBIDDEN = 1"));
                 tikla.Invoke(gv, new object[] { new DataGridViewCellEventArgs(1, 0) });
                 Cagir(frm, "btnKaydet_ItemClick", null, null);
+                Assert.Equal(0, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1"));
+                // A click left unsaved before the reload an import makes is not sent by the next save.
+                tikla.Invoke(gv, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                frm.fillBinding();
+                tikla.Invoke(gv, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Cagir(frm, "btnKaydet_ItemClick", null, null);
                 return 0;
             });
-            Assert.Equal(0, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1"));
+            Assert.Equal(1, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1 AND ID = 1"));
+            Assert.Equal(0, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1 AND ID = 2"));
         }
 
         [Fact]

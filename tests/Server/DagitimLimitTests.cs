@@ -78,6 +78,12 @@ namespace Tests.Server
             Assert.Equal("İçe aktarım başarılı.", Dagitim().importMaterialSizeQty(new[] { baslik, new object[] { "Ayakkabı", "Kadın", "38", "A Grubu", 3.0, 8.0, 1.0 } }).Single());
             satir = Dagitim().getMaterialSizePln(2, 1).Single();
             Assert.Equal((3, 8, 1), (satir.MIN_QTY, satir.MAX_QTY, satir.ORDER_VAL));
+
+            // Under ARF the company id is a brand's: the row names the brand.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO ENUM_MASTER (ID, CODE) VALUES (5, 'BRAND')");
+            Sql("INSERT INTO ENUM_DETAIL (MASTER_ID, VALUE_ID, VALUE_DISPLAY, CODE) VALUES (5, 1, 'Marka 1', 'M1')");
+            Assert.Equal("Marka 1", Dagitim().getMaterialSizePln(2, 1).Single().COMPANY);
         }
     }
 }

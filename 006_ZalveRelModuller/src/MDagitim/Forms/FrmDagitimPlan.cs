@@ -374,7 +374,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             {
                 // Negative spin values are dropped without a message.
                 if (Convert.ToInt32(e.Editor.EditValue) >= 0) 
-                    ChangeCellValue(e, Convert.ToDecimal(e.Value), Convert.ToDecimal(e.Editor.EditValue));
+                    ChangeCellValue(e, Convert.ToDecimal(e.Value), Convert.ToInt32(e.Editor.EditValue));
             }
             if (e.Editor.EditorTypeName == "DateEdit")
             {
@@ -502,7 +502,6 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             exData.INI_PLN_QTY = (Int32)drillDataSource[i]["INI_PLN_QTY"];
                         }
                         kullanici.Servisler.getDagitimClient().updateInitialDstPln(exData);
-                        bsDst.Caption = ((INITIAL_DST_PLN_S[])gv.DataSource).Where(p => p.MONTH_NAME == blAy.Caption).Select(p => p.INI_PLN_QTY).DefaultIfEmpty(0).Sum().ToString();
 
                     }
                     catch (Exception ex)
@@ -518,6 +517,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     drillDataSource[i][e.DataField] = (int)Math.Round(oldEditorValue == decimal.Zero
                         ? percent
                         : oldEditorValue * (decimal.One + percent));
+                    bsDst.Caption = ((INITIAL_DST_PLN_S[])gv.DataSource).Where(p => p.MONTH_NAME == blAy.Caption).Select(p => p.INI_PLN_QTY).DefaultIfEmpty(0).Sum().ToString();
                 }
             }
         }

@@ -290,7 +290,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             {
                 // Negative entries are ignored: nothing is saved and no message is shown.
                 if (Convert.ToInt32(e.Editor.EditValue) >= 0)
-                    ChangeCellValue(e, Convert.ToDecimal(e.Value), Convert.ToDecimal(e.Editor.EditValue));
+                    ChangeCellValue(e, Convert.ToDecimal(e.Value), Convert.ToInt32(e.Editor.EditValue));
             }
             if (e.Editor.EditorTypeName == "DateEdit")
             {

@@ -243,7 +243,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         /// <summary>
         /// Reloads every row for the user's company, rebuilds the pivot fields from the data's
-        /// properties and disables save and cancel. Any failure in the layout below is shown in a
+        /// properties, disables save and cancel and empties the pending list, as cancel does. Any failure in the layout below is shown in a
         /// message box, and the fields after the failing line keep their defaults.
         /// </summary>
         public void fillBinding()
@@ -261,6 +261,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 gv.RetrieveFields();
                 if (btnKaydet.Enabled) btnKaydet.Enabled = false;
                 if (btnIptal.Enabled) btnIptal.Enabled = false;
+                list.Clear();
 
                 // Under the "ARF" project code, store attributes sit in the row area and the
                 // product hierarchy in the column area. Other projects put the store name in the
