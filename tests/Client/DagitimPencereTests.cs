@@ -2,8 +2,12 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CalmeVel.EltevanServiceReferenceCL;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraPivotGrid;
 using Xunit;
 using ZalveRel.Moduller.MDagitim.Forms;
+using ZalveRel.Moduller.MDagitim.MVC.View;
 using ZalveRel.Moduller.MSimulasyon.Forms;
 
 namespace Tests.Client
@@ -60,6 +64,38 @@ namespace Tests.Client
             Assert.Equal(3, detay);
             using (var db = new EltevanEntitiyLibrarySc.DataPortEntitiesSc())
                 Assert.Equal(new long[] { 1, 1, 1, 3 }, db.DST_DETAIL.Select(d => d.MASTER_ID).OrderBy(m => m).ToArray());
+        }
+
+        // Delete mode on distribution 2 (lines to 30, 40, 50): a delete with nothing ticked, then with
+        // the lines to 30 and 50 ticked; back in view mode the reloaded distribution shows the line to 40.
+        [Fact]
+        public void DeleteModeDeletesTheTickedLines()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO DST_DETAIL (MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (2, 1, 10, 50, 6)");
+            Func<long[]> hedefler = () => { using (var db = new EltevanEntitiyLibrarySc.DataPortEntitiesSc()) return db.DST_DETAIL.Where(d => d.MASTER_ID == 2).Select(d => d.TARGET_WH_ID).ToArray(); };
+            var (bosta, kutu, satirlar) = Ac(() => new FrmDagitim(), f =>
+            {
+                var kutular = PlanEkranTests.kutulariKapat();
+                var dugmeler = f.Controls.OfType<RibbonControl>().Single().Items.OfType<ToolStripMenuItem>().SelectMany(p => p.DropDownItems.OfType<BarItem>()).ToList();
+                f.loadDagitim(2);
+                dugmeler.Single(b => b.Caption == "Silme Modu").PerformClick();
+                dugmeler.Single(b => b.Caption == "Seçilen Satırları Sil").PerformClick();
+                long[] ilk = hedefler();
+                var pg = f.panelDagitim.Controls.OfType<PivotGridControl>().Single();
+                foreach (var d in f._controller._model1.getDagitimlar().Where(d => d.H_DEPO_ID != 40))
+                {
+                    DagitimYontemTests.Tikla(pg, "SEC", d);
+                    Application.DoEvents();
+                }
+                dugmeler.Single(b => b.Caption == "Seçilen Satırları Sil").PerformClick();
+                dugmeler.Single(b => b.Caption == "Görünüm Modu").PerformClick();
+                return (ilk, kutular, pg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "=" + r.Cells[3].Value).ToArray());
+            });
+            Assert.Equal(new long[] { 30, 40, 50 }, bosta);
+            Assert.Empty(kutu);
+            Assert.Equal(new long[] { 40 }, hedefler());
+            Assert.Equal(new[] { "40=5" }, satirlar);
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Tests.Client
         }
 
         // A click on the data cell of a field over a record, as the grid raises it.
-        private static void Tikla(PivotGridControl pg, string alan, object kayit)
+        internal static void Tikla(PivotGridControl pg, string alan, object kayit)
         {
             var kolon = pg.Columns.Cast<DataGridViewColumn>().First(c => (c.Tag as System.Tuple<string, PivotGridField>)?.Item2.FieldName == alan);
             var satir = pg.Rows.Cast<DataGridViewRow>().First(r => ((System.Collections.Generic.List<object>)r.Cells[kolon.Index].Tag).Contains(kayit));
@@ -84,8 +84,9 @@ namespace Tests.Client
         public void NeedMethodListsTheSourceInTheRenrirexLayout()
         {
             Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE INVENTORY SET SALES_QTY = 6, OPTION_STR_RATIO = 0.25 WHERE WH_ID = 10");
             Assert.True(Baglan("admin"));
-            var basliklar = OnOwnThread(() =>
+            var (basliklar, ilkSatir) = OnOwnThread(() =>
             {
                 System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
                 var yontem = new IhtiyacHesabinaGoreMA();
@@ -93,9 +94,10 @@ namespace Tests.Client
                 pencere.Show();
                 yontem.kaynakHFClb[106].SetItemChecked(0, true);
                 yontem.filtreClickKaynak(pencere.pgKaynak);
-                return pencere.pgKaynak.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList();
+                return (pencere.pgKaynak.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList(), pencere.pgKaynak.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToList());
             });
-            Assert.Equal(new[] { "MAINGROUP_ID", "ÜST BARKOD", "ÜRÜN ADI", "RENK_ID" }, basliklar.SkipWhile(b => b != "MAINGROUP_ID").Take(4));
+            Assert.Equal(new[] { "DEPO_DETAY_ID", "MAINGROUP_ID", "ÜST BARKOD", "ÜRÜN ADI", "RENK_ID" }, basliklar.Take(5));
+            Assert.Equal(new[] { 10m, 6m, 0.25m }, new[] { 0, basliklar.IndexOf("BY_NET_MIKTAR"), basliklar.IndexOf("OPTION_SG_ORAN") }.Select(i => System.Convert.ToDecimal(ilkSatir[i])));
         }
 
         // Ticks every listed source row and the stores of the given warehouses, then runs the method.

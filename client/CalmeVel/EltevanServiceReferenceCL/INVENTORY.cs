@@ -1,7 +1,7 @@
 using System.Runtime.Serialization;
 
 namespace CalmeVel.EltevanServiceReferenceCL {
-    // A stock row. The server keeps no SHIP_INV, IN_QTY, SALES_QTY, OPTION_STR_RATIO, ASORTI_FRACTURE or OPTION_AF, so those arrive empty.
+    // A stock row.
     [DataContract(Name="INVENTORY", Namespace="http://schemas.datacontract.org/2004/07/EltevanEntitiyLibrarySc")]
     public class INVENTORY {
         [DataMember] public long ID { get; set; }

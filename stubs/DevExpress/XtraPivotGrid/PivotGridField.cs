@@ -1,5 +1,8 @@
 // Stands in for DevExpress WinForms: PivotGridField, one property of the pivot grid's records
 // shown in an area: its values as row or column headers, or summed in the data cells.
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraPivotGrid
@@ -20,14 +23,26 @@ namespace DevExpress.XtraPivotGrid
 
         private static int sayac;
 
-        // The field's place among the fields of its area: a field put in an area goes after the
-        // fields put there before it.
-        private int areaIndex;
+        // The field's order in its area: a field put in an area goes after the fields there.
+        private int sira = ++sayac;
+
+        // The field's place among the visible fields of its area; setting it moves the field to that
+        // place and shifts the others.
         public int AreaIndex
         {
-            get { return areaIndex; }
-            set { areaIndex = value; Grid?.RefreshData(); }
+            get { return Grid == null ? sira : alandakiler().IndexOf(this); }
+            set
+            {
+                if (Grid == null) { sira = value; return; }
+                var l = alandakiler();
+                l.Remove(this);
+                l.Insert(Math.Max(0, Math.Min(value, l.Count)), this);
+                foreach (var f in l) f.sira = ++sayac;
+                Grid.RefreshData();
+            }
         }
+
+        private List<PivotGridField> alandakiler() => Grid.Fields.Where(f => f.area == area && (f.visible || f == this)).OrderBy(f => f.sira).ToList();
 
         // The grid showing the field, laid out again when the field changes.
         internal PivotGridControl Grid { get; set; }
@@ -43,7 +58,7 @@ namespace DevExpress.XtraPivotGrid
         public PivotArea Area
         {
             get { return area; }
-            set { area = value; areaIndex = ++sayac; Grid?.RefreshData(); }
+            set { if (area != value) sira = ++sayac; area = value; Grid?.RefreshData(); }
         }
 
         public bool Visible

@@ -47,7 +47,7 @@ namespace ZalveRel.PeraPivot.Temp
         }
 
         // A SEC cell set to anything but 0 picks the rows under it, 0 leaves them out.
-        private void secimDegisti(object sender, EditValueChangedEventArgs e)
+        internal static void secimDegisti(object sender, EditValueChangedEventArgs e)
         {
             if (e.DataField.FieldName != "SEC") return;
             bool sec = e.Editor.EditValue != null && Convert.ToString(e.Editor.EditValue) != "0" && Convert.ToString(e.Editor.EditValue) != "" && !"false".Equals(Convert.ToString(e.Editor.EditValue), StringComparison.OrdinalIgnoreCase);

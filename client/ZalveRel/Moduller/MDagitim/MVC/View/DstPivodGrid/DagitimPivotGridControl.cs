@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPivotGrid;
 using ZalveRel.Moduller.MDagitim.MVC.Model;
+using ZalveRel.PeraPivot.Temp;
 
 namespace ZalveRel.Moduller.MDagitim.MVC.View.DstPivodGrid
 {
@@ -22,6 +24,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View.DstPivodGrid
             frm.panelDagitim.Controls.Add(pivotDagitim);
             pivotDagitim.Dock = DockStyle.Fill;
             pivotDagitim.CurrentCellChanged += (s, e) => odakDegisti();
+            pivotDagitim.EditValueChanged += PivotGridTanimEnt.secimDegisti;
         }
 
         public override void BindToDataGrids()
@@ -37,6 +40,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View.DstPivodGrid
                 pivotDagitim.Fields[alan].AreaIndex = i++;
             }
             pivotDagitim.Fields["MIKTAR"].Area = PivotArea.DataArea;
+            pivotDagitim.Fields["SEC"].FieldEdit = new RepositoryItemCheckEdit();
             pivotDagitim.DataSource = frm._controller._model1.getDagitimlar();
         }
 
