@@ -232,9 +232,10 @@ namespace Tests.Client
                 Assert.IsType<ORDER_SUMM_S>(frm.bindingSource1.Current);
                 Cevapla<Form>(f => DosyaSec(f, cikis, "Save"), "DialogForm");
                 frm.bExport.PerformClick();
-                return Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible);
+                return (Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible), Basliklar(frm));
             });
-            Assert.False(acik);
+            Assert.False(acik.Item1);
+            Assert.Equal(new[] { "MARKA", "SEZON", "GRUP", "CİNSİYET", "MODEL", "BEDEN", "MAĞAZA", "SİPARİŞ", "SEVK", "RENK" }, acik.Item2);
             Assert.Equal("KAYNAK MAĞAZA KOD", Oku(cikis, "I1")[0]);
         }
 
@@ -255,7 +256,7 @@ namespace Tests.Client
         [Fact]
         public void SubeListsAndSavesAGridEdit()
         {
-            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0)");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0), (2, 1, 'S2', 'Store two', 0)");
             var ad = Ekran(() => new TanimSube(), frm =>
             {
                 GridEdit(frm, "SUBE_ADI", "Yeni ad");
@@ -263,9 +264,13 @@ namespace Tests.Client
                 var m = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "ATTRIBUTE12");
                 frm.gridControl1.CurrentCell = frm.gridControl1.Rows[0].Cells[m.Index];
                 var sonuc = (((RENVAREN_SUBE_S)frm.bindingSource1.Current).CODE, frm.gridControl1.BeginEdit(true));
-                // The columns keep their places when the list is loaded again.
+                // The columns keep their places when the list is loaded again, and after a Sil of the last row.
                 var once = Basliklar(frm);
                 frm.bRefresh.PerformClick();
+                Assert.Equal(once, Basliklar(frm));
+                frm.bindingSource1.Position = 1;
+                Cevapla<Form>(f => Tikla(f, "Yes"), "MessageBoxForm");
+                frm.bDelete.PerformClick();
                 Assert.Equal(once, Basliklar(frm));
                 return sonuc;
             });

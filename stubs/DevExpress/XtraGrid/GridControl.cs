@@ -17,17 +17,17 @@ namespace DevExpress.XtraGrid
 
         public Views.Grid.GridView MainView { get; set; }
 
-        // Puts the columns in the places their VisibleIndex asks for; the others keep their order after them.
+        // Moves the column to just before the given one (to the end for none); the others keep their order.
         // Mono's setter sorts all columns by DisplayIndex with a sort that is not stable, so each
         // column is moved past the last place in turn (no column ties with it there).
-        internal void Sirala()
+        internal void Sirala(DataGridViewColumn kolon, DataGridViewColumn sonraki)
         {
             var sirali = new System.Collections.Generic.List<DataGridViewColumn>();
             foreach (DataGridViewColumn c in Columns)
-                sirali.Add(c);
-            sirali = System.Linq.Enumerable.ToList(System.Linq.Enumerable.ThenBy(System.Linq.Enumerable.ThenByDescending(
-                System.Linq.Enumerable.OrderBy(sirali, c => MainView.Columns.Bul(c)?.Istenen ?? int.MaxValue),
-                c => MainView.Columns.Bul(c)?.Sira ?? 0), c => c.DisplayIndex));
+                if (c != kolon)
+                    sirali.Add(c);
+            sirali.Sort((a, b) => a.DisplayIndex - b.DisplayIndex);
+            sirali.Insert(sonraki == null ? sirali.Count : sirali.IndexOf(sonraki), kolon);
             for (int i = 0; i < sirali.Count; i++)
                 sirali[i].DisplayIndex = sirali.Count;
         }

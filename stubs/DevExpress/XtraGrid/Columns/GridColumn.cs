@@ -37,13 +37,6 @@ namespace DevExpress.XtraGrid.Columns
             set { Column.Visible = value; }
         }
 
-        private static int sayac;
-
-        // The place asked for, and when: a column given a place later goes before one given the
-        // same place earlier, as in DevExpress.
-        internal int Istenen { get; private set; } = int.MaxValue;
-        internal int Sira { get; private set; }
-
         public int VisibleIndex
         {
             get { return Column.Visible ? Column.DisplayIndex : -1; }
@@ -52,9 +45,9 @@ namespace DevExpress.XtraGrid.Columns
                 Column.Visible = value >= 0;
                 if (value < 0)
                     return;
-                Istenen = value;
-                Sira = ++sayac;
-                ((GridControl)grid).Sirala();
+                // Moved to that place among the shown columns, the others shifted, as in DevExpress.
+                var gorunen = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c != Column).OrderBy(c => c.DisplayIndex).ToList();
+                ((GridControl)grid).Sirala(Column, value < gorunen.Count ? gorunen[value] : null);
             }
         }
 
@@ -79,10 +72,11 @@ namespace DevExpress.XtraGrid.Columns
                 yeni.Width = Column.Width;
                 yeni.Visible = Column.Visible;
                 int yer = Column.Index, sira = Column.DisplayIndex;
+                DataGridViewColumn sonraki = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DisplayIndex == sira + 1);
                 grid.Columns.RemoveAt(yer);
                 grid.Columns.Insert(yer, yeni);
                 yeni.ReadOnly = Column.ReadOnly;
-                yeni.DisplayIndex = sira;
+                ((GridControl)grid).Sirala(yeni, sonraki);
                 Column = yeni;
             }
         }

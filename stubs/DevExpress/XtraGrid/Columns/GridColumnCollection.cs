@@ -32,15 +32,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn this[int index] => this[view.GridControl.Columns[index]];
 
-        // The wrapper of a column, or null when none has been asked for.
-        internal GridColumn Bul(DataGridViewColumn c)
-        {
-            foreach (var k in kolonlar)
-                if (k.Value.Column == c)
-                    return k.Value;
-            return null;
-        }
-
         private GridColumn this[DataGridViewColumn c]
         {
             get
