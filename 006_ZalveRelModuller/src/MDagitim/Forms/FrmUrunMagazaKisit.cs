@@ -243,7 +243,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         /// <summary>
         /// Reloads every row for the user's company, rebuilds the pivot fields from the data's
-        /// properties, disables save and cancel and empties the pending list, as cancel does. Any failure in the layout below is shown in a
+        /// properties, disables save and cancel and empties the pending list, as cancel does. Any
+        /// failure in the layout below is shown in a
         /// message box, and the fields after the failing line keep their defaults.
         /// </summary>
         public void fillBinding()
