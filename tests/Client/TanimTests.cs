@@ -227,15 +227,15 @@ namespace Tests.Client
             Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S1', 'Mağaza 1', 10)");
             Sql("INSERT INTO ORDER_SUMM (COMPANY_ID, SEASON_ID, WH_ID, ORDER_QTY, SHIP_QTY) VALUES (1, 2, 10, 5, 0)");
             string cikis = YeniDosya();
-            var acik = Ekran(() => new TanimOrderList(), frm =>
+            var (acik, basliklar) = Ekran(() => new TanimOrderList(), frm =>
             {
                 Assert.IsType<ORDER_SUMM_S>(frm.bindingSource1.Current);
                 Cevapla<Form>(f => DosyaSec(f, cikis, "Save"), "DialogForm");
                 frm.bExport.PerformClick();
                 return (Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible), Basliklar(frm));
             });
-            Assert.False(acik.Item1);
-            Assert.Equal(new[] { "MARKA", "SEZON", "GRUP", "CİNSİYET", "MODEL", "BEDEN", "MAĞAZA", "SİPARİŞ", "SEVK", "RENK" }, acik.Item2);
+            Assert.False(acik);
+            Assert.Equal(new[] { "MARKA", "SEZON", "GRUP", "CİNSİYET", "MODEL", "BEDEN", "MAĞAZA", "SİPARİŞ", "SEVK", "RENK" }, basliklar);
             Assert.Equal("KAYNAK MAĞAZA KOD", Oku(cikis, "I1")[0]);
         }
 
