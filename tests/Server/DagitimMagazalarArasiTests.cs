@@ -92,6 +92,94 @@ namespace Tests.Server
                 Tablo<DST_DETAIL>().Select(d => d.PRODUCT_ID + ":" + d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).OrderBy(x => x));
         }
 
+        private static string[] Satirlar() =>
+            Tablo<DST_DETAIL>().Select(d => d.PRODUCT_ID + ":" + d.SOURCE_WH_ID + ">" + d.TARGET_WH_ID + "=" + d.QTY).OrderBy(x => x).ToArray();
+
+        [Fact]
+        public void SourceWithoutSurplusInOneSizeStillGivesTheOther()
+        {
+            // Warehouse 10 sells 70 of product 1 in 7 days, so none of its 8 is surplus over the 7
+            // surplus days; it also holds 5 of product 2, which it does not sell and store 2 needs 7 of.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (2, 'P2', 5)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 2, 3, 1, 1, 5)");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (1, 10, 0, 0, 70), (2, 20, 0, 0, 7)");
+            Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P2', 7, 30)");
+            var emir = Emir();
+            emir.productIDs = new long[] { 1, 2 };
+            emir.fazlaGun = 7;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "2:10>20=5" }, Satirlar());
+        }
+
+        [Fact]
+        public void LotThatFillsTheSourceExactlyIsSent()
+        {
+            // Lots of 3: store 2's need of 13 is rounded down to 12, all that warehouse 10 holds.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET INFO4 = 3 WHERE ID = 1");
+            Sql("UPDATE INVENTORY SET INV = 12 WHERE WH_ID = 10");
+            var emir = Emir();
+            emir.lotluDagit = true;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "1:10>20=12" }, Satirlar());
+        }
+
+        [Fact]
+        public void LotRoundingOfEachSizeWeighsOnlyItsOwnNeed()
+        {
+            // MNS, lots of 3: store 2 needs 13 of product 1, of which warehouse 10 holds 2, and 7 of
+            // product 2, of which it holds 12. Product 2's need is covered, so it is rounded up to 9.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'MNS' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET INFO4 = 3 WHERE ID = 1");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, INFO4) VALUES (2, 'P2', 5, 3)");
+            Sql("UPDATE INVENTORY SET INV = 2 WHERE WH_ID = 10");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (10, 2, 3, 1, 1, 12)");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, WH_ID, SHM_ID, ALLOCATE_LEVEL, QTY) VALUES (2, 20, 0, 0, 7)");
+            Sql("INSERT INTO PRODUCT_LIFE (STRING_VALUE1, INT_VALUE1, INT_VALUE2) VALUES ('P2', 7, 30)");
+            var emir = Emir();
+            emir.productIDs = new long[] { 1, 2 };
+            emir.lotluDagit = true;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "2:10>20=9" }, Satirlar());
+        }
+
+        [Fact]
+        public void ArfLotRoundsANeedBelowOneLotUp()
+        {
+            // ARF, lots of 6: store 2 is to cover 5 of style 7 and holds 1, so it needs 4; warehouse 10
+            // holds 6. ARF writes its lines under the style.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET INFO4 = 6 WHERE ID = 1");
+            Sql("UPDATE INVENTORY SET INV = 6 WHERE WH_ID = 10");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, SHM_ID, WEEK_COVERAGE) VALUES (7, 11, 5)");
+            Sql("INSERT INTO PRODUCT_LIFE (WH_ID, WEEK_DAY) VALUES (20, 7)");
+            var emir = Emir();
+            emir.lotluDagit = true;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "7:10>20=6" }, Satirlar());
+        }
+
+        [Fact]
+        public void TargetBelowItsMinimumTakesOnlyItsOwnProduct()
+        {
+            // BR, min/max control: store 2 holds 1 of product 2 against a minimum of 3 (and a maximum of
+            // 1, so the need pass leaves it); warehouse 10 holds only product 1, warehouse 11 product 2.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("DELETE FROM STORE_SALES");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID) VALUES (2, 'P2', 5)");
+            Sql("INSERT INTO INVENTORY (WH_ID, PRODUCT_ID, SEASON_ID, ASORTI_ID, ASORTI_DETAIL_ID, INV) VALUES (11, 2, 3, 1, 1, 5), (20, 2, 3, 1, 1, 1)");
+            Sql("INSERT INTO MINMAX_LIMIT (STORE_ID, MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE5_ID, MIN_QTY, MAX_QTY) VALUES (2, 99, 2, 3, 1)");
+            Sql("INSERT INTO SHIPMENT_PLAN (STORE_WH_ID, APLC_RESERVE) VALUES (20, 10)");
+            var emir = Emir();
+            emir.productIDs = new long[] { 1, 2 };
+            emir.kaynakDepoIds = new long[] { 10, 11 };
+            emir.minmaxKontrol = true;
+            emir.hedefFormuller = new[] { new TableLinkDagitimFormul { FIELD_NAME = "MINMAX", tableLink = "MINMAX_DE", var = "MNM", deFormulHesaped = 3 } };
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "2:11>20=2" }, Satirlar());
+        }
+
         [Fact]
         public void OptimumPairsStoresForFewerShipments()
         {

@@ -224,7 +224,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                         // Targets of the same product are served in turns, so one target cannot
                         // drain the sources before the others get anything.
                         minmax = 1;
-                        foreach (var source in kaynaklar.Where(s=>s.NET_MIKTAR> 0))
+                        foreach (var source in kaynaklar.Where(s=>s.NET_MIKTAR> 0 && s.envanter.PRODUCT_ID == skuId))
                         {
                             if (source.envanter.WH_ID == hedef.envanter.WH_ID)
                                 continue;

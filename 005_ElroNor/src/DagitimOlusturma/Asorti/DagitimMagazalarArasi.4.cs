@@ -112,7 +112,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 // Adds a zero-quantity line for each source and target pair of this product,
                 // carrying the need and surplus, so every pair appears in the output even if
                 // nothing is moved.
-                List<DST_DETAIL> createNewDetail = k.Where(q => q.STYLE_ID == skuId && q.envanter.WH_ID != toWhId).SelectMany(q => h, (q, p) => new ft<ENVANTER_GUNCEL, ENVANTER_GUNCEL>()
+                List<DST_DETAIL> createNewDetail = k.Where(q => q.STYLE_ID == skuId && q.envanter.WH_ID != toWhId).SelectMany(q => h.Where(p => p.STYLE_ID == skuId), (q, p) => new ft<ENVANTER_GUNCEL, ENVANTER_GUNCEL>()
                 {
                     h1 = q,
                     h2 = p,
@@ -151,6 +151,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                     if (maxadet > ikynTotalHedefMiktar) ikynTotalHedefMiktar = maxadet;
                 }
                 mn.NOTES.Add("SkuId:" + skuId + " KF:" + ikynKaynakMax + " HI:" + ikynTotalHedefMiktar + " IDQ:" + ikynHedefMax);
+                bool ilkTur = true;
                 // Loops while sources have stock, placed quantity is below the target total, and
                 // the previous pass moved something; ssonuc is cleared at the start of each pass
                 // so a pass that moves nothing ends the loop.
@@ -185,21 +186,20 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                     // Products with no INFO4 use a lot size of 1.
                                     int lotluAdet = (int)(lotBilgi != null ? lotBilgi : 1);
                                     var kalan = 0;
-                                    // In the first pass ssonuc is still true, so the need is
-                                    // rounded up to whole lots; it only becomes false after a pass
-                                    // moved nothing, and then the need is rounded down. With lot 6
-                                    // and need 10 that gives 12 and 6.
-                                    if (ssonuc)
+                                    // In the first pass the need is rounded up to whole lots, in
+                                    // later passes down. With lot 6 and need 10 that gives 12 and
+                                    // 6.
+                                    if (ilkTur)
                                         ikynBorcMiktar = Convert.ToInt32(Math.Ceiling((decimal)ikynBorcMiktar / (decimal)lotluAdet));
                                     else
                                         ikynBorcMiktar = Convert.ToInt32(Math.Floor((decimal)ikynBorcMiktar / (decimal)lotluAdet));
 
                                     ikynBorcMiktar = ikynBorcMiktar * lotluAdet;
-                                    // When whole lots would meet or exceed the source's stock, one
+                                    // When whole lots would exceed the source's stock, one
                                     // lot is removed at a time until the quantity fits inside the
                                     // stock. With lot 6, quantity 12 and stock 10 it drops to 6;
                                     // with stock 5 it reaches 0 and this source is skipped.
-                                    if (ikynBorcMiktar >= kaynak.NET_MIKTAR)
+                                    if (ikynBorcMiktar > kaynak.NET_MIKTAR)
                                     {
                                         bool stemcell = true;
                                         while (stemcell)
@@ -237,6 +237,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                             SEASON_ID = kaynak.envanter.SEASON_ID ?? 1
                                         };
                                         insertDetay.Add(item);
+                                        ssonuc = true;
 
                                         Console.WriteLine("Depo ID:{0} Çıkan {1}  Hedef ID:{2}  Depoda Kalan:{3} borckalan:{4} RENVAREN_DGT_DETAY id={5}",
                                                         kaynak.envanter.WH_ID, kalan, hedef.envanter.WH_ID, kaynak.NET_MIKTAR, ikynBorcMiktar, item.ID);
@@ -341,6 +342,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
 
                     // Recomputes the placed total after each pass for the loop condition.
                     ikynHedefMax = insertDetay.Where(p => p.PRODUCT_ID == skuId).Select(p => p.QTY).DefaultIfEmpty(0).Sum();
+                    ilkTur = false;
                 }
             }
         }

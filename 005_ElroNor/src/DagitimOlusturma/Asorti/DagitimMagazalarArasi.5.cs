@@ -46,6 +46,8 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 .Distinct())
             {
                 mn.NOTES.Add("SkuId:" + skuId);
+                kge = false;
+                kullanilanMiktar = 0;
 
                 #region ihtiyaçlar
 
@@ -110,7 +112,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                         if (prj != "DEMO")
                         {
                             var klsrc = kaynaklar.ToList();
-                            klsrc.RemoveAll(a => a.envanter.WH_ID == kaynak.envanter.WH_ID);
+                            klsrc.RemoveAll(a => a.envanter.WH_ID == kaynak.envanter.WH_ID && a.material.PRODUCT_ID == skuId);
                             kaynaklar = klsrc.ToArray();
                         }
                     }
@@ -147,7 +149,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                     if (fazlaMiktar <= 0)
                     {
                         var kaynakListe = kaynaklar.ToList();
-                        kaynakListe.RemoveAll(a => a.envanter.WH_ID == kaynak.envanter.WH_ID);
+                        kaynakListe.RemoveAll(a => a.envanter.WH_ID == kaynak.envanter.WH_ID && a.material.PRODUCT_ID == skuId);
                         kaynaklar = kaynakListe.ToArray();
                     }
                     else
@@ -253,7 +255,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                         decimal mnsTrend = 1;
                         if (mnsSales == 0 || mnsInvSales == 0) mnsTrend = 1; else mnsTrend = mnsInvSales / mnsSales;
 
-                        // Adds up the positive needs of the "MNS" targets. kge is set when the
+                        // Adds up the positive needs of this size's "MNS" targets. kge is set when the
                         // summed source surplus covers this total, and kge makes lot rounding go
                         // up.
                         int gIhtmiktar = Convert.ToInt32(mnsStok / shgun * mnsTrend * ihgun - hedef.NET_MIKTAR);
@@ -550,7 +552,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                         // drop whole lots until it does. Example: an amount of 6
                                         // with a lot of 3 and NET_MIKTAR 5 drops to 3. If no lot
                                         // fits, skip this source.
-                                        if (borcMiktar >= kaynak.NET_MIKTAR)
+                                        if (borcMiktar > kaynak.NET_MIKTAR)
                                         {
                                             Boolean ctl = true;
                                             while (ctl)
