@@ -126,6 +126,20 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void LotsGoOnPassAfterPassUpToTheNeed()
+        {
+            // Lots of 3, at most 3 a pass: store 2 needs 13 and warehouse 10 holds 8, so two passes
+            // send a lot each and the third finds no lot left.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET INFO4 = 3 WHERE ID = 1");
+            var emir = Emir();
+            emir.lotluDagit = true;
+            emir.dagitimMiktar = 3;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "1:10>20=6" }, Satirlar());
+        }
+
+        [Fact]
         public void LotRoundingOfEachSizeWeighsOnlyItsOwnNeed()
         {
             // MNS, lots of 3: store 2 needs 13 of product 1, of which warehouse 10 holds 2, and 7 of
@@ -158,6 +172,22 @@ namespace Tests.Server
             emir.lotluDagit = true;
             new DagitimOperasyonlariN(1).createDagitim(emir);
             Assert.Equal(new[] { "7:10>20=6" }, Satirlar());
+        }
+
+        [Fact]
+        public void ArfLotsGoOnPassAfterPassUpToTheNeed()
+        {
+            // ARF, lots of 6, at most 6 a pass: store 2 needs 12 of style 7 and warehouse 10 holds 12.
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Sql("UPDATE MATERIAL_PRODUCT SET INFO4 = 6 WHERE ID = 1");
+            Sql("UPDATE INVENTORY SET INV = 12 WHERE WH_ID = 10");
+            Sql("INSERT INTO STORE_SALES (SKU_ID, SHM_ID, WEEK_COVERAGE) VALUES (7, 11, 13)");
+            Sql("INSERT INTO PRODUCT_LIFE (WH_ID, WEEK_DAY) VALUES (20, 7)");
+            var emir = Emir();
+            emir.lotluDagit = true;
+            emir.dagitimMiktar = 6;
+            new DagitimOperasyonlariN(1).createDagitim(emir);
+            Assert.Equal(new[] { "7:10>20=12" }, Satirlar());
         }
 
         [Fact]

@@ -592,6 +592,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                             };
 
                                             insertDetay.Add(d);
+                                            hedefdenFazlaCikart = true;
                                             Console.WriteLine(
                                                 "Depo ID:{0} Çıkan {1}  Hedef ID:{2}  Depoda Kalan:{3} borckalan:{4} RENVAREN_DGT_DETAY id={5}",
                                                 kaynak.envanter.WH_ID, ass, hedef.envanter.WH_ID, kaynak.NET_MIKTAR, borcMiktar, d.ID);
