@@ -255,9 +255,9 @@ namespace ElroNor.DagitimOlusturma.Asorti
                         decimal mnsTrend = 1;
                         if (mnsSales == 0 || mnsInvSales == 0) mnsTrend = 1; else mnsTrend = mnsInvSales / mnsSales;
 
-                        // Adds up the positive needs of this size's "MNS" targets. kge is set when the
-                        // summed source surplus covers this total, and kge makes lot rounding go
-                        // up.
+                        // Adds up the positive needs of this size's "MNS" targets. kge is set when
+                        // the summed source surplus covers this total, and kge makes lot rounding
+                        // go up.
                         int gIhtmiktar = Convert.ToInt32(mnsStok / shgun * mnsTrend * ihgun - hedef.NET_MIKTAR);
                         if (gIhtmiktar > 0) kullanilanMiktar += gIhtmiktar;
                     }
