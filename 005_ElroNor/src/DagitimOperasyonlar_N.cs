@@ -18,14 +18,14 @@ namespace ElroNor
         /// </summary>
         public STORE_CPC_PLAN_S[] getInitialStoreCpcPlan(Int64 cid, Int64 stid)
         {
-            // Left join of the initial plan rows to saved plan lines on store, product type,
-            // gender, brand and merch year/week. A saved line with a null STORE_ID is matched as
-            // store 1.
+            // Left join of the initial plan rows to saved plan lines of company 1 on store, product
+            // type, gender, brand and merch year/week. A saved line with a null STORE_ID is matched
+            // as store 1.
             return (from p in dpeSc.INITIAL_STORE_CPC_PLN(stid)
                     join sc in dpeSc.STORE_CPC_PLAN on 
-                        new { p.BRAND_ID,p.STORE_ID,p.PRODUCTTYPE_ID,p.GENDER_ID, p.MERCH_YEAR, p.MERCH_WEEK } equals
+                        new { p.BRAND_ID,p.STORE_ID,p.PRODUCTTYPE_ID,p.GENDER_ID, p.MERCH_YEAR, p.MERCH_WEEK, COMPANY_ID = (long?)1 } equals
                         new { BRAND_ID = sc.MATERIAL_ATTRIBUTE3_ID, STORE_ID = sc.STORE_ID ?? 1, PRODUCTTYPE_ID = sc.MATERIAL_ATTRIBUTE1_ID, GENDER_ID = sc.MATERIAL_ATTRIBUTE2_ID,
-                            sc.MERCH_YEAR, sc.MERCH_WEEK }
+                            sc.MERCH_YEAR, sc.MERCH_WEEK, sc.COMPANY_ID }
                             into scl
                     from scs in scl.DefaultIfEmpty(new STORE_CPC_PLAN()
                     {
@@ -42,7 +42,7 @@ namespace ElroNor
                     })
                     select new STORE_CPC_PLAN_S()
                     {
-                        // COMPANY_ID is always 1 in this result, whatever the saved line holds.
+                        // COMPANY_ID is always 1 in this result, as is that of the joined line.
                         COMPANY_ID = 1,
                         MATERIAL_ATTRIBUTE1_VAL = p.PRODUCTTYPE,
                         MATERIAL_ATTRIBUTE2_VAL = p.GENDER,
@@ -135,8 +135,9 @@ namespace ElroNor
 
 
         /// <summary>
-        /// A line counts as existing when all seven key fields match, including COMPANY_ID and an
-        /// exact STORE_ID. Only the first match is looked at.
+        /// A line counts as existing when all seven key fields match, including COMPANY_ID; a line
+        /// with a null STORE_ID counts as store 1, as the per-store load shows it. Only the first
+        /// match is looked at.
         /// </summary>
         public bool findStoreCpcPlan(STORE_CPC_PLAN_S item)
         {
@@ -145,7 +146,7 @@ namespace ElroNor
                                             p.MATERIAL_ATTRIBUTE3_ID == item.MATERIAL_ATTRIBUTE3_ID &&
                                             p.MERCH_YEAR == item.MERCH_YEAR &&
                                             p.MERCH_WEEK == item.MERCH_WEEK &&
-                                            p.STORE_ID == item.STORE_ID &&
+                                            (p.STORE_ID ?? 1) == item.STORE_ID &&
                                             p.COMPANY_ID == item.COMPANY_ID).FirstOrDefault();
 
             if (findorder != null) return true; else return false;
@@ -194,7 +195,7 @@ namespace ElroNor
                                             p.MATERIAL_ATTRIBUTE3_ID == item.MATERIAL_ATTRIBUTE3_ID &&
                                             p.MERCH_YEAR == item.MERCH_YEAR &&
                                             p.MERCH_WEEK == item.MERCH_WEEK &&
-                                            p.STORE_ID == item.STORE_ID &&
+                                            (p.STORE_ID ?? 1) == item.STORE_ID &&
                                             p.COMPANY_ID == item.COMPANY_ID).FirstOrDefault();
 
                     _line.SKU_QTY = item.SKU_QTY;

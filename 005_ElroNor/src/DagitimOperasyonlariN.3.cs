@@ -73,7 +73,8 @@ namespace ElroNor
                         }
                         if (v.Count() > 0)
                         {
-                            string dpegSc = dpeSc.Database.Connection.ConnectionString;
+                            // The delete and the insert below commit together, or neither does.
+                            using var transaction = dpeSc.Database.BeginTransaction();
 
                             string p1 = "";
                             // One DELETE per row, all sent as a single batch, removes any record
@@ -108,7 +109,8 @@ namespace ElroNor
                             // Distinct compares MAIN_SIZE instances by reference here, so
                             // duplicate spreadsheet rows are all inserted unless the type
                             // overrides equality.
-                            BulkInsertAll(v.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MAIN_SIZE]", dpegSc);
+                            BulkInsertAll(v.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MAIN_SIZE]", transaction.UnderlyingTransaction);
+                            transaction.Commit();
                             Console.WriteLine("Stores  Ok {0} sn", (DateTime.Now - storestartTime));
 
                             msg.Add("Yeni Kayıtlar Eklendi...");

@@ -83,8 +83,8 @@ namespace ElroNor
 
                         if (newData.Count() > 0)
                         {
-                            string mixedDBConnString;
-                            mixedDBConnString = dpeSc.Database.Connection.ConnectionString;
+                            // The delete and the insert below commit together, or neither does.
+                            using var transaction = dpeSc.Database.BeginTransaction();
 
                             #region Delete Eski Veriler
 
@@ -93,8 +93,8 @@ namespace ElroNor
                             // batch before the insert.
                             foreach (var d in newData)
                             {
-                                _sql += string.Format(" DELETE [DataPortRenvaren].[dst].[MAIN_SIZE] WHERE MATERIAL_ATTRIBUTE1_ID={0} and MATERIAL_ATTRIBUTE2_ID = {1} and " +
-                                    "MATERIAL_ATTRIBUTE3_ID={2} and SIZE_ID={3}; ", d.MATERIAL_ATTRIBUTE1_ID, d.MATERIAL_ATTRIBUTE2_ID, d.MATERIAL_ATTRIBUTE3_ID, d.STORE_ID) + Environment.NewLine;
+                                _sql += string.Format(" DELETE [DataPortRenvaren].[dst].[SOURCE_MIN] WHERE MATERIAL_ATTRIBUTE1_ID={0} and MATERIAL_ATTRIBUTE2_ID = {1} and " +
+                                    "MATERIAL_ATTRIBUTE3_ID={2} and STORE_ID={3}; ", d.MATERIAL_ATTRIBUTE1_ID, d.MATERIAL_ATTRIBUTE2_ID, d.MATERIAL_ATTRIBUTE3_ID, d.STORE_ID) + Environment.NewLine;
                             }
                             Console.WriteLine("----- STORE ----");
 
@@ -115,9 +115,10 @@ namespace ElroNor
                             result.Add("Yeni Kayıtlar Ekleniyor...");
 
                             // Distinct compares SOURCE_MIN references, so rows with equal values
-                            // are all inserted unless the type defines equality. The insert opens
-                            // its own connection on the context's connection string.
-                            BulkInsertAll(newData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[SOURCE_MIN]", mixedDBConnString);
+                            // are all inserted unless the type defines equality. The insert runs in
+                            // the transaction of the delete.
+                            BulkInsertAll(newData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[SOURCE_MIN]", transaction.UnderlyingTransaction);
+                            transaction.Commit();
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dt);
 
                             result.Add("Yeni Kayıtlar Eklendi...");
@@ -135,7 +136,7 @@ namespace ElroNor
                 Console.WriteLine(ex);
 
                 // Progress messages added before the failure are dropped, so the caller sees only
-                // the exception text, even if the delete had already run.
+                // the exception text; a delete whose insert failed was rolled back with it.
                 result.Clear();
                 result.Add(ex.ToString());
             }

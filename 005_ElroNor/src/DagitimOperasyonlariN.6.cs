@@ -51,7 +51,7 @@ namespace ElroNor
         {
                 // Clears the attribute on every option in one statement, for all rows, regardless
                 // of project.
-                string exec = @"update dataportdess.renvaren.MATERIAL_OPTION SET ATTRIBUTE3_ID=null where ATTRIBUTE3_ID is not null";
+                string exec = @"update [DataPortRenvaren].[renvaren].[MATERIAL_OPTION] SET ATTRIBUTE3_ID=null where ATTRIBUTE3_ID is not null";
                 dpeSc.Database.ExecuteSqlCommand(exec);
                 dpeSc.SaveChanges();
         }

@@ -128,7 +128,7 @@ namespace ElroNor
                         try
                         {
                             // Rows with an empty column 1 are skipped; a row whose columns 3-5 are
-                            // empty throws, is logged and skipped, so it never reaches validation.
+                            // empty throws, is logged, skipped and reported as an error.
                             if (values[i, 1] != null)
                             {
                                 var ll = new GENERIC_SURROGATE()
@@ -144,6 +144,7 @@ namespace ElroNor
                         catch (Exception ex)
                         {
                             Console.WriteLine(ex);
+                            result.Add(i.ToString() + ". satırda hata! " + ex.Message);
                         }
 
 
@@ -163,8 +164,8 @@ namespace ElroNor
                     for (var i = 0; i < _el.Count; i++)
                         if (!optIds.Select(p => p.STRVAL1).Contains(_el[i].STRVAL1))
                             result.Add(_el[i].STRVAL1 + " option kodu veritabanında kayıtlı değil.");
-                    // Unknown option codes are reported but do not stop the import; those lines
-                    // are simply left out when building rows.
+                    // Unknown option codes and rows with empty cells are reported but do not stop
+                    // the import; those lines are simply left out when building rows.
                     if (result.Count == 0)
                         result.Add("İçe aktarım başarılı.");
 
@@ -278,6 +279,8 @@ namespace ElroNor
                             Console.WriteLine("----- Old Records Deleted ----");
                         }
 
+                        // The delete and the insert below commit together, or neither does.
+                        using var transaction = dpeSc.Database.BeginTransaction();
                         var beg = DateTime.Now;
                         Console.WriteLine(" Db kayıt Bağladı {0} Kayıt...", allData.Count);
                         if (sqlDelete.Length > 0)
@@ -299,7 +302,8 @@ namespace ElroNor
                         result.Add("Yeni Kayıtlar Ekleniyor...");
                         // Distinct on entity objects compares references, so every generated row
                         // is inserted, including repeats from duplicate sheet lines.
-                        this.BulkInsertAll(allData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[STRMTR_COM]", cs);
+                        this.BulkInsertAll(allData.Distinct().ToArray(), "[DataPortRenvaren].[dst].[STRMTR_COM]", transaction.UnderlyingTransaction);
+                        transaction.Commit();
                         Console.WriteLine("Stores  Ok {0} sn", (DateTime.Now - beg));
                         result.Add("Yeni Kayıtlar Eklendi...");
                     }
@@ -335,11 +339,15 @@ namespace ElroNor
                         if (!storeIds.Select(p => p.CODE).Contains(values[i, 3].ToString()))
                             result.Add(i.ToString() + ". satırda hata! " + values[i, 3].ToString() +
                                        " mağazası veritabanında kayıtlı değil.");
-                        // Each check is independent, so a row may report several errors; a valid
-                        // style and a valid color are not checked to exist together.
+                        // Each check is independent, so a row may report several errors; the
+                        // style and the color must also name an option of that company.
                         if (!marks.Select(p => p.CODE).Contains(values[i, 5].ToString()))
                             result.Add(i.ToString() + ". satırda hata! " + values[i, 5].ToString() +
                                        " markası veritabanında kayıtlı değil.");
+                        if (!optIds.Any(z => z.STRVAL1 == values[i, 0].ToString() && z.STRVAL2.Trim() == values[i, 1].ToString() &&
+                                             z.ID2 == marks.Where(m => m.CODE == values[i, 5].ToString()).Select(m => m.ID).FirstOrDefault()))
+                            result.Add(i.ToString() + ". satırda hata! " + values[i, 0].ToString() + " " + values[i, 1].ToString() +
+                                       " option'ı " + values[i, 5].ToString() + " markasında kayıtlı değil.");
                     }
 
                     if (result.Count == 0)
@@ -349,8 +357,7 @@ namespace ElroNor
                         {
                             var cid = marks.Where(z => z.CODE == values[i, 5].ToString()).Select(z => z.ID)
                                 .FirstOrDefault();
-                            // If the style/color/company combination does not exist,
-                            // FirstOrDefault gives 0 and a record with OPTION_ID 0 is written.
+                            // The style/color/company combination was checked above.
                             var oid = optIds.Where(z => z.STRVAL1 == values[i, 0].ToString() &&
                                                         z.STRVAL2.Trim() == values[i, 1].ToString() && z.ID2 == cid)
                                 .Select(z => z.ID1 ?? 1).FirstOrDefault();

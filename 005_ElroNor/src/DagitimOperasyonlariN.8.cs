@@ -309,9 +309,9 @@ namespace ElroNor
                 p.SalesWeeksDayLY = Convert.ToInt32(days / 7);
                 // Current-year sales are summed per THREFORE group and last-year sales per
                 // SALES_WEEK group. DefaultIfEmpty(0) makes Average return 0 instead of throwing
-                // when no rows remain.
-                var averageSalesCurrentYear = p.SALES.AsEnumerable().Where(k => (k.APPROVAL_STATUS == null || k.APPROVAL_STATUS != 115)).GroupBy(k => k.THREFORE).Select(g => g.Sum(j => j.QTY)).DefaultIfEmpty(0).Average();
-                var averageSalesLastYear = p.SALES.AsEnumerable().Where(k => (k.APPROVAL_STATUS == null || k.APPROVAL_STATUS != 115)).GroupBy(k => k.SALES_WEEK).Select(g => g.Sum(j => j.QTYLY)).DefaultIfEmpty(0).Average();
+                // when no rows remain; a null SALES list averages 0 as well.
+                var averageSalesCurrentYear = p.SALES?.AsEnumerable().Where(k => (k.APPROVAL_STATUS == null || k.APPROVAL_STATUS != 115)).GroupBy(k => k.THREFORE).Select(g => g.Sum(j => j.QTY)).DefaultIfEmpty(0).Average() ?? 0;
+                var averageSalesLastYear = p.SALES?.AsEnumerable().Where(k => (k.APPROVAL_STATUS == null || k.APPROVAL_STATUS != 115)).GroupBy(k => k.SALES_WEEK).Select(g => g.Sum(j => j.QTYLY)).DefaultIfEmpty(0).Average() ?? 0;
                 p.AverageSales = Convert.ToInt32(averageSalesCurrentYear);
                 p.AverageSalesLastYear = Convert.ToInt32(averageSalesLastYear);
                 // Coverage is inventory divided by average sales. It is 0 when there are no sales

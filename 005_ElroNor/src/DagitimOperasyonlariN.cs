@@ -78,13 +78,13 @@ namespace ElroNor
                             {
 
                                 STORE_ID = magaza.Where(x => x.STRVAL1 == liste[i, 0].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault(),
-                                MATERIAL_ATTRIBUTE1_ID = (liste[i, 4].ToString() == "" || liste[i, 4].ToString() == "0") ?(
+                                MATERIAL_ATTRIBUTE1_ID = (Convert.ToString(liste[i, 4]) == "" || Convert.ToString(liste[i, 4]) == "0") ?(
                                 beden.Where(x => x.STRVAL1 == liste[i, 1].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault()) :1,
-                                MATERIAL_ATTRIBUTE2_ID = (liste[i, 4].ToString() == "" || liste[i, 4].ToString() == "0")? (
+                                MATERIAL_ATTRIBUTE2_ID = (Convert.ToString(liste[i, 4]) == "" || Convert.ToString(liste[i, 4]) == "0")? (
                                 op.Where(x => x.STRVAL1 == liste[i, 2].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault()): 1,
-                                MATERIAL_ATTRIBUTE3_ID = (liste[i, 4].ToString() == "" || liste[i, 4].ToString() == "0") ?(
+                                MATERIAL_ATTRIBUTE3_ID = (Convert.ToString(liste[i, 4]) == "" || Convert.ToString(liste[i, 4]) == "0") ?(
                                 renk.Where(x => x.STRVAL1 == liste[i, 3].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault()) :1,
-                                MATERIAL_ATTRIBUTE4_ID = liste[i, 4].ToString() != "" ? (
+                                MATERIAL_ATTRIBUTE4_ID = Convert.ToString(liste[i, 4]) != "" ? (
                                 urun.Where(x => x.STRVAL1 == liste[i, 4].ToString().PadLeft(18, '0')).Select(x => x.ID1 ?? 1).FirstOrDefault()) : 0,
                                 MIN_QTY = Convert.ToInt32(liste[i, 5].ToString()),
                                 MAX_QTY = Convert.ToInt32(liste[i, 6].ToString()),
@@ -94,7 +94,8 @@ namespace ElroNor
 
                         if (limit.Count() > 0)
                         {
-                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
+                            // The delete and the insert below commit together, or neither does.
+                            using var transaction = dpeSc.Database.BeginTransaction();
 
 
                             var sqlStr = "";
@@ -125,9 +126,9 @@ namespace ElroNor
                                 Console.WriteLine("Delete sql uygulandı. ");
                             }
                             dpManuel.Add("Yeni Kayıtlar Ekleniyor...");
-                            // The bulk insert opens its own connection on the context's
-                            // connection string.
-                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", dbConnStr);
+                            // The bulk insert runs in the transaction of the delete.
+                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", transaction.UnderlyingTransaction);
+                            transaction.Commit();
 
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dbInsertDt);
                             dpManuel.Add("Yeni Kayıtlar Eklendi...");
@@ -150,8 +151,8 @@ namespace ElroNor
                     var urun = dpeSc.MATERIAL_PRODUCT.Select(p => new GENERIC_SURROGATE() { STRVAL1 = p.CODE, ID1 = p.ID }).ToArray();
                     for (int i = 1; i < liste.GetLength(0); i++)
                     {
-                        // The sheet value is upper-cased for this check only. The STORE_ID lookup
-                        // below compares the original text.
+                        // The sheet value is upper-cased for this check and for the STORE_ID
+                        // lookup below.
                         if (!magaza.Select(x => x.STRVAL1).Contains(liste[i, 3].ToString().ToUpper()) && liste[i, 3].ToString() != "")
                             dpManuel.Add(i + ". satırda hata! " + liste[0, 3] + " kayıtlı değil. (" + liste[i, 3] + ")");
                         if (!(liste[i, 0] != null && liste[i, 0].ToString() != "" && liste[i, 0].ToString() != "0"))
@@ -182,7 +183,7 @@ namespace ElroNor
                                 MINMAX_LIMIT rs = new MINMAX_LIMIT()
                                 {
 
-                                    STORE_ID = magaza.Where(x => x.STRVAL1 == liste[i, 3].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault(),
+                                    STORE_ID = magaza.Where(x => x.STRVAL1 == liste[i, 3].ToString().ToUpper()).Select(x => x.ID1 ?? 1).FirstOrDefault(),
                                     MATERIAL_ATTRIBUTE1_ID = !(liste[i, 0] != null && liste[i, 0].ToString() != "") ? (
                                     tip.Where(x => x.STRVAL1 == liste[i, 1].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault()) : 1,
                                     MATERIAL_ATTRIBUTE2_ID = !(liste[i, 0] != null && liste[i, 0].ToString() != "") ? (
@@ -202,7 +203,8 @@ namespace ElroNor
                         if (limit.Count() > 0)
                         {
 
-                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
+                            // The delete and the insert below commit together, or neither does.
+                            using var transaction = dpeSc.Database.BeginTransaction();
 
                             var sqlStr = "";
                             // This branch truncates the whole table, so every earlier limit is
@@ -221,7 +223,8 @@ namespace ElroNor
                                 Console.WriteLine("Delete sql uygulandı. ");
                             }
                             dpManuel.Add("Yeni Kayıtlar Ekleniyor...");
-                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", dbConnStr);
+                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", transaction.UnderlyingTransaction);
+                            transaction.Commit();
 
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dbInsertDt);
                             dpManuel.Add("Yeni Kayıtlar Eklendi...");
@@ -303,7 +306,8 @@ namespace ElroNor
                         if (limit.Count() > 0)
                         {
 
-                            var dbConnStr = dpeSc.Database.Connection.ConnectionString;
+                            // The delete and the insert below commit together, or neither does.
+                            using var transaction = dpeSc.Database.BeginTransaction();
 
                             var sqlStr = "";
 
@@ -326,7 +330,8 @@ namespace ElroNor
                                 Console.WriteLine("Delete sql uygulandı. ");
                             }
                             dpManuel.Add("Yeni Kayıtlar Ekleniyor...");
-                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", dbConnStr);
+                            BulkInsertAll(limit.Distinct().ToArray(), "[DataPortRenvaren].[dst].[MINMAX_LIMIT]", transaction.UnderlyingTransaction);
+                            transaction.Commit();
                             Console.WriteLine("Stores  Ok {0} sn", DateTime.Now - dbInsertDt);
                             dpManuel.Add("Yeni Kayıtlar Eklendi...");
                         }
@@ -337,8 +342,8 @@ namespace ElroNor
             {
                 Console.WriteLine("Hata Oluştu");
                 Console.WriteLine(ex);
-                // Messages gathered before the failure are dropped. Work already written, such as
-                // a finished delete, is not undone here.
+                // Messages gathered before the failure are dropped. A delete whose insert failed
+                // was rolled back with it.
                 dpManuel.Clear();
                 dpManuel.Add(ex.ToString());
             }

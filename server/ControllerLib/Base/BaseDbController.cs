@@ -33,32 +33,42 @@ namespace ControllerLib.Base
         /// </summary>
         protected void BulkInsertAll<T>(IEnumerable<T> rows, string tableName, string connectionString)
         {
-            string table = tableName.Split('.').Last().Trim('[', ']');
-            var columns = typeof(T).GetProperties().Where(p => p.Name != "ID" && p.CanWrite && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))).ToArray();
-            string sql = "INSERT INTO " + table + " (" + string.Join(", ", columns.Select(c => c.Name)) + ") VALUES (" + string.Join(", ", columns.Select(c => "@" + c.Name)) + ")";
             using (DbConnection connection = DbProviderFactories.GetFactory(dpe.Database.Connection).CreateConnection())
             {
                 connection.ConnectionString = connectionString;
                 connection.Open();
                 using (var transaction = connection.BeginTransaction())
                 {
-                    foreach (var row in rows)
-                        using (var command = connection.CreateCommand())
-                        {
-                            command.Transaction = transaction;
-                            command.CommandText = sql;
-                            foreach (var c in columns)
-                            {
-                                var parameter = command.CreateParameter();
-                                parameter.ParameterName = "@" + c.Name;
-                                parameter.Value = c.GetValue(row) ?? DBNull.Value;
-                                command.Parameters.Add(parameter);
-                            }
-                            command.ExecuteNonQuery();
-                        }
+                    BulkInsertAll(rows, tableName, transaction);
                     transaction.Commit();
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes the rows as above inside an open transaction (a context's
+        /// Database.BeginTransaction().UnderlyingTransaction), so they are committed or rolled back
+        /// with the rest of its work.
+        /// </summary>
+        protected void BulkInsertAll<T>(IEnumerable<T> rows, string tableName, DbTransaction transaction)
+        {
+            string table = tableName.Split('.').Last().Trim('[', ']');
+            var columns = typeof(T).GetProperties().Where(p => p.Name != "ID" && p.CanWrite && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))).ToArray();
+            string sql = "INSERT INTO " + table + " (" + string.Join(", ", columns.Select(c => c.Name)) + ") VALUES (" + string.Join(", ", columns.Select(c => "@" + c.Name)) + ")";
+            foreach (var row in rows)
+                using (var command = transaction.Connection.CreateCommand())
+                {
+                    command.Transaction = transaction;
+                    command.CommandText = sql;
+                    foreach (var c in columns)
+                    {
+                        var parameter = command.CreateParameter();
+                        parameter.ParameterName = "@" + c.Name;
+                        parameter.Value = c.GetValue(row) ?? DBNull.Value;
+                        command.Parameters.Add(parameter);
+                    }
+                    command.ExecuteNonQuery();
+                }
         }
     }
 }
