@@ -65,6 +65,7 @@ namespace ExternalBusiness
         }
         public long insertConsumptionExt(CONSUMPTION_S record)
         {
+            record.MASTER.SUPPLIER_ID = supplierId;
             var checkMaster = dpeSc.CONSUMPTION_MASTER.Where(sub => sub.SUPPLIER_ID == record.MASTER.SUPPLIER_ID &&
             sub.SEASON_ID == record.MASTER.SEASON_ID)
                              .FirstOrDefault();

@@ -52,9 +52,9 @@ namespace RenleRel.Qc
                 parameters.Add(p.NAME ?? "");
                 parameters.Add(p.DESCRIPTION ?? "");
             }
-            // All rows go to the database in one command; an empty list reaches this call with an
-            // empty query string.
-            dpe.Database.ExecuteSqlCommand(query, parameters.ToArray());
+            // All rows go to the database in one command; an empty list has no command to send.
+            if (query != "")
+                dpe.Database.ExecuteSqlCommand(query, parameters.ToArray());
             dpe.SaveChanges();
         }
 

@@ -41,6 +41,11 @@ namespace Tests.Server
             Assert.Equal("Company 1", b.SIRKET_ADI);
             Assert.Equal(ButceDurum.KAPALI, b.BUTCE_DURUM);
             Assert.Equal(new[] { "R1", "R2" }, Butce().getButceBaslikveRevizyonListesi().Select(r => r.ACIKLAMA).OrderBy(a => a));
+
+            // Revision 1 written again after revision 2: the status is still the latest revision's.
+            Sql("DELETE FROM RENVAREN_BUTCE_REVIZYON WHERE REVIZYON_ID = 1");
+            Sql("INSERT INTO RENVAREN_BUTCE_REVIZYON (BASLIK_ID, REVIZYON_ID, DURUM, ACIKLAMA) VALUES (1, 1, 0, 'R1')");
+            Assert.Equal(ButceDurum.KAPALI, Butce().getButceBaslikListesi().Single().BUTCE_DURUM);
         }
 
         [Fact]
@@ -76,6 +81,32 @@ namespace Tests.Server
             Assert.Equal(new[] { 10.0, 20, 7 }, Rakamlar(r => r.DEGER));
             Assert.Equal(new[] { 130.0, 100, 30 }, Rakamlar(r => r.DEGER_GD));
             Assert.Equal(new[] { 9.0, 9, 9 }, Rakamlar(r => r.DEGER_OD));
+        }
+
+        [Fact]
+        public void AUnitPriceIsRefreshedPerPeriod()
+        {
+            // A unit price (TUTAR / MIKTAR) over January and February: each period's region row divides that period's sums only.
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY_DONEM (BASLIK_ID, SIRA_ID, DETAY_SIRA_ID, BAS_TARIH, BIT_TARIH) VALUES (1, 2, 1, '2026-02-01', '2026-02-28'), (1, 2, 2, '2026-02-01', '2026-02-28'), (1, 2, 3, '2026-02-01', '2026-02-28')");
+            Sql("INSERT INTO RENVAREN_BUTCE_DEGERLER (ID, TABLE_NAME, FIELD_NAME, GROUP_NAME, FORMUL_TYPE, PARAM_1, PARAM_2) VALUES (2, 'SATIS', 'BF', 'SATIS', 'BIRIMFIYAT', 'TUTAR', 'MIKTAR')");
+            Sql("UPDATE RENVAREN_BUTCE_SECILEN_DEGER SET DEGERLER_ID = 2");
+            Sql("DELETE FROM RENVAREN_BUTCE_DETAY_BIRIM");
+            Sql("INSERT INTO RENVAREN_BUTCE_DETAY_BIRIM (ID, BASLIK_ID, REVIZYON_ID, DETAY_SIRA_ID, DETAY_DONEM_SIRA_ID, DEGERLER_ID) VALUES (1, 1, 2, 1, 1, 2), (2, 1, 2, 2, 1, 2), (3, 1, 2, 3, 1, 2), (4, 1, 2, 1, 2, 2), (5, 1, 2, 2, 2, 2), (6, 1, 2, 3, 2, 2)");
+            Sql("INSERT INTO RENVAREN_BUTCE_LINK_BASLIK (BASLIK_ID, REVIZYON_ID, LINK_BASLIK_ID, LINK_REVIZYON_ID) VALUES (1, 2, 1, 2)");
+            Sql("INSERT INTO BUTCE_SATIS (SIRKET_NO, TARIH, BOLGE, MAGAZA, TUTAR, MIKTAR) VALUES (1, '2026-01-10', 'B1', 'M1', 100, 10), (1, '2026-01-20', 'B1', 'M2', 30, 3), (1, '2026-02-10', 'B1', 'M1', 60, 2)");
+            Call<IServiceButce, int>("Butce", b => { b.updateButceBirimler(new[] { new ButceDetayBirimSurrogate { ID = 2, DEGER = 20 } }); return 0; });
+            Assert.Equal(new[] { 10.0, 10, 10, 30, 30, 0 }, Rakamlar(r => r.DEGER_GD));
+        }
+
+        [Fact]
+        public void ErpIntegrationFillsASeasonBudgetAndSkipsABranchWithoutAFigureRow()
+        {
+            // Budget of season 5 whose levels hold no season field; store M2 has sales but no figure row.
+            Sql("UPDATE RENVAREN_BUTCE_BASLIK SET SEZON_ID = 5");
+            Sql("DELETE FROM RENVAREN_BUTCE_DETAY_BIRIM WHERE ID = 3");
+            Sql("INSERT INTO BUTCE_SATIS (SIRKET_NO, TARIH, BOLGE, MAGAZA, TUTAR) VALUES (1, '2026-01-10', 'B1', 'M1', 100), (1, '2026-01-05', 'B1', 'M2', 30)");
+            Erp(ErpEntegrasyonTip.GUNCEL_DONEM_GUNCELLE);
+            Assert.Equal(new[] { 0.0, 100 }, Rakamlar(r => r.DEGER_GD));
         }
 
         [Fact]

@@ -54,6 +54,12 @@ namespace Tests.Server
             kayit.DETAILS[0].QUANTITY = 3;
             Assert.Equal(id, new ExternalScm(2).insertConsumptionExt(kayit));
             Assert.Equal(3, new ExternalScm(2).fill(7).Single().QUANTITY);
+
+            // A record naming another supplier is kept for the logged-in one.
+            kayit.MASTER.SUPPLIER_ID = 6;
+            kayit.DETAILS[0].QUANTITY = 4;
+            Assert.Equal(id, new ExternalScm(2).insertConsumptionExt(kayit));
+            Assert.Equal(4, new ExternalScm(2).fill(7).Single().QUANTITY);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace CydeMex
             // matching user is dropped, and one with several revisions yields one row per
             // revision.
             var list2 = (from b in UOW.getRepository<RENVAREN_BUTCE_BASLIK>().getAll().ToList()
-                         join r in UOW.getRepository<RENVAREN_BUTCE_REVIZYON>().getAll().ToList()
+                         join r in UOW.getRepository<RENVAREN_BUTCE_REVIZYON>().getAll().ToList().OrderBy(x => x.REVIZYON_ID)
                          on b.ID equals r.BASLIK_ID
                          join c in UOWSc.getRepository<COMPANY>().getAll().ToList()
                          on b.SIRKET_NO equals (int?)c.ID

@@ -119,7 +119,7 @@ namespace SolnoLia
                             string formul = "";
                             if (boyutDeger.FORMUL_TYPE == "BIRIMFIYAT")
                             {
-                                formul = "SUM(" + boyutDeger.PARAM_1 + @")/SUM(" + boyutDeger.PARAM_2 + @") as X_DEGER, SUM(" + boyutDeger.PARAM_1 + @") as OD_DEGER_PARAM_1,SUM(" + boyutDeger.PARAM_2 + @") as OD_DEGER_PARAM_2 ";
+                                formul = "ISNULL(SUM(" + boyutDeger.PARAM_1 + @")/NULLIF(SUM(" + boyutDeger.PARAM_2 + @"),0),0) as X_DEGER, SUM(" + boyutDeger.PARAM_1 + @") as OD_DEGER_PARAM_1,SUM(" + boyutDeger.PARAM_2 + @") as OD_DEGER_PARAM_2 ";
                             }
                             else
                             {
@@ -180,9 +180,9 @@ namespace SolnoLia
         {
             int kirilimId = boyut.KIRILIM_ID;
             int DETAY_DONEM_SIRA_ID = butce.butceDetayDonemleri.Where(p => p.BAS_TARIH == bastar && p.DETAY_SIRA_ID == boyut.SIRA_ID).Select(p => p.SIRA_ID).LastOrDefault();
-            boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyut.ID, miktar = ekleMiktar, tutar = ekleTutar });
-            var sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
-            var sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
+            boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyut.ID, Donem = bastar, DegerId = degerID, miktar = ekleMiktar, tutar = ekleTutar });
+            var sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
+            var sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
             var sumBirimFiyat = (sumMikyar != 0) ? (sumTutar / sumMikyar) : 0;
             var butceDetayBirim = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(p => p.BASLIK_ID == butceId && p.REVIZYON_ID == revizyonId && p.DETAY_DONEM_SIRA_ID == DETAY_DONEM_SIRA_ID && p.DETAY_SIRA_ID == boyut.SIRA_ID && p.DEGERLER_ID == degerID).FirstOrDefault();
             if (gecmis) butceDetayBirim.DEGER_OD = sumBirimFiyat; else butceDetayBirim.DEGER_GD = sumBirimFiyat;
@@ -190,9 +190,9 @@ namespace SolnoLia
             {
                 ButceDetaySurrogate boyutx = butce.butceBoyutlari.Where(p => p.SIRA_ID == kirilimId).FirstOrDefault();
                 DETAY_DONEM_SIRA_ID = butce.butceDetayDonemleri.Where(p => p.BAS_TARIH == bastar && p.DETAY_SIRA_ID == boyutx.SIRA_ID).Select(p => p.SIRA_ID).LastOrDefault();
-                boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyutx.ID, miktar = ekleMiktar, tutar = ekleTutar });
-                sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
-                sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
+                boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyutx.ID, Donem = bastar, DegerId = degerID, miktar = ekleMiktar, tutar = ekleTutar });
+                sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
+                sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
                 sumBirimFiyat = (sumMikyar != 0) ? (sumTutar / sumMikyar) : 0;
                 butceDetayBirim = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(p => p.BASLIK_ID == butceId && p.REVIZYON_ID == revizyonId && p.DETAY_DONEM_SIRA_ID == DETAY_DONEM_SIRA_ID && p.DETAY_SIRA_ID == boyutx.SIRA_ID && p.DEGERLER_ID == degerID).FirstOrDefault();
                 if (gecmis) butceDetayBirim.DEGER_OD = sumBirimFiyat; else butceDetayBirim.DEGER_GD = sumBirimFiyat;
@@ -256,6 +256,8 @@ namespace SolnoLia
         public double miktar { get; set; }
         public double tutar { get; set; }
         public int BoyutId { get; set; }
+        public DateTime Donem { get; set; }
+        public int DegerId { get; set; }
     }
     class SqlResultOncekiDonemDeger
     {

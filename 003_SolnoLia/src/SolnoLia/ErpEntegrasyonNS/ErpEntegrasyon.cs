@@ -118,9 +118,11 @@ namespace SolnoLia.ErpEntegrasyonNS
                         foreach (var resItemErp in resErp)
                         {
 
-                            // FirstOrDefault may return null when no matching figure row exists,
-                            // and reading detaybirim.ID would then throw.
+                            // A branch with no figure row for this period and value has nothing to
+                            // update, so it is skipped.
                             var detaybirim = butce.rakamlar.Where(p => p.DETAY_SIRA_ID == resItemErp.SIRA_ID && p.DETAY_DONEM_SIRA_ID ==  butce.butceDetayDonemleri[donem].SIRA_ID&&p.DEGERLER_ID==deger.ID && p.REVIZYON_ID == revizyonId).FirstOrDefault();  
+                            if (detaybirim == null)
+                                continue;
                             // The invariant culture keeps the decimal point a dot whatever the
                             // server culture, so the text stays valid SQL.
                             sql = sql + " \n update [bdgo].RENVAREN_BUTCE_DETAY_BIRIM  set " + updateFieldName + "=" + resItemErp.X_DEGER.ToString("0.0000000", System.Globalization.CultureInfo.InvariantCulture) + " WHERE ID=" + detaybirim.ID + ";";
@@ -206,7 +208,8 @@ namespace SolnoLia.ErpEntegrasyonNS
                 str = str + ks2.FIELD_NAME + "='" + boyut.BOYUT_ADI.Replace("'", "''") + "' and  ";
             // The result ends with "and " or an empty string, so the caller can append the join
             // condition directly.
-            str = str + " SEZON in " + str2;
+            if (str2 != "")
+                str = str + " SEZON in " + str2;
             if (butce.butceBaslik.SIRKET_NO != 0)
                 str = str + "SIRKET_NO='" + butce.butceBaslik.SIRKET_NO + "' and  ";
             return str;
