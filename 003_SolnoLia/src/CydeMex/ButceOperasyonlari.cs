@@ -41,7 +41,8 @@ namespace CydeMex
 
 
             // Collapses the per-revision rows back to one row per header. Header fields are the
-            // same in every row of a group, so the first row is taken.
+            // same in every row of a group, so the first row is taken; the status is the last
+            // row's, which is the latest revision's since the revisions are joined in order.
             var liss = from baslik in list2
                        group baslik by baslik.ID into baslikId
                        select
