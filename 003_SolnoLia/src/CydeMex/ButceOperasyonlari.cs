@@ -17,7 +17,7 @@ namespace CydeMex
             // matching user is dropped, and one with several revisions yields one row per
             // revision.
             var list2 = (from b in UOW.getRepository<RENVAREN_BUTCE_BASLIK>().getAll().ToList()
-                         join r in UOW.getRepository<RENVAREN_BUTCE_REVIZYON>().getAll().ToList()
+                         join r in UOW.getRepository<RENVAREN_BUTCE_REVIZYON>().getAll().ToList().OrderBy(x => x.REVIZYON_ID)
                          on b.ID equals r.BASLIK_ID
                          join c in UOWSc.getRepository<COMPANY>().getAll().ToList()
                          on b.SIRKET_NO equals (int?)c.ID
@@ -41,7 +41,8 @@ namespace CydeMex
 
 
             // Collapses the per-revision rows back to one row per header. Header fields are the
-            // same in every row of a group, so the first row is taken.
+            // same in every row of a group, so the first row is taken; the status is the last
+            // row's, which is the latest revision's since the revisions are joined in order.
             var liss = from baslik in list2
                        group baslik by baslik.ID into baslikId
                        select
