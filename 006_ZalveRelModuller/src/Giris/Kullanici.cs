@@ -53,9 +53,9 @@ namespace ZalveRel.Moduller.Giris
                 if (_instance == null)
                 {
                     _instance = new Kullanici();
-                    // Lazily created single instance. Its service clients start with default
-                    // credentials until Login is set.
-                    _instance._servisler = new ServisIstekleri("defaultuser", "DEFAULT_PASSWORD_PLACEHOLDER");
+                    // Lazily created single instance. Its service clients carry no user name and
+                    // password until Login is set.
+                    _instance._servisler = new ServisIstekleri(_instance.adi, _instance.sifre);
                 }
                 return _instance;
             }
@@ -77,7 +77,7 @@ namespace ZalveRel.Moduller.Giris
                 if (value)
                 {
                     // Service clients are rebuilt with the current adi and sifre each time Login
-                    // becomes true. Before that they use the default pair set in Instance.
+                    // becomes true. Before that they carry no user name and password.
                     _servisler = new ServisIstekleri(adi, sifre);
                 }
             }
@@ -100,6 +100,20 @@ namespace ZalveRel.Moduller.Giris
                 return true;
             }
             catch (System.Exception ex)
+            {
+                return false;
+            }
+        }
+
+        // Asks the server with the given name and password; it refuses a wrong pair with a fault.
+        bool kimlikKontrol(string adi, string sifre)
+        {
+            try
+            {
+                new ServisIstekleri(adi, sifre).getGenelClient().getUser(adi);
+                return true;
+            }
+            catch (FaultException)
             {
                 return false;
             }
@@ -228,8 +242,8 @@ namespace ZalveRel.Moduller.Giris
             // The reachability result is ignored here, so an unreachable server does not stop this
             // path.
             serverKontrol(serverIp);
-            // Only these fixed name and password pairs are accepted. No service is asked.
-            if (((adi == "Kullanici1") && (sifre == "DEMO_PASSWORD_PLACEHOLDER")) || ((adi == "Kullanici2") && (sifre == "DEMO_PASSWORD_PLACEHOLDER")) || ((adi == "Demo2015") && (sifre == "DEMO2015_PASSWORD_PLACEHOLDER")))
+            // The name and password are accepted only when the server takes them.
+            if (kimlikKontrol(adi, sifre))
             {
                 this.adi = adi;
                 this.sifre = sifre;

@@ -40,7 +40,16 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
             // The header is marked as approved before the integration rows are read.
             // getErpEntegrasyonVeri runs after this call on the same header ID, so the order of
             // these two calls matters.
-            Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().erpEntegrasyonOnay(_controller._model1.getBaslik().ID, true);
+            try
+            {
+                Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().erpEntegrasyonOnay(_controller._model1.getBaslik().ID, true);
+            }
+            catch (Exception er)
+            {
+                Funcs.closeWaitForm();
+                MessageBox.Show(er.Message, "HATA ELTEVAN", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
             RENVAREN_DGT_ERP_ENTEGRASYON_VIEW[] erpEntegrasyonVeri = null;
             try
             {
@@ -136,8 +145,8 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                 // error text, but the method still falls through and returns true.
                 if (rslt.INTVAL1 == 1)
                 {
-                    // The send button is disabled before the approval call. If that call throws,
-                    // the button stays disabled even though approval is then reset to false.
+                    // The send button is disabled before the approval call, and stays so when that
+                    // call fails, since the transfer orders are already in the ERP.
                     btnErpDagitimEmriGonder.Enabled = false;
                     Funcs.showWaitForm("Erp entegrasyonu onaylanıyor...");
                     try
@@ -148,10 +157,15 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                     catch (Exception er)
                     {
                         Funcs.closeWaitForm();
-                        // Approval is rolled back to false when the confirming call fails. This
-                        // call has no try block of its own, so if it throws too, that exception
-                        // leaves the method.
-                        ZalveRel.Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().erpEntegrasyonOnay(_controller._model1.getBaslik().ID, false);
+                        // Approval is rolled back to false when the confirming call fails. If the
+                        // service fails this call too, the first error is still the one shown.
+                        try
+                        {
+                            ZalveRel.Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().erpEntegrasyonOnay(_controller._model1.getBaslik().ID, false);
+                        }
+                        catch (Exception)
+                        {
+                        }
                         MessageBox.Show(er.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
 
@@ -513,7 +527,17 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                 Funcs.showWaitForm("İşlem yapılıyor");
 
                 frmAraBul.Text = "WMS Depo Listesi";
-                GENERIC_SURROGATE[] arr = Giris.Kullanici.Instance.Servisler.getDagitimClient().getWmsList();
+                GENERIC_SURROGATE[] arr;
+                try
+                {
+                    arr = Giris.Kullanici.Instance.Servisler.getDagitimClient().getWmsList();
+                }
+                catch (Exception er)
+                {
+                    Funcs.closeWaitForm();
+                    MessageBox.Show(er.Message, "Hata", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 frmAraBul.bs.DataSource = arr;
                 frmAraBul.gridControl1.DataSource = frmAraBul.bs;
 
@@ -540,8 +564,9 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                         frmAraBul.gridView1.Columns[i].Visible = false;
                 }
 
-                // FormClosed is subscribed again on every click. If frmAraBul is the same instance
-                // each time, the handler runs once for each past click.
+                // frmAraBul is the same instance on every click, so the handler is taken off before
+                // it is subscribed again, and runs once per close.
+                frmAraBul.FormClosed -= frmArabulwh_FormClosed;
                 frmAraBul.FormClosed += frmArabulwh_FormClosed;
                 frmAraBul.ShowDialog();
                 Funcs.closeWaitForm();

@@ -75,7 +75,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 					foreach (GENERIC_SURROGATE item in endTANim1000)
 					{
 						string personel = kullanici.kodu;
-						Detail[] detaylar = erp.Where(p => p.MIKTAR > 0 && p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2).Select(p => new Detail()
+						Detail[] detaylar = erp.Where(p => p.MIKTAR > 0 && p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2 && (p.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) == item.STRVAL3).Select(p => new Detail()
 						{
 							barcode = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(103, p.PRODUCT_ID),
 							quantity = p.MIKTAR
@@ -110,9 +110,11 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
 					FrmImport f = new FrmImport();
 					List<string> ekler = new List<string>();
-					ekler.Add(m.Data.code);
-					ekler.Add(m.Data.description);
-					ekler.Add(m.Data.detail);
+					// No data when the service was not reached or its answer was not read; the
+					// reason is shown instead.
+					ekler.Add(m.Data?.code ?? m.ErrorMessage);
+					ekler.Add(m.Data?.description);
+					ekler.Add(m.Data?.detail);
 					ekler.Add(m.Content);
 					f.memoHata.Lines = ekler.ToArray();
 					f.ShowDialog();
@@ -227,7 +229,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 						#endregion
 							#region Details
 							ZVKMM_S002 delivery = new ZVKMM_S002();
-							del = erp.Where(p => p.MIKTAR > 0 && p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2).Select(p => new ZVKMM_S002
+							del = erp.Where(p => p.MIKTAR > 0 && p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2 && (p.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) == item.STRVAL3).Select(p => new ZVKMM_S002
 							{
 								MATNR = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(103, p.PRODUCT_ID),
 								MENGE = p.MIKTAR,
@@ -331,16 +333,23 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 						IRestResponse<RestMessage> m = client.Execute<RestMessage>(request);
 
 						string jsonString = m.Content;
-						Newtonsoft.Json.Linq.JObject jsonSend = Newtonsoft.Json.Linq.JObject.Parse(jsonString);
-						dynamic json = Newtonsoft.Json.JsonConvert.DeserializeObject(jsonString);
-						string tkn = jsonSend["Token"].ToString();
-						int stts = Convert.ToInt32(jsonSend["StatusCode"].ToString());
+						try
+						{
+							Newtonsoft.Json.Linq.JObject jsonSend = Newtonsoft.Json.Linq.JObject.Parse(jsonString);
+							dynamic json = Newtonsoft.Json.JsonConvert.DeserializeObject(jsonString);
+							string tkn = jsonSend["Token"]?.ToString();
+							int stts = Convert.ToInt32(jsonSend["StatusCode"]?.ToString());
+						}
+						catch (Newtonsoft.Json.JsonException)
+						{
+							// A refused login may answer with no JSON object; the answer is shown below as it came.
+						}
 
 						FrmImport f = new FrmImport();
 						List<string> ekler = new List<string>();
-						ekler.Add(m.Data.code);
-						ekler.Add(m.Data.description);
-						ekler.Add(m.Data.detail);
+						ekler.Add(m.Data?.code ?? m.ErrorMessage);
+						ekler.Add(m.Data?.description);
+						ekler.Add(m.Data?.detail);
 						ekler.Add(m.Content);
 						f.memoHata.Lines = ekler.ToArray();
 						f.ShowDialog();
