@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
 using CalmeVel.EltevanServiceReferenceCL;
@@ -6,15 +8,17 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraPivotGrid;
 using Xunit;
+using ZalveRel.Moduller.Genel;
 using ZalveRel.Moduller.MDagitim.Forms;
 using ZalveRel.Moduller.MDagitim.MVC.View;
 using ZalveRel.Moduller.MSimulasyon.Forms;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
 namespace Tests.Client
 {
     /// <summary>
     /// The distribution screen's windows against the service: today's distributions, the merge of
-    /// distributions, the orders and the capacity.
+    /// distributions, the orders and the capacity, and the screen's sends to the ERP and the WMS.
     /// </summary>
     public class DagitimPencereTests : ClientTestBase
     {
@@ -96,6 +100,114 @@ namespace Tests.Client
             Assert.Empty(kutu);
             Assert.Equal(new long[] { 40 }, hedefler());
             Assert.Equal(new[] { "40=5" }, satirlar);
+        }
+
+        private static BarItem Dugme(FrmDagitim f, string baslik) =>
+            f.Controls.OfType<RibbonControl>().Single().Items.OfType<ToolStripMenuItem>().SelectMany(p => p.DropDownItems.OfType<BarItem>()).Single(b => b.Caption == baslik);
+
+        // Closes each result window of an ERP send as it opens and keeps its lines.
+        private static List<string[]> sonuclariKapat()
+        {
+            var sonuclar = new List<string[]>();
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) => Application.OpenForms.OfType<FrmImport>().ToList().ForEach(f => { sonuclar.Add(f.memoHata.Lines); f.Close(); });
+            t.Start();
+            return sonuclar;
+        }
+
+        // Distribution 1 gets a second line (product 2) dated a day earlier: sent with the order
+        // service down the window says why; sent again, each day goes as an order of its own line.
+        [Fact]
+        public void ErpSendMakesAnOrderOfEachDaysLines()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO DST_DETAIL (MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (1, 2, 10, 20, 2)");
+            DisServisler.RenrirexServis.Siparisler.Clear();
+            var sonuclar = Ac(() => new FrmDagitim(), f =>
+            {
+                var pencereler = sonuclariKapat();
+                f.loadDagitim(1);
+                f._controller._model1.getDagitimlar().Single(d => d.PRODUCT_ID == 2).DST_DATE = DateTime.Today.AddDays(-1);
+                Dugme(f, "ERP Dağıtım Emri Gönder").PerformClick();
+                var servis = DisServisler.RenrirexServis.Baslat(ConfigurationManager.AppSettings["renrirexServis"]);
+                Dugme(f, "ERP Dağıtım Emri Gönder").PerformClick();
+                servis.Close();
+                return pencereler;
+            });
+            Assert.NotEmpty(sonuclar[0][0]);
+            Assert.Equal("1: 10->20 3 adet; 2: 10->20 2 adet", sonuclar[1][2]);
+            Assert.All(DisServisler.RenrirexServis.Siparisler, o => Assert.Equal(1L, (long)o["vellaviaId"]));
+        }
+
+        // The test send to SAP: store 2's warehouse 20 is plant P020; each day's order holds its line.
+        [Fact]
+        public void ErpTestSendGivesSapTheReceiversPlant()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'RENRIREX' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO DST_DETAIL (MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (1, 2, 10, 20, 2)");
+            Sql("INSERT INTO STORE (ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 'S1', 'Mağaza 1', 10), (2, 'S2', 'Mağaza 2', 20)");
+            Sql("INSERT INTO RENVAREN_GNL_T_WH_SAP (WH_ID, WERKS, LGORT) VALUES (10, 'P010', 'L1'), (20, 'P020', 'L2')");
+            var sonuclar = Ac(() => new FrmDagitim(), f =>
+            {
+                var pencereler = sonuclariKapat();
+                typeof(FrmDagitim).GetField("test", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, true);
+                f.loadDagitim(1);
+                f._controller._model1.getDagitimlar().Single(d => d.PRODUCT_ID == 2).DST_DATE = DateTime.Today.AddDays(-1);
+                var servis = DisServisler.SiTransferEmriServis.Baslat(ConfigurationManager.AppSettings["sapTransferEmriOS"]);
+                Dugme(f, "ERP Dağıtım Emri Gönder").PerformClick();
+                servis.Close();
+                return pencereler;
+            });
+            Assert.Equal(new[] { "P010-L1->P020-L2: S: 1 kalem, 2 adet", "P010-L1->P020-L2: S: 1 kalem, 3 adet" },
+                sonuclar.Single().Where(l => l.StartsWith("VellaviaType:")).Select(l => l.Substring(l.IndexOf(' ') + 1)).OrderBy(l => l));
+        }
+
+        // A BR distribution by need (method 0) sent with the IntegratorService down: the window says why.
+        [Fact]
+        public void BrErpSendWithTheIntegratorDownSaysWhy()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'BR' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO DST_MASTER (ID, DST_METHOD, REC_DATE) VALUES (6, 0, {0})", DateTime.Now);
+            Sql("INSERT INTO DST_DETAIL (MASTER_ID, PRODUCT_ID, SOURCE_WH_ID, TARGET_WH_ID, QTY) VALUES (6, 1, 10, 20, 3)");
+            var sonuclar = Ac(() => new FrmDagitim(), f =>
+            {
+                var pencereler = sonuclariKapat();
+                f.loadDagitim(6);
+                Dugme(f, "ERP Dağıtım Emri Gönder").PerformClick();
+                return pencereler;
+            });
+            Assert.NotEmpty(sonuclar.Single()[0]);
+        }
+
+        // WMS Depo Güncelle under EREN: warehouse 10 picked twice, the second time with the service
+        // gone before the pick, which is one error; then with the service gone before the list.
+        [Fact]
+        public void WmsUpdateRunsOncePerPickAndSaysWhenTheServiceIsGone()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'EREN' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO WAREHOUSE (ID, NAME, LGORT) VALUES (10, 'Depo 10', 'L1')");
+            var (kutular, beklemede) = Ac(() => new FrmDagitim(), f =>
+            {
+                var kutu = PlanEkranTests.kutulariKapat();
+                bool kapat = false;
+                var t = new Timer { Interval = 200 };
+                t.Tick += (s, e) => Application.OpenForms.OfType<FrmAraBul>().Where(a => a.Visible).ToList().ForEach(a =>
+                {
+                    if (kapat) { hosts.ForEach(h => h.Close()); hosts.Clear(); }
+                    a.Controls.OfType<Button>().Single(b => b.Text == "Tamam").PerformClick();
+                });
+                t.Start();
+                Dugme(f, "WMS Depo Güncelle").PerformClick();
+                Assert.Empty(kutu);
+                kapat = true;
+                Dugme(f, "WMS Depo Güncelle").PerformClick();
+                int ikinci = kutu.Count;
+                Dugme(f, "WMS Depo Güncelle").PerformClick();
+                t.Stop();
+                return (new[] { ikinci, kutu.Count }, DevExpress.XtraSplashScreen.SplashScreenManager.Default);
+            });
+            Assert.Equal(new[] { 1, 2 }, kutular);
+            Assert.Null(beklemede);
         }
 
         [Fact]

@@ -46,5 +46,13 @@ namespace Tests.Client
             hosts.Clear();
             Assert.False(Baglan("admin"));
         }
+
+        // The older login asks the server too: the first user gets in, a wrong password does not.
+        [Fact]
+        public void OldLoginAsksTheServer()
+        {
+            Assert.True(OnOwnThread(() => Kullanici.Instance.baglaneski("admin", "admin", adres)));
+            Assert.Throws<FaultException>(() => OnOwnThread(() => Kullanici.Instance.baglaneski("admin", "wrong", adres)));
+        }
     }
 }
