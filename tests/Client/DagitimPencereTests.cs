@@ -179,6 +179,46 @@ namespace Tests.Client
             Assert.NotEmpty(sonuclar.Single()[0]);
         }
 
+        // The Axapta takes the transfer orders, and the distribution service is gone by its answer.
+        [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
+        private class SonraKapanan : DisServisler.AxTransferOrderServis.IAxTransferOrder
+        {
+            public Action kapat;
+
+            public string[] createTransferOrder(DisServisler.AxTransferOrderServis.ETGVellaviaAIFCreateTransferOrderHeader[] headers, long dagitimId)
+            {
+                kapat();
+                return new[] { "TO" + dagitimId };
+            }
+        }
+
+        // An ARF distribution sent with the distribution service gone, and again with the service going
+        // away while the Axapta answers: its approval fails and so does taking it back. Each time the
+        // window says so; the send button stays off after the transfer orders went out.
+        [Fact]
+        public void ErpSendWhoseApprovalFailsSaysSo()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            var ax = new System.ServiceModel.ServiceHost(new SonraKapanan { kapat = () => { hosts.ForEach(h => h.Close()); hosts.Clear(); } });
+            ax.AddServiceEndpoint(typeof(DisServisler.AxTransferOrderServis.IAxTransferOrder), new System.ServiceModel.BasicHttpBinding(), ConfigurationManager.AppSettings["axTransferOrder"]);
+            ax.Open();
+            var (kutular, acik) = Ac(() => new FrmDagitim(), f =>
+            {
+                var kutu = PlanEkranTests.kutulariKapat();
+                f.loadDagitim(2);
+                var gonder = Dugme(f, "ERP Dağıtım Emri Gönder");
+                hosts.ForEach(h => h.Close());
+                gonder.PerformClick();
+                var uri = new Uri("http://" + adres);
+                hosts = global::Server.Servisler.Sunucu.Baslat(uri.Host, uri.Port);
+                gonder.PerformClick();
+                return (kutu, gonder.Enabled);
+            });
+            ax.Close();
+            Assert.Equal(new[] { "HATA ELTEVAN", "Hata" }, kutular);
+            Assert.False(acik);
+        }
+
         // WMS Depo Güncelle under EREN: warehouse 10 picked twice, the second time with the service
         // gone before the pick, which is one error; then with the service gone before the list.
         [Fact]
