@@ -239,8 +239,8 @@ namespace ZalveRel.Moduller.Giris
             //server kontrol
             string oldHost = getSetting("host");
 
-            // The reachability result is ignored here, so an unreachable server does not stop this
-            // path.
+            // The reachability result is ignored here; the name and password check below asks the
+            // server itself.
             serverKontrol(serverIp);
             // The name and password are accepted only when the server takes them.
             if (kimlikKontrol(adi, sifre))
