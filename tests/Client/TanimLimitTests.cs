@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CalmeVel.EltevanServiceReferenceCL;
@@ -11,7 +12,8 @@ namespace Tests.Client
 {
     /// <summary>
     /// TanimKoliLimit, TanimKaynakMin, TanimMinMaxLimit and TanimDgtMinMax in their windows against
-    /// the real service: each lists its records and saves one change made in its grid.
+    /// the real service: each lists its records and saves one change made in its grid; their Excel
+    /// imports and exports leave no wait form on screen.
     /// </summary>
     public class TanimLimitTests : ClientTestBase
     {
@@ -72,6 +74,70 @@ namespace Tests.Client
             Assert.Equal(10, Dagitim().getMinMaxLimitList().Single().MAX_QTY);
         }
 
+        // Shows the screen's window and runs the action on it; gives whether a wait form is left on
+        // screen.
+        private static bool Pencerede(ZalveRel.Moduller.GenelTanimFormu.ITanimIslemleri ekran, Action<FrmTanimForm> action)
+        {
+            return OnOwnThread(() =>
+            {
+                var frm = new FrmTanimForm(ekran);
+                frm.Show();
+                action(frm);
+                bool acik = TanimTests.Bekleme();
+                frm.Close();
+                return acik;
+            });
+        }
+
+        [Fact]
+        public void ExportsLeaveNoWaitFormUnderAProjectWithoutOneNorOverTheirErrorMessage()
+        {
+            // The seed's RENRIREX has no source minimum export, ARF no min-max limit export.
+            Assert.False(Pencerede(new TanimKaynakMin(), f => f.bExport.PerformClick()));
+            Proje("ARF");
+            Assert.False(Pencerede(new TanimMinMaxLimit(), f => f.bExport.PerformClick()));
+
+            // Brand 99 has no code, so writing its row fails.
+            Sql("INSERT INTO SOURCE_MIN (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, STORE_ID, MAIN_SIZE, MIN_QTY) VALUES (99, 21, 31, 1, 38, 2)");
+            bool ileMesaj = true;
+            TanimTests.Cevapla<Form>(f => { ileMesaj = TanimTests.Bekleme(); TanimTests.Tikla(f, "OK"); }, "MessageBoxForm");
+            Assert.False(Pencerede(new TanimKaynakMin(), f => f.bExport.PerformClick()));
+            Assert.False(ileMesaj);
+        }
+
+        [Fact]
+        public void ImportsOfAFileExcelCannotOpenLeaveNoWaitForm()
+        {
+            string dosya = TanimTests.YeniDosya();
+            File.WriteAllText(dosya, "Excel değil");
+            foreach (var ekran in new ZalveRel.Moduller.GenelTanimFormu.ITanimIslemleri[] { new TanimKaynakMin(), new TanimMinMaxLimit() })
+            {
+                TanimTests.Cevapla<Form>(f => TanimTests.DosyaSec(f, dosya), "DialogForm");
+                Assert.False(Pencerede(ekran, f => Assert.ThrowsAny<Exception>(() => f.bImport.PerformClick())));
+            }
+        }
+
+        // Opens the pivot window; the filter window it opens modally is answered with season 2 and
+        // company 1.
+        private static FrmTanimPivotForm DgtMinMaxAc()
+        {
+            EventHandler filtre = (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<FrmFilterForm>().FirstOrDefault();
+                if (f == null || !f.Visible)
+                    return;
+                var secim = (MATERIAL_SIZE_PLN_S)f.bindingSource1.DataSource;
+                secim.SEASON_ID = 2;
+                secim.COMPANY_ID = 1;
+                f.Close();
+            };
+            Application.Idle += filtre;
+            var frm = new FrmTanimPivotForm(new TanimDgtMinMax());
+            frm.Show();
+            Application.Idle -= filtre;
+            return frm;
+        }
+
         [Fact]
         public void DgtMinMaxFiltersAndSavesAPivotEdit()
         {
@@ -81,21 +147,7 @@ namespace Tests.Client
             Proje("EREN"); // the layout of the projects without one of their own: min and max per store group
             OnOwnThread(() =>
             {
-                // The filter window opens modally: the season and company are chosen in it.
-                EventHandler filtre = (s, e) =>
-                {
-                    var f = Application.OpenForms.OfType<FrmFilterForm>().FirstOrDefault();
-                    if (f == null || !f.Visible)
-                        return;
-                    var secim = (MATERIAL_SIZE_PLN_S)f.bindingSource1.DataSource;
-                    secim.SEASON_ID = 2;
-                    secim.COMPANY_ID = 1;
-                    f.Close();
-                };
-                Application.Idle += filtre;
-                var frm = new FrmTanimPivotForm(new TanimDgtMinMax());
-                frm.Show();
-                Application.Idle -= filtre;
+                var frm = DgtMinMaxAc();
                 var pivot = frm.pivotGridControl1;
                 Assert.Equal(2, ((MATERIAL_SIZE_PLN_S[])pivot.DataSource).Length);
                 var kolon = pivot.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "B Grubu | MIN_QTY");
@@ -104,6 +156,27 @@ namespace Tests.Client
                 return 0;
             });
             Assert.Equal(new[] { 1, 7 }, Dagitim().getMaterialSizePln(2, 1).Select(p => p.MIN_QTY));
+        }
+
+        [Fact]
+        public void DgtMinMaxExportErrorLeavesNoWaitFormOverItsMessage()
+        {
+            Sql("INSERT INTO SEASON (ID, CODE) VALUES (2, 'SS26')");
+            Sql("INSERT INTO MATERIAL_SIZE (ID, CODE) VALUES (4, '38')");
+            // Store group 59 has no name, so writing its row fails.
+            Sql("INSERT INTO MATERIAL_SIZE_QTY (COMPANY_ID, SEASON_ID, SIZE_ID, ENUM_MASTER1_ID, ENUM_MASTER2_ID, ENUM_MASTER3_ID, ENUM_VALUE1_ID, ENUM_VALUE2_ID, ENUM_VALUE3_ID, MIN_QTY, MAX_QTY, OPT_QTY, ORDER_VAL) VALUES (1, 2, 4, 3, 2, 5, 31, 21, 59, 1, 4, 0, 1)");
+            Proje("EREN");
+            bool ileMesaj = true;
+            TanimTests.Cevapla<Form>(f => { ileMesaj = TanimTests.Bekleme(); TanimTests.Tikla(f, "OK"); }, "MessageBoxForm");
+            Assert.False(OnOwnThread(() =>
+            {
+                var frm = DgtMinMaxAc();
+                frm.bExport.PerformClick();
+                bool acik = TanimTests.Bekleme();
+                frm.Close();
+                return acik;
+            }));
+            Assert.False(ileMesaj);
         }
     }
 }

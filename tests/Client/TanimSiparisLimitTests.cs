@@ -9,7 +9,8 @@ namespace Tests.Client
 {
     /// <summary>
     /// The order list, sending-limit detail, store capacity and trend factor screens in their
-    /// window against the service: each lists its rows and sends one change.
+    /// window against the service: each lists its rows and sends one change; the sending-limit
+    /// export leaves no wait form on screen.
     /// </summary>
     public class TanimSiparisLimitTests : ClientTestBase
     {
@@ -75,6 +76,20 @@ namespace Tests.Client
             f.FACTOR = 1.3m;
             trend.updateGrid();
             Assert.Equal(1.3m, servis.getSalesFactor().Single().FACTOR);
+            frm.Close();
+        }
+
+        [Fact]
+        public void SevkLimitExportErrorLeavesNoWaitFormOverItsMessage()
+        {
+            // Main group 99 has no name, so writing its row fails.
+            Sql("INSERT INTO SENDING_LIMIT_DETAIL (MASTER_ID, MAINGROUP_ID, CALENDAR_ID, MAX_QTY) VALUES (1, 99, 1, 5)");
+            FrmTanimForm frm = Ac(new TanimSevkLimitDetay(1));
+            bool ileMesaj = true;
+            TanimTests.Cevapla<System.Windows.Forms.Form>(f => { ileMesaj = TanimTests.Bekleme(); TanimTests.Tikla(f, "OK"); }, "MessageBoxForm");
+            frm.bExport.PerformClick();
+            Assert.False(TanimTests.Bekleme());
+            Assert.False(ileMesaj);
             frm.Close();
         }
     }

@@ -65,7 +65,7 @@ namespace Tests.Client
 
         // Answers the first window of type F that opens: a watcher thread hands the answer to the
         // window's own thread.
-        private static void Cevapla<F>(Action<F> cevap, string tip = null) where F : Form
+        internal static void Cevapla<F>(Action<F> cevap, string tip = null) where F : Form
         {
             new System.Threading.Thread(() =>
             {
@@ -159,7 +159,7 @@ namespace Tests.Client
             Assert.Equal(1, Deger("SELECT COUNT(*) FROM MATERIAL_ASORTI_DETAIL"));
         }
 
-        private static string YeniDosya() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+        internal static string YeniDosya() => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
 
         // An .xlsx in the temp folder holding the rows.
         private static string Sayfa(params object[][] satirlar)
@@ -186,14 +186,14 @@ namespace Tests.Client
         }
 
         // Mono's file dialogs: the file's path in the name box, then the dialog's button.
-        private static void DosyaSec(Form f, string dosya, string dugme = "Open")
+        internal static void DosyaSec(Form f, string dosya, string dugme = "Open")
         {
             var kontroller = f.Controls.Cast<Control>().SelectMany(Alt).ToList();
             kontroller.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
             Tikla(f, dugme);
         }
 
-        private static void Tikla(Form f, string dugme) => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
+        internal static void Tikla(Form f, string dugme) => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
 
         // Imports the sheet through "Excel'den Al" and exports the list through "Excel'e Ver" to a
         // new file, answering the file dialogs and the closing message; gives the import's lines.
@@ -217,6 +217,44 @@ namespace Tests.Client
             var mesajlar = AlVeVer(() => new TanimAnaBeden(), Sayfa(new object[] { "Marka", "Cinsiyet", "Grup", "Beden", "Ana Beden" }, new object[] { "BA", "W", "SH", "M", "40" }), cikis);
             Assert.Equal("İçe aktarım başarılı.", mesajlar[0]);
             Assert.Equal(new[] { "BRAND", "GENDER", "MAINGROUP", "SIZE", "MAIN SIZE", "BA", "W", "SH", "M", "40" }, Oku(cikis, "E2"));
+        }
+
+        // Whether a wait form is on screen.
+        internal static bool Bekleme() => Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible);
+
+        [Fact]
+        public void AnaBedenImportOfAFileExcelCannotOpenLeavesNoWaitForm()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            string dosya = YeniDosya();
+            File.WriteAllText(dosya, "Excel değil");
+            bool acik = Ekran(() => new TanimAnaBeden(), frm =>
+            {
+                Cevapla<Form>(f => DosyaSec(f, dosya), "DialogForm");
+                Assert.ThrowsAny<Exception>(() => frm.bImport.PerformClick());
+                return Bekleme();
+            });
+            Assert.False(acik);
+        }
+
+        [Fact]
+        public void AnaBedenExportLeavesNoWaitFormUnderAnotherProjectNorOverItsErrorMessage()
+        {
+            // The seed's RENRIREX has no main size export.
+            Assert.False(Ekran(() => new TanimAnaBeden(), frm => { frm.bExport.PerformClick(); return Bekleme(); }));
+
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'VALTATRO' WHERE CODE = 'PROJECT'");
+            // Brand 9 has no code, so writing its row fails.
+            Sql("INSERT INTO MAIN_SIZE (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, SIZE_ID, MAIN_SIZE1) VALUES (9, 1, 1, 1, 0)");
+            var (ileMesaj, sonra) = Ekran(() => new TanimAnaBeden(), frm =>
+            {
+                bool m = true;
+                Cevapla<Form>(f => { m = Bekleme(); Tikla(f, "OK"); }, "MessageBoxForm");
+                frm.bExport.PerformClick();
+                return (m, Bekleme());
+            });
+            Assert.False(ileMesaj);
+            Assert.False(sonra);
         }
 
         [Fact]
@@ -250,7 +288,7 @@ namespace Tests.Client
             Assert.Equal(new[] { "OPTION", "TR1TO2", "O1", "7" }, Oku(cikis, "B2"));
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
+        internal static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
             new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Alt));
 
         [Fact]

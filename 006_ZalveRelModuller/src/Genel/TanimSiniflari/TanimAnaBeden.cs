@@ -569,16 +569,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                         excelWorkbook.Close();
                         Marshal.ReleaseComObject(excelWorksheet);
                         Marshal.ReleaseComObject(excelWorkbook);
-                        excelapp.Quit();
                     }
+                    excelapp.Quit();
 
                     excelapp = null;
-                }
 
-                // The wait form is closed only if it is still visible.
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
+                    // The wait form is closed only if it is still visible.
+                    if (SplashScreenManager.Default != null)
+                        if (SplashScreenManager.Default.IsSplashFormVisible)
+                            SplashScreenManager.CloseForm();
+                }
             }
         }
 
@@ -675,11 +675,23 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
+                if (SplashScreenManager.Default != null)
+                    if (SplashScreenManager.Default.IsSplashFormVisible)
+                        SplashScreenManager.CloseForm();
                 MessageBox.Show(ex.Message);
             }
             finally
             {
-                // Excel is quit whether or not the file was saved or an error occurred.
+                // The wait form is closed (also under a project with no export), and the workbook
+                // closed unsaved and released, so Excel quits whether or not the file was saved or
+                // an error occurred.
+                if (SplashScreenManager.Default != null)
+                    if (SplashScreenManager.Default.IsSplashFormVisible)
+                        SplashScreenManager.CloseForm();
+                workbook.Close(false, Type.Missing, Type.Missing);
+                if (worksheet != null)
+                    Marshal.ReleaseComObject(worksheet);
+                Marshal.ReleaseComObject(workbook);
                 app.Quit();
                 workbook = null;
                 app = null;

@@ -398,9 +398,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
                 Microsoft.Office.Interop.Excel.Workbooks books = excelApp.Workbooks;
                 Microsoft.Office.Interop.Excel.Range range = null;
-                // Opens the chosen file read-only, with link updates on, so the source file is not
-                // changed.
-                var wb = books.Open(dialog.FileName, true, true);
+                Microsoft.Office.Interop.Excel.Workbook wb = null;
                 Microsoft.Office.Interop.Excel.Worksheet excelSheet = null;
 
                 try
@@ -409,7 +407,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     excelApp.ScreenUpdating = false;
                     // Stops Excel from showing prompts that would block this hidden instance.
                     excelApp.DisplayAlerts = false; //excel ekranında soru sordu.Buna gerek kalmaz.
-
+                    // Opens the chosen file read-only, with link updates on, so the source file is
+                    // not changed.
+                    wb = books.Open(dialog.FileName, true, true);
 
                     // get the sheets in the book
                     Microsoft.Office.Interop.Excel.Sheets sheets = wb.Worksheets;
@@ -449,14 +449,15 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 {
                     range = null;
 
-                    // When Open throws, wb is still null and this block skips Close and Quit.
+                    // When Open throws, wb is still null and this block skips Close; Excel is quit
+                    // either way.
                     if (wb != null)
                     {
                         wb.Close(Type.Missing, Type.Missing, Type.Missing);
                         Marshal.ReleaseComObject(excelSheet);
                         Marshal.ReleaseComObject(wb);
-                        excelApp.Quit(); //bunu yapmazsak eğer excel ordan kapanmıyor, excel arka planda çalışıyor olarak gözükecek. Yanlızca task managerdan kapatabiliriz.
                     }
+                    excelApp.Quit(); //bunu yapmazsak eğer excel ordan kapanmıyor, excel arka planda çalışıyor olarak gözükecek. Yanlızca task managerdan kapatabiliriz.
                     excelApp = null;
                 }
             }
@@ -596,13 +597,20 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                    SplashScreenManager.CloseForm();
                 MessageBox.Show(ex.Message);
             }
 
             finally
             {
-                // Quit runs on success, cancel or error, so the hidden Excel instance does not
-                // keep running.
+                // The workbook is closed unsaved and released, and Quit runs on success, cancel or
+                // error, so the hidden Excel instance neither waits on a save prompt nor keeps
+                // running.
+                workbook.Close(false, Type.Missing, Type.Missing);
+                if (worksheet != null)
+                    Marshal.ReleaseComObject(worksheet);
+                Marshal.ReleaseComObject(workbook);
                 excel.Quit();
                 workbook = null;
                 excel = null;

@@ -460,8 +460,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 finally
                 {
                     rng = null;
-                    // The workbook is closed and Excel is quit only if the file was opened. If
-                    // Open fails, the Excel process started above is not quit here.
+                    // The workbook is closed only if the file was opened; Excel is quit either
+                    // way, so a failed Open does not leave it running.
                     if (ax != null && app != null)
                     {
 
@@ -470,12 +470,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                         // wrappers do not keep Excel alive.
                         Marshal.ReleaseComObject(bx);
                         Marshal.ReleaseComObject(ax);
-                        app.Quit();
                     }
+                    app.Quit();
                     app = null;
+                    if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                        SplashScreenManager.CloseForm();
                 }
-                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                    SplashScreenManager.CloseForm();
             }
         }
         public void export()
@@ -614,13 +614,22 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                    SplashScreenManager.CloseForm();
                 MessageBox.Show(ex.Message);
 
             }
             finally
             {
-                // Excel is quit whether the export succeeded, failed or was cancelled. The
-                // workbook itself is never closed or released.
+                // The wait form is closed and the workbook closed unsaved and released, whether
+                // the export succeeded, failed, was cancelled or had no layout for the project, so
+                // Quit does not wait on a save prompt.
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                    SplashScreenManager.CloseForm();
+                workBook.Close(false, Type.Missing, Type.Missing);
+                if (worksheet != null)
+                    Marshal.ReleaseComObject(worksheet);
+                Marshal.ReleaseComObject(workBook);
                 excel.Quit();
                 workBook = null;
                 excel = null;

@@ -720,21 +720,21 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 finally
                 {
                     oRng = null;
-                    // Excel is closed and quit only when the workbook was opened; if the open
-                    // threw, the hidden Excel process is left running.
+                    // The workbook is closed only when it was opened; Excel is quit either way, so
+                    // a failed open does not leave the hidden Excel process running.
                     if (oBook != null && oXL != null)
                     {
                         oBook.Close(Type.Missing, Type.Missing, Type.Missing);
                         Marshal.ReleaseComObject(oSheet);
                         Marshal.ReleaseComObject(oBook);
-                        oXL.Quit();
                     }
+                    oXL.Quit();
                     oXL = null;
 
+                    if (SplashScreenManager.Default != null)
+                        if (SplashScreenManager.Default.IsSplashFormVisible)
+                            SplashScreenManager.CloseForm();
                 }
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
             }
         }
         public void export()
@@ -1116,12 +1116,23 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception exc)
             {
+                if (SplashScreenManager.Default != null)
+                    if (SplashScreenManager.Default.IsSplashFormVisible)
+                        SplashScreenManager.CloseForm();
                 MessageBox.Show(exc.Message);
             }
             finally
             {
-                // Quit runs whether or not the user saved, so an unsaved workbook is discarded
-                // with the Excel instance.
+                // The wait form is closed (also under a project with no export), and the workbook
+                // closed unsaved and released, so Quit runs whether or not the user saved without
+                // waiting on a save prompt.
+                if (SplashScreenManager.Default != null)
+                    if (SplashScreenManager.Default.IsSplashFormVisible)
+                        SplashScreenManager.CloseForm();
+                excelWorkBook.Close(false, Type.Missing, Type.Missing);
+                if (excelWorkSheet != null)
+                    Marshal.ReleaseComObject(excelWorkSheet);
+                Marshal.ReleaseComObject(excelWorkBook);
                 excelApp.Quit();
                 excelWorkBook = null;
                 excelApp = null;

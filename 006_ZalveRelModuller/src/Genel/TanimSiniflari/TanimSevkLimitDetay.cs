@@ -456,12 +456,18 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
+                if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null && DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible == true)
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
                 MessageBox.Show(ex.Message);
             }
             finally
             {
                 // Excel is shut down whether the user saved, cancelled or hit an error. The
-                // unsaved workbook is discarded with it.
+                // workbook is closed unsaved and released first, so no save prompt holds Excel.
+                workbook.Close(false, Type.Missing, Type.Missing);
+                if (worksheet != null)
+                    Marshal.ReleaseComObject(worksheet);
+                Marshal.ReleaseComObject(workbook);
                 excel.Quit();
                 workbook = null;
                 excel = null;
