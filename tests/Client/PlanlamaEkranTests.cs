@@ -7,6 +7,7 @@ using Xunit;
 using ZalveRel.Moduller.Admin;
 using ZalveRel.Moduller.MDagitim.Forms;
 using ZalveRel.Moduller.MDagitim.SafetyStock;
+using ZalveRel.Moduller.Tanimlar.GenelTanimFormu;
 
 namespace Tests.Client
 {
@@ -60,6 +61,46 @@ namespace Tests.Client
             });
             Assert.Equal(1, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1 AND ID = 1"));
             Assert.Equal(0, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1 AND ID = 2"));
+        }
+
+        [Fact]
+        public void ProductStoreRestrictionUnderArfForbidsEveryRowOfAPartlyForbiddenCell()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S01', 'A', 101)");
+            // Two distributions' restrictions of one option and store, one forbidden: one cell, mixed.
+            Sql("INSERT INTO STRMTR_COM (ID, OPTION_ID, WH_ID, SEASON_ID, COMPANY_ID, FORBIDDEN, REC_DATE, DST_ID) VALUES (1, 1, 101, 2, 1, 0, '2021-02-01', 1), (2, 1, 101, 2, 1, 1, '2021-02-01', 2)");
+            Assert.True(Baglan("admin"));
+            OnOwnThread(() =>
+            {
+                var frm = new FrmUrunMagazaKisit();
+                var gv = Alan<PivotGridControl>(frm, "gv");
+                // The four store columns of the row area, then the option's cell.
+                Assert.Equal(CheckState.Indeterminate, gv[4, 0].Value);
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gv, new object[] { new DataGridViewCellEventArgs(4, 0) });
+                Cagir(frm, "btnKaydet_ItemClick", null, null);
+                return 0;
+            });
+            Assert.Equal(2, Sql("UPDATE STRMTR_COM SET USER_ID = USER_ID WHERE FORBIDDEN = 1"));
+        }
+
+        [Fact]
+        public void ProductStoreRestrictionFilterOffersTheStoresByCode()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, DEFAULT_WH_ID) VALUES (1, 1, 'S01', 'A', 101)");
+            Assert.True(Baglan("admin"));
+            var magazalar = OnOwnThread(() =>
+            {
+                var frm = new FrmUrunMagazaKisit();
+                var f = new FrmFilterForm("Filtreler");
+                f.bindingSource1.DataSource = new CalmeVel.EltevanServiceReferenceCL.STRMTR_COM_S();
+                f.Show();
+                frm.vGridFColSettings(f.vGridControl1);
+                var magaza = (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)f.vGridControl1.Rows["rowWH_ID"].Properties.RowEdit;
+                f.Close();
+                return ((System.Collections.Generic.IEnumerable<CalmeVel.EltevanServiceReferenceCL.RENVAREN_SUBE_S>)magaza.DataSource).Select(m => m.CODE).ToList();
+            });
+            Assert.Equal(new[] { "S01" }, magazalar);
         }
 
         [Fact]

@@ -2,7 +2,8 @@
 // are grouped by the row fields (one grid row a group) and by the column fields (one grid column a
 // group and data field); each data cell shows the sum of its data field over the records under it.
 // Filter-area and hidden fields are not shown. A data cell whose field has a FieldEdit can be
-// edited: an edit that changes the value raises EditValueChanged and the grid is then summed again.
+// edited, an empty one too (its edit has no records): an edit that changes the value raises
+// EditValueChanged and the grid is then summed again.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -94,7 +95,7 @@ namespace DevExpress.XtraPivotGrid
                     var hucre = satir.Cells[c];
                     hucre.Tag = altKayit;
                     hucre.Value = altKayit.Count == 0 || f.SummaryType == DevExpress.Data.PivotGrid.PivotSummaryType.Custom ? null : ozet(f, altKayit);
-                    hucre.ReadOnly = f.FieldEdit == null || altKayit.Count == 0;
+                    hucre.ReadOnly = f.FieldEdit == null;
                 }
             }
             ozetle();

@@ -42,7 +42,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         INITIAL_DST_PLN_S[] exData;
         FrmEditInsertForm frm;
         FrmFilterForm frmF;
-        BindingSource bs;
+        BindingSource bs = new BindingSource();
         RepositoryItemLookUpEdit lookUp1;
         RepositoryItemLookUpEdit lookUp2;
         RepositoryItemLookUpEdit lookUp3;
@@ -177,7 +177,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 PivotGridHitInfo ht = ((PivotGridControl)sender).CalcHitInfo(new Point(e.X, e.Y));
                 if (ht.HitTest == PivotGridHitTest.Cell)
                 {
-                    cellArgs = gv.Cells.GetFocusedCellInfo();
+                    cellArgs = ht.CellInfo;
                     // The date field is recognised by its caption, so this string must match the
                     // caption given to START_DATE in fillBinding.
                     if (cellArgs.DataField.Caption == "ILK_SEVK_TARIHI")
@@ -385,8 +385,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         private void ChangeCellDateValue(EditValueChangedEventArgs e, DateTime oldValue, DateTime newValue)
         {
             PivotDrillDownDataSource drillDataSource = e.CreateDrillDownDataSource();
-            // As with quantities, a date edit is accepted only when the cell stands for at most
-            // one record.
+            // A date edit is accepted only when the cell stands for at most one record.
             if (drillDataSource.RowCount > 1)
             {
                 MessageBox.Show("Pivot Giriş için uygun değil", "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -448,9 +447,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         {
             PivotDrillDownDataSource drillDataSource = e.CreateDrillDownDataSource();
             // A pivot cell can aggregate several source records. An edit is accepted only when the
-            // cell maps to at most one record, because the value is written back to that single
-            // record.
-            if (drillDataSource.RowCount > 1)
+            // cell maps to exactly one record, because the value is written back to that single
+            // record; an empty cell has none to take it.
+            if (drillDataSource.RowCount != 1)
             {
                 MessageBox.Show("Pivot Giriş için uygun değil", "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -458,7 +457,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             else
             {
                 decimal diff = newValue - oldValue;
-                // With at most one source row, percent is the relative change later applied to the
+                // With its one source row, percent is the relative change later applied to the
                 // stored cell value. Example: old 10, new 15 gives diff 5 and percent 0.5, so the
                 // cell becomes 10 × 1.5 = 15. When the old value is 0, diff equals new, and
                 // percent becomes the new value divided by the row count. Example: old 0, new 8,

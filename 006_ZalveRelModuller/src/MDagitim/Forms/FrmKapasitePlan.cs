@@ -33,7 +33,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         private STORE_CPC_PLAN_S[] exData;
 		private FrmEditInsertForm frm;
         private FrmFilterForm frmF;
-		private BindingSource bs;
+		private BindingSource bs = new BindingSource();
         private RepositoryItemLookUpEdit lookUp1;
         private RepositoryItemLookUpEdit lookUp2;
         private RepositoryItemLookUpEdit lookUp3;
@@ -144,7 +144,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 if (hitInfo.HitTest == PivotGridHitTest.Cell)
                 {
 
-                    PivotCellEventArgs args2 = ((PivotGridControl)sender).Cells.GetFocusedCellInfo();
+                    PivotCellEventArgs args2 = hitInfo.CellInfo;
                     if (args2.DataField.Caption == "ILK_SEVK_TARIHI")
                     {
                         popupMenu1.ShowPopup(((PivotGridControl)sender).PointToScreen(new Point(e.X, e.Y)));
@@ -356,10 +356,10 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             // Get a drill-down data source for this cell.
             PivotDrillDownDataSource ds = e.CreateDrillDownDataSource();
             // Check whether there is only one record. 
-            if (ds.RowCount > 1)
+            if (ds.RowCount != 1)
             {
-                // A cell that covers several records cannot be mapped to one plan row, so it is
-                // rejected before anything is saved.
+                // A cell that covers several records, or none, cannot be mapped to one plan row, so
+                // it is rejected before anything is saved.
                 MessageBox.Show("Pivot Giriş için uygun değil", "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -465,7 +465,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             frmF = new FrmFilterForm("Filtreler");
             item = new STORE_CPC_PLAN_S();
-            frmF.bindingSource1.DataSource = item;
+            frmF.bindingSource1.DataSource = new INITIAL_DST_PLN_S();
             frmF.FormClosing += frm_FormClosingF;
             frmF.Shown += frm_ShownF;
             frmF.ShowDialog();

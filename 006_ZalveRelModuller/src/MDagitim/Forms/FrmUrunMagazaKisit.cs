@@ -162,8 +162,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             {
                 PivotDrillDownDataSource ds = e.CreateDrillDownDataSource();
                 // The new value is the inverse of what the cell shows. For example, a cell showing
-                // true over three forbidden rows sets all three to false.
-                bool val = !Convert.ToBoolean(e.Value);
+                // true over three forbidden rows sets all three to false. A mixed cell ("") sets
+                // all its rows to true, as the grand-total branch below does.
+                bool val = Equals(e.Value, "") || !Convert.ToBoolean(e.Value);
                 for (int i = 0; i < ds.RowCount; i++)
                 {                    
                     // SetValue writes into the bound data so the grid updates at once. The record
@@ -229,15 +230,15 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             sbArray = kullanici.Servisler.getGenelClient().getStoreList();
 
-            lookUp1.DataSource = sbArray;
-            lookUp1.DisplayMember = "CODE";
-            lookUp1.ValueMember = "DEFAULT_WH_ID";
-            lookUp1.PopulateColumns();
+            lookUp2.DataSource = sbArray;
+            lookUp2.DisplayMember = "CODE";
+            lookUp2.ValueMember = "DEFAULT_WH_ID";
+            lookUp2.PopulateColumns();
             // PopulateColumns must yield at least seven columns. Indices 2 to 6 are hidden, and
             // columns 0 and 1 stay visible.
             for (int i = 2; i < 7; i++)
             {
-                lookUp1.Columns[i].Visible = false;
+                lookUp2.Columns[i].Visible = false;
             }
         }
 
