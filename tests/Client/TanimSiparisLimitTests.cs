@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CalmeVel.EltevanServiceReferenceCL;
 using Xunit;
 using ZalveRel.Moduller.Genel.TanimSiniflari;
@@ -76,6 +79,41 @@ namespace Tests.Client
             trend.updateGrid();
             Assert.Equal(1.3m, servis.getSalesFactor().Single().FACTOR);
             frm.Close();
+        }
+
+        // Düzenle on the first row: a value typed into the edit window, then İptal; gives the listed
+        // row afterwards.
+        private static object Iptal(ITanimIslemleri tanim, string satir, object deger)
+        {
+            FrmTanimForm frm = Ac(tanim);
+            TanimTests.Cevapla<FrmEditInsertForm>(f => { f.vGridControl1.Rows[satir].Properties.Value = deger; TanimTests.Tikla(f, "İptal"); });
+            frm.bEdit.PerformClick();
+            frm.Close();
+            return frm.bindingSource1.Current;
+        }
+
+        [Fact]
+        public void CapacityAndTrendEditWindowsCancelledLeaveTheListedRowAsItWas()
+        {
+            Assert.Equal(500, ((STR_PHYSICAL_CPC_S)Iptal(new TanimStrPhysicalCpc(), "rowPRODUCT_QTY", 450)).PRODUCT_QTY);
+            Assert.Equal(1.1m, ((SALES_FACTOR_S)Iptal(new TanimTrendKatsayi(), "rowFACTOR", 1.3m)).FACTOR);
+        }
+
+        [Fact]
+        public void CapacityAndTrendImportsOfAFileThatIsNoWorkbookShowTheErrorAndCloseTheWaitForm()
+        {
+            string dosya = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            File.WriteAllText(dosya, "no workbook");
+            foreach (ITanimIslemleri tanim in new ITanimIslemleri[] { new TanimStrPhysicalCpc(), new TanimTrendKatsayi() })
+            {
+                FrmTanimForm frm = Ac(tanim);
+                string baslik = null;
+                TanimTests.Cevapla<Form>(f => TanimTests.DosyaSec(f, dosya), "DialogForm");
+                TanimTests.Cevapla<Form>(m => { baslik = m.Text; TanimTests.Tikla(m, "OK"); }, "MessageBoxForm");
+                frm.bImport.PerformClick();
+                Assert.Equal(("HATA !", false), (baslik, Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible)));
+                frm.Close();
+            }
         }
     }
 }

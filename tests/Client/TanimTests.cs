@@ -65,7 +65,7 @@ namespace Tests.Client
 
         // Answers the first window of type F that opens: a watcher thread hands the answer to the
         // window's own thread.
-        private static void Cevapla<F>(Action<F> cevap, string tip = null) where F : Form
+        internal static void Cevapla<F>(Action<F> cevap, string tip = null) where F : Form
         {
             new System.Threading.Thread(() =>
             {
@@ -80,11 +80,11 @@ namespace Tests.Client
             }) { IsBackground = true }.Start();
         }
 
-        // A value typed into the first row's cell of the grid.
-        private static void GridEdit(FrmTanimForm frm, string alan, object deger)
+        // A value typed into a row's cell of the grid, the first row unless told.
+        private static void GridEdit(FrmTanimForm frm, string alan, object deger, int satir = 0)
         {
             var kolon = frm.gridControl1.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == alan);
-            frm.gridControl1.CurrentCell = frm.gridControl1.Rows[0].Cells[kolon.Index];
+            frm.gridControl1.CurrentCell = frm.gridControl1.Rows[satir].Cells[kolon.Index];
             frm.gridControl1.CurrentCell.Value = deger;
         }
 
@@ -186,14 +186,14 @@ namespace Tests.Client
         }
 
         // Mono's file dialogs: the file's path in the name box, then the dialog's button.
-        private static void DosyaSec(Form f, string dosya, string dugme = "Open")
+        internal static void DosyaSec(Form f, string dosya, string dugme = "Open")
         {
             var kontroller = f.Controls.Cast<Control>().SelectMany(Alt).ToList();
             kontroller.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
             Tikla(f, dugme);
         }
 
-        private static void Tikla(Form f, string dugme) => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
+        internal static void Tikla(Form f, string dugme) => Alt(f).OfType<Button>().First(b => b.Text.Replace("&", "") == dugme).PerformClick();
 
         // Imports the sheet through "Excel'den Al" and exports the list through "Excel'e Ver" to a
         // new file, answering the file dialogs and the closing message; gives the import's lines.
@@ -248,6 +248,85 @@ namespace Tests.Client
             var mesajlar = AlVeVer(() => new TanimOption(), Sayfa(new object[] { "OPTION", "TR1TO2" }, new object[] { "O1", "7" }), cikis);
             Assert.Equal("Options updated...", mesajlar.Last());
             Assert.Equal(new[] { "OPTION", "TR1TO2", "O1", "7" }, Oku(cikis, "B2"));
+        }
+
+        // Düzenle on the first row: a value typed into the edit window, then İptal; gives the listed
+        // row afterwards.
+        private T Iptal<T>(Func<ITanimIslemleri> islem, string satir, object deger) => Ekran(islem, frm =>
+        {
+            Cevapla<FrmEditInsertForm>(f => { f.vGridControl1.Rows[satir].Properties.Value = deger; Tikla(f, "İptal"); });
+            frm.bEdit.PerformClick();
+            return (T)frm.bindingSource1.Current;
+        });
+
+        [Fact]
+        public void EditWindowsCancelledLeaveTheListedRowAsItWas()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0)");
+            Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (1, 1, 1, 6)");
+            Sql("INSERT INTO MATERIAL_ASORTI_MASTER (COMPANY_ID, CODE, NAME, ENUM_MASTER1_ID, ENUM_VALUE1_ID, ENUM_MASTER2_ID, ENUM_VALUE2_ID, QUANTITY) VALUES (1, 'A1', 'Asorti', 101, 1, 102, 1, 3)");
+            Sql("INSERT INTO MATERIAL_OPTION (CODE, COMPANY_ID, ATTRIBUTE3_ID) VALUES ('O1', 1, 5)");
+            Assert.Equal("Store one", Iptal<RENVAREN_SUBE_S>(() => new TanimSube(), "rowSUBE_ADI", "Yeni ad").SUBE_ADI);
+            Assert.Equal(6, Iptal<PARCEL_LIMIT_S>(() => new TanimKoliLimit(), "rowQTY", 12).QTY);
+            Assert.Equal("Asorti", Iptal<MATERIAL_ASORTI_MASTER_S>(() => new TanimAsortiMaster(), "rowNAME", "Yeni").NAME);
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Assert.Equal(5, Iptal<GENERIC_SURROGATE>(() => new TanimOption(), "rowID2", "7").ID2);
+        }
+
+        [Fact]
+        public void SubeSavesAGridEditAfterAnotherUserDeletedABranch()
+        {
+            Sql("INSERT INTO STORE (ID, COMPANY_ID, CODE, NAME, CLOSED) VALUES (1, 1, 'S1', 'Store one', 0), (2, 1, 'S2', 'Store two', 0)");
+            Ekran(() => new TanimSube(), frm =>
+            {
+                Sql("DELETE FROM STORE WHERE ID = 1");
+                GridEdit(frm, "SUBE_ADI", "Yeni ad", 1);
+                return 0;
+            });
+            Assert.Equal(1, Deger("SELECT COUNT(*) FROM STORE WHERE ID = 2 AND NAME = 'Yeni ad'"));
+        }
+
+        [Fact]
+        public void AsortiMasterEditWindowStaysOpenWithItsValuesWhenTheSaveFails()
+        {
+            Sql("INSERT INTO MATERIAL_ASORTI_MASTER (COMPANY_ID, CODE, NAME, ENUM_MASTER1_ID, ENUM_VALUE1_ID, ENUM_MASTER2_ID, ENUM_VALUE2_ID, QUANTITY) VALUES (1, 'A1', 'Asorti', 101, 1, 102, 1, 3)");
+            var ad = Ekran(() => new TanimAsortiMaster(), frm =>
+            {
+                string kalan = null;
+                // Another user deletes the assortment, so the update fails.
+                Sql("DELETE FROM MATERIAL_ASORTI_MASTER");
+                Cevapla<FrmEditInsertForm>(f => { f.vGridControl1.Rows["rowNAME"].Properties.Value = "Yeni"; Tikla(f, "Kaydet"); });
+                Cevapla<Form>(m =>
+                {
+                    Tikla(m, "OK");
+                    Cevapla<FrmEditInsertForm>(f => { kalan = (string)f.vGridControl1.Rows["rowNAME"].Properties.Value; Tikla(f, "İptal"); });
+                }, "MessageBoxForm");
+                frm.bEdit.PerformClick();
+                return kalan;
+            });
+            Assert.Equal("Yeni", ad);
+        }
+
+        // Imports a file that is no workbook: gives the caption of the message shown and whether a
+        // wait form is still on screen.
+        private (string, bool) BozukAl(Func<ITanimIslemleri> islem) => Ekran(islem, frm =>
+        {
+            string dosya = YeniDosya();
+            File.WriteAllText(dosya, "no workbook");
+            string baslik = null;
+            Cevapla<Form>(f => DosyaSec(f, dosya), "DialogForm");
+            Cevapla<Form>(m => { baslik = m.Text; Tikla(m, "OK"); }, "MessageBoxForm");
+            frm.bImport.PerformClick();
+            return (baslik, Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible));
+        });
+
+        [Fact]
+        public void ImportsOfAFileThatIsNoWorkbookShowTheErrorAndCloseTheWaitForm()
+        {
+            Sql("UPDATE GENERAL_SETTINGS SET VALUE_STR = 'ARF' WHERE CODE = 'PROJECT'");
+            Assert.Equal(("HATA !", false), BozukAl(() => new TanimAsortiMaster()));
+            Assert.Equal(("HATA !", false), BozukAl(() => new TanimKoliLimit()));
+            Assert.Equal(("HATA !", false), BozukAl(() => new TanimOption()));
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>

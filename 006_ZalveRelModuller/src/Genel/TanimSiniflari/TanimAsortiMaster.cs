@@ -59,7 +59,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         private void gv_DoubleClick(object sender, EventArgs e)
         {
             // Opens the detail screen for the current row; the detail handler is scoped to this
-            // master's ID.
+            // master's ID. With no current row there is no detail to open.
+            if (bs.Position == -1) return;
             item = (MATERIAL_ASORTI_MASTER_S)bs.Current;
 
             FrmTanimForm frm = new FrmTanimForm(new TanimAsortiDetay(item.ID));
@@ -176,9 +177,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode, getFormCaption());
-            // In edit mode the form binds to the same object as the grid row, so a cancelled edit
-            // still leaves changed values in the list until the next reload.
+            // In edit mode the form binds to a copy of the grid row, so a cancelled edit leaves the
+            // list as it was; a saved edit shows when the list is reloaded.
             item = (MATERIAL_ASORTI_MASTER_S)bs.Current;
+            if (item != null)
+            {
+                MATERIAL_ASORTI_MASTER_S kopya = new MATERIAL_ASORTI_MASTER_S();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += frm_FormClosing;
             frm.Shown += frm_Shown;
@@ -190,12 +198,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             Mode = Islem.EDIT;
             int i;
-            // The focused data source index is used to match the row in the fresh server array,
-            // which assumes the server returns rows in the same order as the bound list.
-            i = gv.GetFocusedDataSourceRowIndex();
             slMasterArray = Kullanici.Instance.Servisler.
                                 getGenelClient().GetAsortiMaster(kullanici.getCompanyId());
             item = (MATERIAL_ASORTI_MASTER_S)bs.Current;
+            // The row is matched in the fresh server array by its ID, whatever order the server
+            // returns or rows added or deleted since the list was loaded.
+            i = Array.FindIndex(slMasterArray, s => s.ID == item.ID);
 
             try
             {
@@ -257,11 +265,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The form stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
             finally
             {
-                // The list is reloaded even after a failed save, which throws away the in-place
-                // edits bound to the form.
+                // The list is reloaded even after a failed save, so it shows the stored rows.
                 fillBinding();
             }
         }
@@ -426,6 +435,10 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     gv.RefreshData();
                     
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally
                 {
                     sampleData = null;
@@ -441,8 +454,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     ExcelApp = null;
                 }
 
-                // The splash is closed only after a successful import. An exception skips this
-                // step, so the wait form stays open.
+                // The splash is closed after the import, also when it failed and the error was
+                // shown.
                 if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null &&
                   DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible)
                     DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();

@@ -147,9 +147,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode, getFormCaption());
 
-            // bs.Current is bound directly, so edits made in the dialog change the listed object
-            // in place, even if the dialog is later cancelled.
+            // A copy of bs.Current is bound, so a cancelled dialog leaves the listed object as it
+            // was; a saved edit shows when the list is reloaded.
             item = (PARCEL_LIMIT_S)bs.Current;
+            if (item != null)
+            {
+                PARCEL_LIMIT_S kopya = new PARCEL_LIMIT_S();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
 
             frm.FormClosing += frm_FormClosing;
@@ -161,15 +168,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void updateGrid()
         {
             Mode = Islem.EDIT;
-            // The focused row's data-source index is used to pick the matching record from a
-            // freshly fetched list, so this relies on the server returning rows in the same order
-            // as the list currently bound; if rows were added or removed elsewhere, the comparison
-            // runs against a different record or strArray[index] throws.
-            int index = gv.GetFocusedDataSourceRowIndex();
             strArray = kullanici.Servisler.getDagitimClient().getParcelLimitList();
             // bs.Current is the edited object itself, so after a grid edit it already holds the
-            // new values and the fresh server list is the only copy of the old ones.
+            // new values and the fresh server list is the only copy of the old ones. The record is
+            // found there by its ID, whatever the order or the rows added or removed elsewhere.
             item = (PARCEL_LIMIT_S)bs.Current;
+            int index = Array.FindIndex(strArray, s => s.ID == item.ID);
 
             try
             {
@@ -233,6 +237,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                // The dialog stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
             // The list is reloaded even when the service call failed, so the grid shows the server
             // state rather than the unsaved edits.
@@ -384,6 +390,10 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
                     fillBinding();
                     gv.RefreshData();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 finally
                 {

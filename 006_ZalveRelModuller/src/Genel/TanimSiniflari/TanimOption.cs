@@ -109,6 +109,15 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode, getFormCaption());
             item = (GENERIC_SURROGATE)bs.Current;
+            // A copy of the row is bound, so a cancelled edit leaves the listed option as it was;
+            // a saved edit shows when the list is reloaded.
+            if (item != null)
+            {
+                GENERIC_SURROGATE kopya = new GENERIC_SURROGATE();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += frm_FormClosing;
             frm.Shown += frm_Shown;
@@ -122,17 +131,15 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void updateGrid()
         {
             Mode = Islem.EDIT;
-            // Focused Row'da değişiklik olup olmadığını anlamak için
-            int rowindex = gv.GetFocusedDataSourceRowIndex();
             // The list is fetched again from the service so the focused row can be compared with
-            // the stored copy; rowindex is assumed to address the same entry in both lists, so a
-            // different order or count on the server would compare against the wrong entry or
-            // throw.
+            // the stored copy.
             mmArray = kullanici.Servisler.getDagitimClient().getOptions();
 
             // bs.Current already holds the grid edit, so it is the new value; mmArray[rowindex] is
-            // the old one.
+            // the old one, found by the option's ID (ID1) whatever the order or count on the server.
             item = (GENERIC_SURROGATE)bs.Current;
+            // Focused Row'da değişiklik olup olmadığını anlamak için
+            int rowindex = Array.FindIndex(mmArray, m => m.ID1 == item.ID1);
 
             try
             {
@@ -203,9 +210,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception ek)
             {
                 MessageBox.Show(ek.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The dialog stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
-            // Reloading after every saved close discards the local copy and shows what the service
-            // now holds, including after a failed update.
+            // Reloading after every saved close shows what the service now holds, including after
+            // a failed update.
             fillBinding();
         }
 
@@ -357,6 +366,10 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
                     fillBinding();
                     gv.RefreshData();
+                }
+                catch (Exception ek)
+                {
+                    MessageBox.Show(ek.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {

@@ -145,6 +145,15 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode, getFormCaption());
             item = (STR_PHYSICAL_CPC_S)bs.Current;
+            // A copy of the row is bound, so a cancelled edit leaves the listed object as it was;
+            // a saved edit shows when the list is reloaded.
+            if (item != null)
+            {
+                STR_PHYSICAL_CPC_S kopya = new STR_PHYSICAL_CPC_S();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
@@ -160,13 +169,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             Mode = Islem.EDIT;
 
-            // The index is taken from the grid's data source and used directly on the newly
-            // fetched array, so it assumes the service returns rows in the same order and count as
-            // the bound list.
-            int secilenSatirIndex = gv.GetFocusedDataSourceRowIndex();
-
             strArray = kullanici.Servisler.getDagitimClient().getStrPhysicalCpc();
             item = (STR_PHYSICAL_CPC_S)bs.Current;
+            // The row is found in the newly fetched array by its ID, whatever the order or count
+            // the service returns.
+            int secilenSatirIndex = Array.FindIndex(strArray, s => s.ID == item.ID);
             try
             {
                 PropertyInfo[] pInfo = item.GetType().GetProperties();
@@ -213,7 +220,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 return;
 
             // The edited object is taken back from the form's binding source, which was bound to
-            // the current list row.
+            // a copy of the current list row.
             item = (STR_PHYSICAL_CPC_S)frm.bindingSource1.Current;
 
             try
@@ -227,6 +234,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The form stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
             // Reloads even after a failed update, so the grid shows the server's current values
             // rather than the unsaved edit.
@@ -431,6 +440,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     gv.RefreshData();
 
                }
+
+                catch (Exception ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
 
                 finally
                 {

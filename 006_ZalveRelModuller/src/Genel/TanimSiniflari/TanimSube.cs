@@ -239,9 +239,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode,getFormCaption());
-            // The focused branch object itself is bound, not a copy, so edits made in the form
-            // show in the list before they are saved.
+            // A copy of the focused branch is bound, so a cancelled edit leaves the listed object
+            // as it was; a saved edit shows when the list is reloaded.
             item = (RENVAREN_SUBE_S)bs.Current;
+            if (item != null)
+            {
+                RENVAREN_SUBE_S kopya = new RENVAREN_SUBE_S();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
@@ -252,17 +259,13 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void updateGrid()
         {
             Mode = Islem.EDIT;
-            // This is the focused row's position in the grid's data source. It is used below to
-            // index a freshly fetched server list, so it assumes the server returns branches in
-            // the same order as the list already bound to bs. If the order differs, the row is
-            // compared against a different branch.
-            int index = gv.GetFocusedDataSourceRowIndex();
             // The list is fetched again here so the focused row can be compared with the last
             // saved state. The service is only called when at least one property differs.
             subeArray = kullanici.Servisler.getGenelClient().getStoreList();
-            // The edited row is read through the binding source, and the grid index above must
-            // refer to this same record.
+            // The edited row is read through the binding source and found in the fresh list by its
+            // ID, whatever order the server returns or whichever branches were added or deleted.
             item = (RENVAREN_SUBE_S)bs.Current;
+            int index = Array.FindIndex(subeArray, s => s.ID == item.ID);
 
             try
             {
@@ -332,10 +335,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The dialog stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
-            // The list is reloaded even when the save threw. Any local edits to the bound record
-            // are then replaced by the server's copy, so a failed save does not leave unsaved
-            // values showing in the grid.
+            // The list is reloaded even when the save threw, so the grid shows the server's copy
+            // and no unsaved values.
             fillBinding();
 
         }

@@ -139,9 +139,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         {
             Mode = Islem.EDIT;
             frm = new FrmEditInsertForm(Mode, getFormCaption());
-            // The edit dialog is bound to the current list record itself, so edits show up in the
-            // list row.
+            // The edit dialog is bound to a copy of the current list record, so a cancelled edit
+            // leaves the list row as it was; a saved edit shows when the list is reloaded.
             item = (SALES_FACTOR_S)bs.Current;
+            if (item != null)
+            {
+                SALES_FACTOR_S kopya = new SALES_FACTOR_S();
+                foreach (PropertyInfo p in item.GetType().GetProperties())
+                    p.SetValue(kopya, p.GetValue(item, null), null);
+                item = kopya;
+            }
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
@@ -154,13 +161,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
             Mode = Islem.EDIT;
 
-            // The focused row index is used to pick the matching record from a freshly fetched
-            // list. This assumes the service returns records in the same order as the bound list.
-            int curIndex = gv.GetFocusedDataSourceRowIndex();
-
             strArray = kullanici.Servisler.getDagitimClient().getSalesFactor();      
 
             item = (SALES_FACTOR_S)bs.Current;
+            // The matching record is picked from the freshly fetched list by its ID, whatever
+            // order the service returns.
+            int curIndex = Array.FindIndex(strArray, s => s.ID == item.ID);
             try
             {
                 System.Reflection.PropertyInfo[] props = item.GetType().GetProperties();
@@ -227,6 +233,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The dialog stays open with the entered values, to be saved again or cancelled.
+                e.Cancel = true;
             }
 
             // The list is reloaded after every non-cancelled close, even when the update call
@@ -409,6 +417,10 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     fillBinding();
                     gv.RefreshData();
                 }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "HATA !", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 finally
                 {
                     xlRange = null;
@@ -424,7 +436,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     }
                     objExcel = null;
                 }
-                // This runs only when the try block completes without an exception.
+                // This runs after the import, also when it failed and the error was shown.
                 if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null)
                     if (DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible)
                         DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();               
