@@ -329,6 +329,18 @@ namespace Tests.Client
             Assert.Equal(("HATA !", false), BozukAl(() => new TanimOption()));
         }
 
+        [Fact]
+        public void KoliLimitExportThatFailsOnARowWithoutASourceNameClosesTheWaitForm()
+        {
+            Sql("INSERT INTO PARCEL_LIMIT (MATERIAL_ATTRIBUTE1_ID, MATERIAL_ATTRIBUTE2_ID, MATERIAL_ATTRIBUTE3_ID, QTY) VALUES (1, 1, 1, 6)");
+            Assert.False(Ekran(() => new TanimKoliLimit(), frm =>
+            {
+                Cevapla<Form>(m => Tikla(m, "OK"), "MessageBoxForm");
+                frm.bExport.PerformClick();
+                return Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible);
+            }));
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
             new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Alt));
 

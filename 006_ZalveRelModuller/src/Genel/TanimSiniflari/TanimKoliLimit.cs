@@ -523,6 +523,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 Excel.Quit();
                 WorkBook = null;
                 Excel = null;
+                // The wait form is closed also when the export failed before the save dialog.
+                if (SplashScreenManager.Default != null)
+                    if (SplashScreenManager.Default.IsSplashFormVisible) SplashScreenManager.CloseForm();
             }
 
         }

@@ -500,6 +500,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 excel.Quit();
                 workbook = null;
                 excel = null;
+                // The wait form is closed also when the export failed before the save dialog.
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                    SplashScreenManager.CloseForm();
             }
         }
         public void report()
