@@ -65,7 +65,7 @@ namespace Tests.Client
         [Fact]
         public void SafetyStockLoadsTheModelsAndSavesTheirDays()
         {
-            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (2, 2, 1, 0, 3, 7, 14), (2, 2, 2, 0, 2, 7, 14)");
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (1, 2, 1, 0, 3, 7, 14), (1, 2, 2, 0, 2, 7, 14)");
             Assert.True(Baglan("admin"));
             OnOwnThread(() =>
             {
@@ -79,7 +79,107 @@ namespace Tests.Client
                 Cagir(frm, "button1_Click", null, EventArgs.Empty);
                 return 0;
             });
-            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE ENOUGH_DAYS_MIN = 5 AND ENOUGH_DAYS_MAX = 14"));
+            // Written over the user's company's rules, not as another company's.
+            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE ENOUGH_DAYS_MIN = 5 AND ENOUGH_DAYS_MAX = 14 AND COMPANY_ID = 1"));
+            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID"));
+        }
+
+        // The safety stock screen loaded on the season of the rules in the database.
+        private static SafetyStock_Rules SafetyStockYukle()
+        {
+            var frm = new SafetyStock_Rules();
+            frm.Show();
+            Cagir(frm, "btnLoad_Click", null, EventArgs.Empty);
+            return frm;
+        }
+
+        private static System.Collections.Generic.List<SafetyStock_Rules.SS_MODEL_C> Satirlar(SafetyStock_Rules frm, string grid) =>
+            (System.Collections.Generic.List<SafetyStock_Rules.SS_MODEL_C>)Alan<DevExpress.XtraGrid.GridControl>(frm, grid).DataSource;
+
+        [Fact]
+        public void SafetyStockSavesAModelRowsDaysOnlyToTheProductsThatHadThem()
+        {
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (1, 2, 1, 0, 3, 7, 14), (1, 2, 2, 0, 2, 5, 10)");
+            Assert.True(Baglan("admin"));
+            OnOwnThread(() =>
+            {
+                var frm = SafetyStockYukle();
+                Assert.Equal(2, Satirlar(frm, "gcModel").Count);
+                Satirlar(frm, "gcModel").Single(m => m.ENOUGH_DAYS_MIN == 5).ENOUGH_DAYS_MIN = 6;
+                Cagir(frm, "button1_Click", null, EventArgs.Empty);
+                return 0;
+            });
+            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID"));
+            Assert.Equal(1, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE PRODUCT_ID = 1 AND ENOUGH_DAYS_MIN = 7 AND ENOUGH_DAYS_MAX = 14"));
+            Assert.Equal(1, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE PRODUCT_ID = 2 AND ENOUGH_DAYS_MIN = 6 AND ENOUGH_DAYS_MAX = 10"));
+        }
+
+        [Fact]
+        public void SafetyStockReportsAFailedSaveAndSendsTheChangesAgainOnTheNext()
+        {
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (1, 2, 1, 0, 3, 7, 14), (1, 2, 2, 0, 2, 7, 14)");
+            Assert.True(Baglan("admin"));
+            var (kutular, acik) = OnOwnThread(() =>
+            {
+                var kutu = PlanEkranTests.kutulariKapat();
+                var frm = SafetyStockYukle();
+                frm.fillBindingProduct(1);
+                Satirlar(frm, "gcProduct")[0].SALES_QTY_MIN = 9;
+                Satirlar(frm, "gcModel")[0].ENOUGH_DAYS_MIN = 5;
+                // The service cannot store the rules while the table is away.
+                Sql("ALTER TABLE SAFETYSTOCK_RULES RENAME TO SAFETYSTOCK_RULES_X");
+                Cagir(frm, "button2_Click", null, EventArgs.Empty);
+                Cagir(frm, "button1_Click", null, EventArgs.Empty);
+                Sql("ALTER TABLE SAFETYSTOCK_RULES_X RENAME TO SAFETYSTOCK_RULES");
+                Cagir(frm, "button2_Click", null, EventArgs.Empty);
+                Cagir(frm, "button1_Click", null, EventArgs.Empty);
+                // With the service gone the calls fail, and the wait form goes with the message.
+                hosts.ForEach(h => h.Close());
+                hosts.Clear();
+                Satirlar(frm, "gcProduct")[0].SALES_QTY_MIN = 8;
+                Cagir(frm, "button2_Click", null, EventArgs.Empty);
+                Satirlar(frm, "gcModel")[0].ENOUGH_DAYS_MIN = 4;
+                Cagir(frm, "button1_Click", null, EventArgs.Empty);
+                return (kutu.ToList(), DevExpress.XtraSplashScreen.SplashScreenManager.Default != null);
+            });
+            Assert.Equal(4, kutular.Count);
+            Assert.False(acik);
+            Assert.Equal(1, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE SALES_QTY_MIN = 9"));
+            Assert.Equal(2, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE ENOUGH_DAYS_MIN = 5"));
+        }
+
+        [Fact]
+        public void SafetyStockShowsTheEquivalentsOfASeasonLoadedAfterAnother()
+        {
+            Sql("INSERT INTO MATERIAL_STYLE (ID, CODE, COMPANY_ID) VALUES (2, 'M200', 1)");
+            Sql("INSERT INTO MATERIAL_OPTION (ID, CODE, COMPANY_ID, STYLE_ID, COLOR_ID, SEASON_ID, SUPPLIER_ID) VALUES (2, 'M200-BYZ', 1, 2, 0, 1, 5)");
+            Sql("INSERT INTO MATERIAL_PRODUCT (ID, CODE, OPTION_ID, SIZE_ID, MAINGROUP_ID) VALUES (3, 'M200-BYZ-S', 2, 1, 7), (4, 'M200-BYZ-M', 2, 2, 7)");
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (1, 2, 1, 2, 3, 7, 14), (1, 1, 3, 4, 1, 3, 6)");
+            Assert.True(Baglan("admin"));
+            string eslenik = OnOwnThread(() =>
+            {
+                var frm = SafetyStockYukle();
+                Alan<ComboBox>(frm, "comboBox1").SelectedValue = 1L;
+                Cagir(frm, "btnLoad_Click", null, EventArgs.Empty);
+                frm.fillBindingProduct(2);
+                return Satirlar(frm, "gcProduct").Single().SAME_PRODUCT_NAME;
+            });
+            Assert.Equal("M200-BYZ-M", eslenik);
+        }
+
+        [Fact]
+        public void SafetyStockExportOfASeasonWithoutRulesClosesTheWaitForm()
+        {
+            Assert.True(Baglan("admin"));
+            bool acik = OnOwnThread(() =>
+            {
+                var frm = new SafetyStock_Rules();
+                frm.Show();
+                Alan<ComboBox>(frm, "comboBox1").SelectedValue = 1L;
+                Cagir(frm, "button3_Click", null, EventArgs.Empty);
+                return Application.OpenForms.OfType<ZalveRel.WaitForm2>().Any(f => f.Visible);
+            });
+            Assert.False(acik);
         }
 
         [Fact]

@@ -30,6 +30,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
         public SEASON_S[] seasonList;
 
         private List<SS_MODEL_C> orjList;
+        private Dictionary<SS_MODEL_C, SS_MODEL_C> orjModel;
         public long selectedSeason = 0;
         public PRODUCT_DETAIL_S esProduct = null;
 
@@ -252,10 +253,9 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 
 
 
-                // esList is fetched only on the first load and kept for the life of the form.
-                // Switching season keeps the equivalent-product candidates of the first season
-                // loaded.
-                if (esList == null)
+                // esList is fetched on the first load and again when the season loaded is not the
+                // one its equivalent-product candidates belong to.
+                if (esList == null || !esList.Any(x => x.SEASON_ID == s_id))
                 {
                      esList = servClient.GetProductsDetailHavePo(s_id, u.getCompanyId()).Distinct().ToArray();
                     esList = esList.GroupBy(x => new { x.MAINGROUP_ID, x.MAINGROUP_NAME, x.SIZE_ID, x.SEASON_ID, x.STYLE_ID, x.STYLE_NAME, x.PRODUCT_ID, x.PRODUCT_NAME, x.OPTION_ID, x.OPTION_NAME }).Select(p => new PRODUCT_DETAIL_S
@@ -313,7 +313,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                         STYLE_ID = item.STYLE_ID,
                         STYLE_NAME = item.STYLE_NAME,
                         SEASON_ID = item.SEASON_ID,
-                        COMPANY_ID = 2,
+                        COMPANY_ID = u.getCompanyId(),
                         ENOUGH_DAYS_MAX = 0,
                         ENOUGH_DAYS_MIN = 0,
                         PRODUCT_ID = item.PRODUCT_ID,
@@ -363,6 +363,9 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 // The data source is set before fillBindingModel because that method addresses the
                 // columns generated from the bound rows.
                 gcModel.DataSource = temp2.Distinct().OrderBy(x=>x.MAINGROUP_NAME).ThenBy(x => x.STYLE_NAME).ToList();
+                // Each model row keeps the days it was loaded with, which name the products it
+                // stands for.
+                orjModel = (gcModel.DataSource as List<SS_MODEL_C>).ToDictionary(x => x, x => new SS_MODEL_C { ENOUGH_DAYS_MIN = x.ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX = x.ENOUGH_DAYS_MAX });
                 fillBindingModel();
             }
             catch (Exception ex)
@@ -402,10 +405,6 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                                 ENOUGH_DAYS_MAX = temp1.ENOUGH_DAYS_MAX,
                                 SAME_PRODUCT_ID = item.SAME_PRODUCT_ID,
                             });
-                            // orjList is updated as each change is queued, so saving the same rows
-                            // again sends nothing.
-                            temp1.SALES_QTY_MIN = item.SALES_QTY_MIN;
-                            temp1.SAME_PRODUCT_ID = item.SAME_PRODUCT_ID;
                         }
                     }
                 }
@@ -416,11 +415,29 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     var a2 = u.Servisler.getDagitimClient().updateSafetyStockDatas(list2.ToArray());
                     if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
                         SplashScreenManager.CloseForm();
+                    // orjList takes the sent values once they are stored, so saving the same rows
+                    // again sends nothing, and a failed save sends them again.
+                    if (!a2)
+                        MessageBox.Show("Kayıt yapılamadı.");
+                    else
+                        foreach (var item in list2)
+                        {
+                            var temp1 = orjList.Where(x => x.PRODUCT_ID == item.PRODUCT_ID).FirstOrDefault();
+                            temp1.SALES_QTY_MIN = item.SALES_QTY_MIN;
+                            temp1.SAME_PRODUCT_ID = item.SAME_PRODUCT_ID;
+                        }
                 }
 
             }
             catch (Exception ex)
             {
+                // The wait form is up only while the rules are being saved, so a failed save is
+                // reported and one before it, with nothing loaded, stays silent.
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                {
+                    SplashScreenManager.CloseForm();
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -628,12 +645,12 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 var list2 = new List<SAFETYSTOCK_RULES>();                
                 foreach (var item in data)
                 {
-                    List<SS_MODEL_C> orjProd = orjList.Where(x => x.STYLE_ID == item.STYLE_ID).ToList();
+                    List<SS_MODEL_C> orjProd = orjList.Where(x => x.STYLE_ID == item.STYLE_ID && x.MAINGROUP_ID == item.MAINGROUP_ID && x.ENOUGH_DAYS_MIN == orjModel[item].ENOUGH_DAYS_MIN && x.ENOUGH_DAYS_MAX == orjModel[item].ENOUGH_DAYS_MAX).ToList();
                     foreach (var z in orjProd)
                     {
-                        // Each product of the style is compared with this model row. Only products
-                        // whose days differ are sent, and they keep their current quantity and
-                        // equivalent from orjList.
+                        // Each product that had this model row's loaded days is compared with the
+                        // row. Only products whose days differ are sent, and they keep their
+                        // current quantity and equivalent from orjList.
                         if (z.ENOUGH_DAYS_MIN != item.ENOUGH_DAYS_MIN || z.ENOUGH_DAYS_MAX != item.ENOUGH_DAYS_MAX)
                         {
                             list2.Add(new SAFETYSTOCK_RULES { PRODUCT_ID = z.PRODUCT_ID, SEASON_ID = z.SEASON_ID, COMPANY_ID = z.COMPANY_ID, SALES_QTY_MIN = z.SALES_QTY_MIN, SAME_PRODUCT_ID = z.SAME_PRODUCT_ID, ENOUGH_DAYS_MIN = item.ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX = item.ENOUGH_DAYS_MAX });
@@ -656,11 +673,20 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     if (a2) getProductListFromDb(selectedSeason);
                     if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
                         SplashScreenManager.CloseForm();
+                    if (!a2)
+                        MessageBox.Show("Kayıt yapılamadı.");
                 }
 
             }
             catch (Exception ex)
             {
+                // The wait form is up only while the rules are being saved, so a failed save is
+                // reported and one before it, with nothing loaded, stays silent.
+                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                {
+                    SplashScreenManager.CloseForm();
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -867,7 +893,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 				
                 excelReader.Close();
                 splash.CloseWaitForm();
-                resp = "OK";
+                resp = a2 ? "OK" : "Kayıt yapılamadı.";
             }
             catch (Exception ex)
             {
@@ -905,7 +931,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     ENOUGH_DAYS_MAX = item.ENOUGH_DAYS_MAX,
                     ENOUGH_DAYS_MIN = item.ENOUGH_DAYS_MIN,
                     SALES_QTY_MIN = item.SALES_QTY_MIN,
-                    COMPANY_ID = 2
+                    COMPANY_ID = u.getCompanyId()
                 };
                 var prd = productList.Where(x => x.PRODUCT_ID == item.PRODUCT_ID).FirstOrDefault();
                 if (prd != null)
@@ -944,9 +970,9 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     // These two rows form the header importSS reads: company in B1, season in D1
                     // and column titles in row 2, with data from row 3. Keep both methods in step.
                     worksheet.Cells[1, 1] = "COMPANY";
-                    worksheet.Cells[1, 2] = "SAMPLEBRAND";
+                    worksheet.Cells[1, 2] = u.Servisler.getGenelClient().getCompanyList().Where(x => x.ID == u.getCompanyId()).FirstOrDefault().NAME;
                     worksheet.Cells[1, 3] = "SEZON";
-                    worksheet.Cells[1, 4] = comboBox1.Text;
+                    worksheet.Cells[1, 4] = seasonList.Where(x => x.ID == selectedSeason).FirstOrDefault().CODE;
                     worksheet.Cells[2, 1] = "MODEL";
                     worksheet.Cells[2, 2] = "RENK";
                     worksheet.Cells[2, 3] = "BEDEN";
@@ -997,6 +1023,8 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     app = null;
                 }
             }
+            if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
+                SplashScreenManager.CloseForm();
 
 
         }
