@@ -167,6 +167,52 @@ namespace Tests.Client
             Assert.Equal("M200-BYZ-M", eslenik);
         }
 
+        // Answers Mono's next file dialog on this thread with the file's path.
+        private static void DosyaVer(string dosya)
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm" && x.Visible);
+                if (f == null) return;
+                t.Stop();
+                var alt = Alt(f).ToList();
+                alt.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
+                alt.OfType<Button>().First(d => d.Text.Replace("&", "") == "Open" || d.Text.Replace("&", "") == "Save").PerformClick();
+            };
+            t.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Alt(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Alt(x)));
+
+        [Fact]
+        public void SafetyStockImportsTheSheetItsExportWroteAndReportsAFailedSave()
+        {
+            Sql("INSERT INTO SAFETYSTOCK_RULES (COMPANY_ID, SEASON_ID, PRODUCT_ID, SAME_PRODUCT_ID, SALES_QTY_MIN, ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX) VALUES (1, 2, 1, 2, 3, 7, 14)");
+            string dosya = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            Assert.True(Baglan("admin"));
+            var (sonuc, hata) = OnOwnThread(() =>
+            {
+                PlanEkranTests.kutulariKapat();
+                var frm = new SafetyStock_Rules();
+                frm.Show();
+                DosyaVer(dosya);
+                Cagir(frm, "button3_Click", null, EventArgs.Empty);
+                Sql("UPDATE SAFETYSTOCK_RULES SET SALES_QTY_MIN = 0");
+                DosyaVer(dosya);
+                string ilk = frm.importSS();
+                Sql("ALTER TABLE SAFETYSTOCK_RULES RENAME TO SAFETYSTOCK_RULES_X");
+                DosyaVer(dosya);
+                string ikinci = frm.importSS();
+                Sql("ALTER TABLE SAFETYSTOCK_RULES_X RENAME TO SAFETYSTOCK_RULES");
+                return (ilk, ikinci);
+            });
+            Assert.Equal("OK", sonuc);
+            Assert.Equal("Kayıt yapılamadı.", hata);
+            Assert.Equal(1, Sql("UPDATE SAFETYSTOCK_RULES SET ID = ID WHERE COMPANY_ID = 1 AND SAME_PRODUCT_ID = 2 AND SALES_QTY_MIN = 3"));
+        }
+
         [Fact]
         public void SafetyStockExportOfASeasonWithoutRulesClosesTheWaitForm()
         {
