@@ -1,8 +1,9 @@
+using System.Reflection;
 using DevExpress.XtraSplashScreen;
 
 namespace ZalveRel
 {
-    // Helpers of the definition screens: Excel blocks to rows, and the wait form.
+    // Helpers of the definition screens: Excel blocks to rows, row copies for the edit window, and the wait form.
     public class Funcs
     {
         // A two-dimensional array (Excel's 1-based Value2) as an array of its rows.
@@ -18,6 +19,18 @@ namespace ZalveRel
                     jagged[i][j] = twoDimensionalArray[satir0 + i, kolon0 + j];
             }
             return jagged;
+        }
+
+        // A copy of a listed row, property by property, to bind to an edit window: a cancelled edit
+        // leaves the listed row as it was.
+        public static T kopya<T>(T satir) where T : class, new()
+        {
+            if (satir == null)
+                return null;
+            T kopya = new T();
+            foreach (PropertyInfo p in typeof(T).GetProperties())
+                p.SetValue(kopya, p.GetValue(satir, null), null);
+            return kopya;
         }
 
         public static void showWaitForm(string mesaj)

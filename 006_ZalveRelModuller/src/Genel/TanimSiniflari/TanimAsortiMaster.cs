@@ -180,13 +180,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // In edit mode the form binds to a copy of the grid row, so a cancelled edit leaves the
             // list as it was; a saved edit shows when the list is reloaded.
             item = (MATERIAL_ASORTI_MASTER_S)bs.Current;
-            if (item != null)
-            {
-                MATERIAL_ASORTI_MASTER_S kopya = new MATERIAL_ASORTI_MASTER_S();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += frm_FormClosing;
             frm.Shown += frm_Shown;

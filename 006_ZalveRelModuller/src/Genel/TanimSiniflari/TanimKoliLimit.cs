@@ -150,13 +150,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // A copy of bs.Current is bound, so a cancelled dialog leaves the listed object as it
             // was; a saved edit shows when the list is reloaded.
             item = (PARCEL_LIMIT_S)bs.Current;
-            if (item != null)
-            {
-                PARCEL_LIMIT_S kopya = new PARCEL_LIMIT_S();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
 
             frm.FormClosing += frm_FormClosing;

@@ -111,13 +111,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             item = (GENERIC_SURROGATE)bs.Current;
             // A copy of the row is bound, so a cancelled edit leaves the listed option as it was;
             // a saved edit shows when the list is reloaded.
-            if (item != null)
-            {
-                GENERIC_SURROGATE kopya = new GENERIC_SURROGATE();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += frm_FormClosing;
             frm.Shown += frm_Shown;

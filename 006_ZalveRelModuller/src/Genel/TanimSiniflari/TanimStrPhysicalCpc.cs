@@ -147,13 +147,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             item = (STR_PHYSICAL_CPC_S)bs.Current;
             // A copy of the row is bound, so a cancelled edit leaves the listed object as it was;
             // a saved edit shows when the list is reloaded.
-            if (item != null)
-            {
-                STR_PHYSICAL_CPC_S kopya = new STR_PHYSICAL_CPC_S();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);

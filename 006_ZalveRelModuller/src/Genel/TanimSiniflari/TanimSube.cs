@@ -242,13 +242,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // A copy of the focused branch is bound, so a cancelled edit leaves the listed object
             // as it was; a saved edit shows when the list is reloaded.
             item = (RENVAREN_SUBE_S)bs.Current;
-            if (item != null)
-            {
-                RENVAREN_SUBE_S kopya = new RENVAREN_SUBE_S();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);

@@ -142,13 +142,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // The edit dialog is bound to a copy of the current list record, so a cancelled edit
             // leaves the list row as it was; a saved edit shows when the list is reloaded.
             item = (SALES_FACTOR_S)bs.Current;
-            if (item != null)
-            {
-                SALES_FACTOR_S kopya = new SALES_FACTOR_S();
-                foreach (PropertyInfo p in item.GetType().GetProperties())
-                    p.SetValue(kopya, p.GetValue(item, null), null);
-                item = kopya;
-            }
+            item = Funcs.kopya(item);
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
