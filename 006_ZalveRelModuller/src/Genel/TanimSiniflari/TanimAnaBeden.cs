@@ -675,9 +675,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 MessageBox.Show(ex.Message);
             }
             finally
@@ -685,9 +683,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 // The wait form is closed (also under a project with no export), and the workbook
                 // closed unsaved and released, so Excel quits whether or not the file was saved or
                 // an error occurred.
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 workbook.Close(false, Type.Missing, Type.Missing);
                 if (worksheet != null)
                     Marshal.ReleaseComObject(worksheet);

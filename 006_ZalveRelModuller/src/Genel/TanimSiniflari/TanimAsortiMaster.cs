@@ -600,9 +600,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 workbook = null;
                 excel = null;
                 // The splash is closed also when the export failed before the save dialog.
-                if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null &&
-                DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible)
-                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
             }
         }
      

@@ -597,8 +597,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
-                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                    SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 MessageBox.Show(ex.Message);
             }
 

@@ -614,8 +614,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
-                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                    SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 MessageBox.Show(ex.Message);
 
             }
@@ -624,8 +623,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 // The wait form is closed and the workbook closed unsaved and released, whether
                 // the export succeeded, failed, was cancelled or had no layout for the project, so
                 // Quit does not wait on a save prompt.
-                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                    SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 workBook.Close(false, Type.Missing, Type.Missing);
                 if (worksheet != null)
                     Marshal.ReleaseComObject(worksheet);

@@ -518,8 +518,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 WorkBook = null;
                 Excel = null;
                 // The wait form is closed also when the export failed before the save dialog.
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible) SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
             }
 
         }

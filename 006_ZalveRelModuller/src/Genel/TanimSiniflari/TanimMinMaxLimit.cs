@@ -1116,9 +1116,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception exc)
             {
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 MessageBox.Show(exc.Message);
             }
             finally
@@ -1126,9 +1124,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 // The wait form is closed (also under a project with no export), and the workbook
                 // closed unsaved and released, so Quit runs whether or not the user saved without
                 // waiting on a save prompt.
-                if (SplashScreenManager.Default != null)
-                    if (SplashScreenManager.Default.IsSplashFormVisible)
-                        SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 excelWorkBook.Close(false, Type.Missing, Type.Missing);
                 if (excelWorkSheet != null)
                     Marshal.ReleaseComObject(excelWorkSheet);

@@ -495,8 +495,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 workbook = null;
                 excel = null;
                 // The wait form is closed also when the export failed before the save dialog.
-                if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                    SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
             }
         }
         public void report()

@@ -456,8 +456,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             }
             catch (Exception ex)
             {
-                if (DevExpress.XtraSplashScreen.SplashScreenManager.Default != null && DevExpress.XtraSplashScreen.SplashScreenManager.Default.IsSplashFormVisible == true)
-                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                Funcs.closeWaitForm();
                 MessageBox.Show(ex.Message);
             }
             finally

@@ -1023,8 +1023,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     app = null;
                 }
             }
-            if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
-                SplashScreenManager.CloseForm();
+            Funcs.closeWaitForm();
 
 
         }
