@@ -205,7 +205,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                     artim = false;
                     // This filter runs again on every pass. NET_MIKTAR and MIN_QTY of the targets
                     // are not changed in this loop, so a target that took a unit stays in the
-                    // list. The loop ends when the capacity check at line 205 or the sources stop
+                    // list. The loop ends when the capacity check below or the sources stop
                     // any further line from being added.
                     foreach(var hedef in hedefler.Where(s=>s.envanter.PRODUCT_ID == skuId && s.NET_MIKTAR < s.MIN_QTY)){
                         int forminmax = (int)de.hedefFormuller.Where(p => p.tableLink == "MINMAX_DE" && p.var.StartsWith("MNM")).Select(p => p.deFormulHesaped).FirstOrDefault();
