@@ -29,7 +29,6 @@ namespace ElroNor.DagitimOlusturma.Asorti
         private void ihtDagitARF(ENVANTER_GUNCEL[] k, ENVANTER_GUNCEL[] h, long optionId, long styleId)
         {
             bool ssonuc = false;
-            int iAdet = 0;
             decimal iMsAvg = decimal.Zero;
             decimal iTrend = decimal.Zero;
             decimal iShHedefMiktari = decimal.Zero;
@@ -72,8 +71,8 @@ namespace ElroNor.DagitimOlusturma.Asorti
                         // current stock. With coverage 14, shgun 7, trend 1.5, ihgun 7 and stock
                         // 10: 14/7*1.5*7-10 = 11. A store with zero stock is rounded up so it gets
                         // at least one; other stores are rounded to the nearest unit.
-                        if (hedef.NET_MIKTAR == 0) hedef.IHT_MIKTAR = Convert.ToInt32(Math.Ceiling((decimal)iShHedefMiktari / shgun * (decimal)hedef.TREND * (decimal)ihgun - (decimal)hedef.NET_MIKTAR));  //=CEILING((f23/B23)*J23*$C$4-G23,1)
-                        else hedef.IHT_MIKTAR = Convert.ToInt32(Math.Round((decimal)iShHedefMiktari / shgun * (decimal)hedef.TREND * (decimal)ihgun - (decimal)hedef.NET_MIKTAR));
+                        if (hedef.NET_MIKTAR == 0) hedef.IHT_MIKTAR = Convert.ToInt32(Math.Ceiling(iShHedefMiktari / shgun * (decimal)hedef.TREND * ihgun - hedef.NET_MIKTAR));  //=CEILING((f23/B23)*J23*$C$4-G23,1)
+                        else hedef.IHT_MIKTAR = Convert.ToInt32(Math.Round(iShHedefMiktari / shgun * (decimal)hedef.TREND * ihgun - hedef.NET_MIKTAR));
 
                         // Stores with more stock than they need get 0, not a negative need.
                         if (hedef.IHT_MIKTAR < 0) hedef.IHT_MIKTAR = 0;
@@ -190,9 +189,9 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                     // later passes down. With lot 6 and need 10 that gives 12 and
                                     // 6.
                                     if (ilkTur)
-                                        ikynBorcMiktar = Convert.ToInt32(Math.Ceiling((decimal)ikynBorcMiktar / (decimal)lotluAdet));
+                                        ikynBorcMiktar = Convert.ToInt32(Math.Ceiling((decimal)ikynBorcMiktar / lotluAdet));
                                     else
-                                        ikynBorcMiktar = Convert.ToInt32(Math.Floor((decimal)ikynBorcMiktar / (decimal)lotluAdet));
+                                        ikynBorcMiktar = Convert.ToInt32(Math.Floor((decimal)ikynBorcMiktar / lotluAdet));
 
                                     ikynBorcMiktar = ikynBorcMiktar * lotluAdet;
                                     // When whole lots would exceed the source's stock, one
@@ -201,12 +200,12 @@ namespace ElroNor.DagitimOlusturma.Asorti
                                     // with stock 5 it reaches 0 and this source is skipped.
                                     if (ikynBorcMiktar > kaynak.NET_MIKTAR)
                                     {
-                                        bool stemcell = true;
-                                        while (stemcell)
+                                        bool lotDus = true;
+                                        while (lotDus)
                                         {
                                             ikynBorcMiktar = ikynBorcMiktar - lotluAdet;
-                                            if (ikynBorcMiktar <= kaynak.NET_MIKTAR) stemcell = false;
-                                            if (ikynBorcMiktar <= 0) stemcell = false;
+                                            if (ikynBorcMiktar <= kaynak.NET_MIKTAR) lotDus = false;
+                                            if (ikynBorcMiktar <= 0) lotDus = false;
                                         }
                                         if (ikynBorcMiktar <= 0)
                                         {
