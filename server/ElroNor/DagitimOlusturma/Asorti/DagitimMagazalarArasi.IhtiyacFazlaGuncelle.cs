@@ -210,7 +210,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
                             }).OrderBy(x=>x.OPTION_ID).ThenBy(x => x.TARGET_WH_ID).ThenBy(x=>x.SOURCE_WH_ID).ToArray();
  
             // Same for styles; used only to list the style keys for each warehouse.
-            var optionCheck = (from x in localDetay
+            var styleCheck = (from x in localDetay
                          group x by new { x.STYLE_ID, x.TARGET_WH_ID, x.SOURCE_WH_ID, x.ST_REQ_QTY, x.ST_EXC_QTY }
                    into x
                          select new DST_DETAIL()
@@ -285,28 +285,28 @@ namespace ElroNor.DagitimOlusturma.Asorti
             foreach (var item in _Whs)
             {
  
-                var _StyleKeys = ((from x in optionCheck
+                var _StyleKeys = ((from x in styleCheck
                                    where x.TARGET_WH_ID == item
-                                   select x.STYLE_ID).Union(from y in optionCheck
+                                   select x.STYLE_ID).Union(from y in styleCheck
                                                             where y.SOURCE_WH_ID == item
                                                             select y.STYLE_ID).Distinct().OrderBy(x=>x).ToArray());
  
-                foreach (var _Option in _StyleKeys)
+                foreach (var _Style in _StyleKeys)
                 {
-                    var _ReqOption = localDetay.Where(x => x.STYLE_ID == _Option && x.TARGET_WH_ID == item).ToArray();
-                    var _ExcOption = localDetay.Where(x => x.STYLE_ID == _Option && x.SOURCE_WH_ID == item).ToArray();
+                    var _ReqStyle = localDetay.Where(x => x.STYLE_ID == _Style && x.TARGET_WH_ID == item).ToArray();
+                    var _ExcStyle = localDetay.Where(x => x.STYLE_ID == _Style && x.SOURCE_WH_ID == item).ToArray();
  
-                    int? _reqValue = _ReqOption.FirstOrDefault() == null ? 0 : _ReqOption.FirstOrDefault().ST_REQ_QTY;
-                    int? _excValue = _ExcOption.FirstOrDefault() == null ? 0 : _ExcOption.FirstOrDefault().ST_EXC_QTY;
+                    int? _reqValue = _ReqStyle.FirstOrDefault() == null ? 0 : _ReqStyle.FirstOrDefault().ST_REQ_QTY;
+                    int? _excValue = _ExcStyle.FirstOrDefault() == null ? 0 : _ExcStyle.FirstOrDefault().ST_EXC_QTY;
  
  
-                    foreach (var x in localDetay.Where(x => x.TARGET_WH_ID == item && x.STYLE_ID == _Option).ToArray())
+                    foreach (var x in localDetay.Where(x => x.TARGET_WH_ID == item && x.STYLE_ID == _Style).ToArray())
                     {
                         if ((_reqValue) > (_excValue)) x.ST_REQ_QTY = (_reqValue - _excValue);
                         else x.ST_REQ_QTY = 0;
                     }
  
-                    foreach (var x in localDetay.Where(x => x.SOURCE_WH_ID == item && x.STYLE_ID == _Option).ToArray())
+                    foreach (var x in localDetay.Where(x => x.SOURCE_WH_ID == item && x.STYLE_ID == _Style).ToArray())
                     {
                         if ((_reqValue) > (_excValue)) x.ST_EXC_QTY = 0;
                         else x.ST_EXC_QTY = (_excValue - _reqValue);
