@@ -25,7 +25,7 @@ namespace ElroNor
         {
             // A missing PROJECT setting gives null, which matches neither named project and falls
             // through to the generic option/color/style import.
-            var source = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR)
+            var proje = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR)
                 .FirstOrDefault();
             var result = new List<string>();
             try
@@ -33,7 +33,7 @@ namespace ElroNor
                 var values = this.To2DArray(xldata);
                 // This branch reads columns 0-3 as option code, season code, store code and
                 // forbidden flag; company is fixed to 1.
-                if (source == "RENRIREX")
+                if (proje == "RENRIREX")
                 {
                     var optIds = dpeSc.MATERIAL_OPTION.Select(p => new GENERIC_SURROGATE
                         { ID1 = p.ID, STRVAL1 = p.CODE }).ToList();
@@ -117,7 +117,7 @@ namespace ElroNor
                         }
                     }
                 }
-                else if (source == "VALTATRO")
+                else if (proje == "VALTATRO")
                 {
                     // This branch ignores the store column: each listed option gets one row per
                     // store with ATTRIBUTE11_ID > 0, and the sheet decides the forbidden flag
@@ -226,8 +226,6 @@ namespace ElroNor
                                 else if (xline.STRVAL3 == "08" && store.ID13 != 1)
                                     kt = 1;
 
-                                var xoid = optIds.Where(z => z.STRVAL1 == xline.STRVAL1).Select(z => z.ID1 ?? 1)
-                                    .FirstOrDefault();
                                 // Season and company are fixed to 1 regardless of the sheet.
                                 var newSsLine = new STRMTR_COM
                                 {
@@ -254,8 +252,6 @@ namespace ElroNor
                     Console.WriteLine("----- Plms is built ----");
                     if (allData.Count() > 0)
                     {
-                        var cs =
-                            dpeSc.Database.Connection.ConnectionString;
                         var sqlDelete = "";
                         // With more than 9999 parsed lines the whole table is emptied, removing
                         // records of every option, season and company; otherwise only the keys
@@ -286,11 +282,9 @@ namespace ElroNor
                         if (sqlDelete.Length > 0)
                         {
                             result.Add("Eski Kayıtlar Siliniyor...");
-                            var defTime = dpeSc.Database.CommandTimeout;
                             // The timeout is raised for the large delete batch and stays raised on
                             // this context afterwards.
                             dpeSc.Database.CommandTimeout = 360000;
-                            defTime = dpeSc.Database.CommandTimeout;
                             // The delete must run before the bulk insert, or the new rows would
                             // duplicate the kept ones.
                             dpeSc.Database.ExecuteSqlCommand(sqlDelete);
