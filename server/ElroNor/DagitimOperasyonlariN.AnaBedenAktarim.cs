@@ -20,7 +20,7 @@ namespace ElroNor
 
             // Reads the PROJECT setting; every step below runs only when it equals "VALTATRO", so for
             // any other project the method returns an empty list.
-            string ac = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
+            string proje = dpeSc.GENERAL_SETTINGS.Where(p => p.CODE == "PROJECT").Select(p => p.VALUE_STR).FirstOrDefault();
 
 
             List<string> msg = new List<string>();
@@ -29,12 +29,12 @@ namespace ElroNor
             {
                 // Nothing is written unless every row passes validation, because the import half
                 // only runs when msg is still empty after the checks.
-                if (ac == "VALTATRO")
+                if (proje == "VALTATRO")
                 {
-                    var t1 = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "BRAND").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
-                    var t2 = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "GENDER").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
-                    var t3 = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "MAINGROUP").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
-                    var s1 = dpeSc.MATERIAL_SIZE.Select(p => new GENERIC_SURROGATE {  ID1 = p.ID , STRVAL1 = p.CODE }).ToArray();
+                    var brands = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "BRAND").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
+                    var genders = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "GENDER").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
+                    var mainGroups = dpeSc.ENUM_DETAIL.Where(x => x.MASTER_ID == dpeSc.ENUM_MASTER.Where(z => z.CODE == "MAINGROUP").Select(z => z.ID).FirstOrDefault()).Select(p => new GENERIC_SURROGATE { ID1 = p.VALUE_ID, STRVAL1 = p.CODE }).ToArray();
+                    var sizes = dpeSc.MATERIAL_SIZE.Select(p => new GENERIC_SURROGATE {  ID1 = p.ID , STRVAL1 = p.CODE }).ToArray();
                     // Row 0 is the header; its cells name the column in each error message, and
                     // row numbers in messages count from the first data row as 1.
                     for (int i = 1; i < values.GetLength(0); i++)
@@ -42,10 +42,10 @@ namespace ElroNor
                         // Codes are compared with exact, case-sensitive string equality. An empty
                         // cell makes ToString throw, and the catch then replaces all messages with
                         // the exception text.
-                        if (!t1.Select(x => x.STRVAL1).ToArray().Contains(values[i, 0].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 0].ToString() + " kayıtlı değil. (" + values[i, 0] + ")");
-                        if (!t2.Select(x => x.STRVAL1).ToArray().Contains(values[i, 1].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 1].ToString() + " kayıtlı değil. (" + values[i, 1] + ")");
-                        if (!t3.Select(x => x.STRVAL1).ToArray().Contains(values[i, 2].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 2].ToString() + " kayıtlı değil. (" + values[i, 2] + ")");
-                        if (!s1.Select(x => x.STRVAL1).ToArray().Contains(values[i, 3].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 3].ToString() + " kayıtlı değil. (" + values[i, 3] + ")");
+                        if (!brands.Select(x => x.STRVAL1).ToArray().Contains(values[i, 0].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 0].ToString() + " kayıtlı değil. (" + values[i, 0] + ")");
+                        if (!genders.Select(x => x.STRVAL1).ToArray().Contains(values[i, 1].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 1].ToString() + " kayıtlı değil. (" + values[i, 1] + ")");
+                        if (!mainGroups.Select(x => x.STRVAL1).ToArray().Contains(values[i, 2].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 2].ToString() + " kayıtlı değil. (" + values[i, 2] + ")");
+                        if (!sizes.Select(x => x.STRVAL1).ToArray().Contains(values[i, 3].ToString())) msg.Add(i.ToString() + ". satırda hata! " + values[0, 3].ToString() + " kayıtlı değil. (" + values[i, 3] + ")");
 
                     }
                     // The success message is added first, so it stays at the head of the list
@@ -62,10 +62,10 @@ namespace ElroNor
                             var p = new MAIN_SIZE();
                             // Every code was already found during validation, so the ?? 1 fallback
                             // is used only when the matching VALUE_ID or ID is null.
-                            p.MATERIAL_ATTRIBUTE1_ID = t1.Where(x => x.STRVAL1 == values[i, 0].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
-                            p.MATERIAL_ATTRIBUTE2_ID = t2.Where(x => x.STRVAL1 == values[i, 1].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
-                            p.MATERIAL_ATTRIBUTE3_ID = t3.Where(x => x.STRVAL1 == values[i, 2].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
-                            p.SIZE_ID = s1.Where(x => x.STRVAL1 == values[i, 3].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
+                            p.MATERIAL_ATTRIBUTE1_ID = brands.Where(x => x.STRVAL1 == values[i, 0].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
+                            p.MATERIAL_ATTRIBUTE2_ID = genders.Where(x => x.STRVAL1 == values[i, 1].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
+                            p.MATERIAL_ATTRIBUTE3_ID = mainGroups.Where(x => x.STRVAL1 == values[i, 2].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
+                            p.SIZE_ID = sizes.Where(x => x.STRVAL1 == values[i, 3].ToString()).Select(x => x.ID1 ?? 1).FirstOrDefault();
                             // The fifth column must hold an integer string; "12" gives 12, while
                             // "12.5" throws a FormatException.
                             p.MAIN_SIZE1 = Convert.ToInt32(values[i, 4].ToString());
