@@ -141,7 +141,7 @@ namespace ElroNor
         /// </summary>
         public bool findStoreCpcPlan(STORE_CPC_PLAN_S item)
         {
-            var findorder = dpeSc.STORE_CPC_PLAN.Where(p => p.MATERIAL_ATTRIBUTE1_ID == item.MATERIAL_ATTRIBUTE1_ID &&
+            var plan = dpeSc.STORE_CPC_PLAN.Where(p => p.MATERIAL_ATTRIBUTE1_ID == item.MATERIAL_ATTRIBUTE1_ID &&
                                             p.MATERIAL_ATTRIBUTE2_ID == item.MATERIAL_ATTRIBUTE2_ID &&
                                             p.MATERIAL_ATTRIBUTE3_ID == item.MATERIAL_ATTRIBUTE3_ID &&
                                             p.MERCH_YEAR == item.MERCH_YEAR &&
@@ -149,7 +149,7 @@ namespace ElroNor
                                             (p.STORE_ID ?? 1) == item.STORE_ID &&
                                             p.COMPANY_ID == item.COMPANY_ID).FirstOrDefault();
 
-            if (findorder != null) return true; else return false;
+            if (plan != null) return true; else return false;
         }
 
 

@@ -230,12 +230,12 @@ namespace ElroNor
             #region Set SEASON_SUMM (products) targetWh and sourceWh
             // A warehouse with no INFO1 gets ID 1. Each entry pairs that ID with WERKS followed by
             // LGORT as its SAP code.
-            var f = DOperations.DistributionConnection.GetListWh().Select(
+            var depolar = DOperations.DistributionConnection.GetListWh().Select(
                     arg => new {ID = Convert.ToInt32(arg.INFO1 ?? "1"), SAP_CODE = arg.WERKS + arg.LGORT}).OrderBy(arg => arg.ID)
                     .ToList();
             foreach (var product in products)
             {
-                foreach (var ws in f)
+                foreach (var ws in depolar)
                 {
                     // Type 2 products take the source warehouse code and Type 3 products take the
                     // target warehouse code. Other types keep whatever ActiveWhSapCode they

@@ -44,11 +44,11 @@ namespace ElroNor.DagitimOlusturma.Asorti
                 // by this score.
                 DST_DETAIL[] optimum = d;
 
-                var ohorjSonuc = d.Where(q => q.QTY > 0)
+                var orjSonuc = d.Where(q => q.QTY > 0)
                   .GroupBy(x => new { x.TARGET_WH_ID, x.SOURCE_WH_ID })
                   .Select(g => new { KaynakMagaza = g.Key.SOURCE_WH_ID, HedefMagaza = g.Key.TARGET_WH_ID, KoliSayisi = g.Count() }).ToArray().Length;
 
-                var optimumKoliSayisi = ohorjSonuc;
+                var optimumKoliSayisi = orjSonuc;
 
                 Console.WriteLine("Önce Kargo Sayısı :" + optimumKoliSayisi.ToString());
                 // The comparisons are strict and run in scenario order, so a tie keeps the earlier
