@@ -475,7 +475,7 @@ namespace ElroNor.DagitimOlusturma.Asorti
 
                     // Union merges the new lines into insertDetay and drops any already equal
                     // under DST_DETAIL's equality.
-                    insertDetay = insertDetay.Select(x => x).Union(dddList).ToList();
+                    insertDetay = insertDetay.Union(dddList).ToList();
                 }
                 // Allocation runs only when need is not merely being reported.
                 if (!de.ihtiyacHesapla)
