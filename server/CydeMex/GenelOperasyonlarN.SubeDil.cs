@@ -21,37 +21,37 @@ namespace CydeMex
             {
                 // FirstOrDefault yields null for an unknown ID, so the next assignment throws and
                 // the caller receives a fault instead of a silent no-op.
-                STORE subEntitiesSc1 = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
-                subEntitiesSc1.ID = item.ID;
-                subEntitiesSc1.NAME = item.SUBE_ADI;
-                subEntitiesSc1.CODE = item.CODE;
-                subEntitiesSc1.CLOSED = item.CLOSED;
-                subEntitiesSc1.NODELIVERY = item.NODELIVERY;
-                subEntitiesSc1.NOSHIPMENT = item.NOSHIPMENT;
+                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                store.ID = item.ID;
+                store.NAME = item.SUBE_ADI;
+                store.CODE = item.CODE;
+                store.CLOSED = item.CLOSED;
+                store.NODELIVERY = item.NODELIVERY;
+                store.NOSHIPMENT = item.NOSHIPMENT;
                 // Wrapping in int? means these columns always receive the incoming value, never
                 // null, on both update and insert.
-                subEntitiesSc1.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
-                subEntitiesSc1.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
-                subEntitiesSc1.ATTRIBUTE1_ID = item.ATTRIBUTE1_ID;
-                subEntitiesSc1.ATTRIBUTE2_ID = item.ATTRIBUTE2_ID;
-                subEntitiesSc1.ATTRIBUTE3_ID = item.ATTRIBUTE3_ID;
-                subEntitiesSc1.ATTRIBUTE11_ID = item.ATTRIBUTE11_ID;
+                store.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
+                store.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                store.ATTRIBUTE1_ID = item.ATTRIBUTE1_ID;
+                store.ATTRIBUTE2_ID = item.ATTRIBUTE2_ID;
+                store.ATTRIBUTE3_ID = item.ATTRIBUTE3_ID;
+                store.ATTRIBUTE11_ID = item.ATTRIBUTE11_ID;
                 // The nullable attribute columns are always written with a value here, so an
                 // update can never clear them back to null.
-                subEntitiesSc1.ATTRIBUTE12_ID = new long?(item.ATTRIBUTE12);
-                subEntitiesSc1.ATTRIBUTE13_ID = new long?(item.ATTRIBUTE13);
-                subEntitiesSc1.ATTRIBUTE14_ID = new long?(item.ATTRIBUTE14);
-                subEntitiesSc1.ATTRIBUTE15_ID = new long?(item.ATTRIBUTE15);
-                subEntitiesSc1.ATTRIBUTE16_ID = new long?(item.ATTRIBUTE16);
-                subEntitiesSc1.ATTRIBUTE17_ID = new long?(item.ATTRIBUTE17);
-                subEntitiesSc1.ATTRIBUTE18_ID = new long?(item.ATTRIBUTE18);
-                subEntitiesSc1.ATTRIBUTE5_ID = new long?(item.ATTRIBUTE5);
-                subEntitiesSc1.ATTRIBUTE6_ID = new long?(item.ATTRIBUTE6);
-                subEntitiesSc1.ATTRIBUTE7_ID = new long?(item.ATTRIBUTE7);
-                subEntitiesSc1.ATTRIBUTE8_ID = new long?(item.ATTRIBUTE8);
-                subEntitiesSc1.REGION_ID = new long?(item.REGION_ID);
-                subEntitiesSc1.STOREBRAND_ID = new long?(item.STOREBRAND_ID);
-                subEntitiesSc1.STORETYPE_ID = new long?(item.STORETYPE_ID);
+                store.ATTRIBUTE12_ID = new long?(item.ATTRIBUTE12);
+                store.ATTRIBUTE13_ID = new long?(item.ATTRIBUTE13);
+                store.ATTRIBUTE14_ID = new long?(item.ATTRIBUTE14);
+                store.ATTRIBUTE15_ID = new long?(item.ATTRIBUTE15);
+                store.ATTRIBUTE16_ID = new long?(item.ATTRIBUTE16);
+                store.ATTRIBUTE17_ID = new long?(item.ATTRIBUTE17);
+                store.ATTRIBUTE18_ID = new long?(item.ATTRIBUTE18);
+                store.ATTRIBUTE5_ID = new long?(item.ATTRIBUTE5);
+                store.ATTRIBUTE6_ID = new long?(item.ATTRIBUTE6);
+                store.ATTRIBUTE7_ID = new long?(item.ATTRIBUTE7);
+                store.ATTRIBUTE8_ID = new long?(item.ATTRIBUTE8);
+                store.REGION_ID = new long?(item.REGION_ID);
+                store.STOREBRAND_ID = new long?(item.STOREBRAND_ID);
+                store.STORETYPE_ID = new long?(item.STORETYPE_ID);
                 UOWSc.SaveChanges();
             }
             catch (Exception ex)
@@ -68,8 +68,8 @@ namespace CydeMex
             {
                 // An unknown ID gives null here, and Remove then fails, which surfaces as a fault
                 // rather than a quiet success.
-                STORE subEntitiesSc1 = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
-                UOWSc.getRepository<STORE>().Remove(subEntitiesSc1);
+                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                UOWSc.getRepository<STORE>().Remove(store);
                 UOWSc.SaveChanges();
             }
             catch (Exception ex)
@@ -83,16 +83,16 @@ namespace CydeMex
             {
                 // Insert sets only identity, name, code and flags; attributes, region, brand and
                 // type are left at their defaults until a later update.
-                STORE subEntitiesSc1 = new STORE();
-                subEntitiesSc1.ID = item.ID;
-                subEntitiesSc1.NAME = item.SUBE_ADI;
-                subEntitiesSc1.CLOSED = item.CLOSED;
-                subEntitiesSc1.NODELIVERY = item.NODELIVERY;
-                subEntitiesSc1.NOSHIPMENT = item.NOSHIPMENT;
-                subEntitiesSc1.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
-                subEntitiesSc1.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
-                subEntitiesSc1.CODE = item.CODE;
-                UOWSc.getRepository<STORE>().Add(subEntitiesSc1);
+                STORE store = new STORE();
+                store.ID = item.ID;
+                store.NAME = item.SUBE_ADI;
+                store.CLOSED = item.CLOSED;
+                store.NODELIVERY = item.NODELIVERY;
+                store.NOSHIPMENT = item.NOSHIPMENT;
+                store.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
+                store.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                store.CODE = item.CODE;
+                UOWSc.getRepository<STORE>().Add(store);
                 UOWSc.SaveChanges();
             }
             catch (Exception ex)
