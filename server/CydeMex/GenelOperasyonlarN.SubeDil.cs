@@ -21,37 +21,37 @@ namespace CydeMex
             {
                 // FirstOrDefault yields null for an unknown ID, so the next assignment throws and
                 // the caller receives a fault instead of a silent no-op.
-                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == item.ID).FirstOrDefault();
                 store.ID = item.ID;
                 store.NAME = item.SUBE_ADI;
                 store.CODE = item.CODE;
                 store.CLOSED = item.CLOSED;
                 store.NODELIVERY = item.NODELIVERY;
                 store.NOSHIPMENT = item.NOSHIPMENT;
-                // Wrapping in int? means these columns always receive the incoming value, never
-                // null, on both update and insert.
-                store.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
-                store.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                // These columns always receive the incoming value, never null, on both update and
+                // insert.
+                store.ODT_NODELIVERY = item.ODT_NODELIVERY;
+                store.ODT_NOSHIPMENT = item.ODT_NOSHIPMENT;
                 store.ATTRIBUTE1_ID = item.ATTRIBUTE1_ID;
                 store.ATTRIBUTE2_ID = item.ATTRIBUTE2_ID;
                 store.ATTRIBUTE3_ID = item.ATTRIBUTE3_ID;
                 store.ATTRIBUTE11_ID = item.ATTRIBUTE11_ID;
                 // The nullable attribute columns are always written with a value here, so an
                 // update can never clear them back to null.
-                store.ATTRIBUTE12_ID = new long?(item.ATTRIBUTE12);
-                store.ATTRIBUTE13_ID = new long?(item.ATTRIBUTE13);
-                store.ATTRIBUTE14_ID = new long?(item.ATTRIBUTE14);
-                store.ATTRIBUTE15_ID = new long?(item.ATTRIBUTE15);
-                store.ATTRIBUTE16_ID = new long?(item.ATTRIBUTE16);
-                store.ATTRIBUTE17_ID = new long?(item.ATTRIBUTE17);
-                store.ATTRIBUTE18_ID = new long?(item.ATTRIBUTE18);
-                store.ATTRIBUTE5_ID = new long?(item.ATTRIBUTE5);
-                store.ATTRIBUTE6_ID = new long?(item.ATTRIBUTE6);
-                store.ATTRIBUTE7_ID = new long?(item.ATTRIBUTE7);
-                store.ATTRIBUTE8_ID = new long?(item.ATTRIBUTE8);
-                store.REGION_ID = new long?(item.REGION_ID);
-                store.STOREBRAND_ID = new long?(item.STOREBRAND_ID);
-                store.STORETYPE_ID = new long?(item.STORETYPE_ID);
+                store.ATTRIBUTE12_ID = item.ATTRIBUTE12;
+                store.ATTRIBUTE13_ID = item.ATTRIBUTE13;
+                store.ATTRIBUTE14_ID = item.ATTRIBUTE14;
+                store.ATTRIBUTE15_ID = item.ATTRIBUTE15;
+                store.ATTRIBUTE16_ID = item.ATTRIBUTE16;
+                store.ATTRIBUTE17_ID = item.ATTRIBUTE17;
+                store.ATTRIBUTE18_ID = item.ATTRIBUTE18;
+                store.ATTRIBUTE5_ID = item.ATTRIBUTE5;
+                store.ATTRIBUTE6_ID = item.ATTRIBUTE6;
+                store.ATTRIBUTE7_ID = item.ATTRIBUTE7;
+                store.ATTRIBUTE8_ID = item.ATTRIBUTE8;
+                store.REGION_ID = item.REGION_ID;
+                store.STOREBRAND_ID = item.STOREBRAND_ID;
+                store.STORETYPE_ID = item.STORETYPE_ID;
                 UOWSc.SaveChanges();
             }
             catch (Exception ex)
@@ -68,7 +68,7 @@ namespace CydeMex
             {
                 // An unknown ID gives null here, and Remove then fails, which surfaces as a fault
                 // rather than a quiet success.
-                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == (long)item.ID).FirstOrDefault();
+                STORE store = UOWSc.getRepository<STORE>().SearchFor(x => x.ID == item.ID).FirstOrDefault();
                 UOWSc.getRepository<STORE>().Remove(store);
                 UOWSc.SaveChanges();
             }
@@ -89,8 +89,8 @@ namespace CydeMex
                 store.CLOSED = item.CLOSED;
                 store.NODELIVERY = item.NODELIVERY;
                 store.NOSHIPMENT = item.NOSHIPMENT;
-                store.ODT_NODELIVERY = new int?(item.ODT_NODELIVERY);
-                store.ODT_NOSHIPMENT = new int?(item.ODT_NOSHIPMENT);
+                store.ODT_NODELIVERY = item.ODT_NODELIVERY;
+                store.ODT_NOSHIPMENT = item.ODT_NOSHIPMENT;
                 store.CODE = item.CODE;
                 UOWSc.getRepository<STORE>().Add(store);
                 UOWSc.SaveChanges();
