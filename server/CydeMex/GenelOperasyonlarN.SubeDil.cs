@@ -159,16 +159,15 @@ namespace CydeMex
             bool flag = false;
             try
             {
-                Languages languages1 = UOWSc.getRepository<Languages>().getAll().Where(q => q.LanguageID == LanguageID).FirstOrDefault();
-                UOWSc.getRepository<Languages>().Remove(languages1);
+                Languages languages = UOWSc.getRepository<Languages>().getAll().Where(q => q.LanguageID == LanguageID).FirstOrDefault();
+                UOWSc.getRepository<Languages>().Remove(languages);
                 UOWSc.SaveChanges();
                 flag = true;
             }
             catch (Exception ex)
             {
             }
-            bool flag1 = flag;
-            return flag1;
+            return flag;
         }
 
         public List<TRANSLATION_S> GetTranslationList() => UOWSc.getRepository<Translations>().getAll().Select(t => new TRANSLATION_S()
