@@ -24,8 +24,7 @@ namespace CydeMex
 			// Each label is a correlated subquery: the master row is found by ATTRIBUTE name with
 			// ENUM_TABLE_NAME "STORE", and the detail row by that master ID plus the store's value
 			// ID. If no master or detail matches, DefaultIfEmpty returns an empty string rather
-			// than null. Whether all of this runs in one database round trip depends on whether
-			// getAll returns an IQueryable, which is not shown.
+			// than null.
 			return UOWSc.getRepository<STORE>().getAll().Select(p => new RENVAREN_SUBE_S
 			{
 				ID = (int)p.ID,
