@@ -297,7 +297,7 @@ namespace ExternalBusiness
             }
             else
             {
-                var uId = dpeSc.USER.Attach(newUser);
+                var attachedUser = dpeSc.USER.Attach(newUser);
 
                 newUser.ATTRIBUTE1 = user.ATTRIBUTE1;
                 newUser.NAME = user.NAME;
@@ -306,7 +306,7 @@ namespace ExternalBusiness
 
                 dpeSc.SaveChanges();
 
-                return uId != null ? uId.ID : -1;
+                return attachedUser != null ? attachedUser.ID : -1;
             }
         }
 
