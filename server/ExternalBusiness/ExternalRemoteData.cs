@@ -271,9 +271,7 @@ namespace ExternalBusiness
 
         public USER GetUserWithAttribute(long Customer_Id)
         {
-            USER ret = dpeSc.USER.Where(x => x.ATTRIBUTE1 == Customer_Id).FirstOrDefault();
-
-            return ret;
+            return dpeSc.USER.Where(x => x.ATTRIBUTE1 == Customer_Id).FirstOrDefault();
         }
 
 

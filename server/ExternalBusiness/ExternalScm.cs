@@ -16,16 +16,13 @@ namespace ExternalBusiness
         }
         public SUPPLIER getSupplierIdExternal()
         {
-
-            var supplier = dpeSc.SUPPLIER.Where(x => x.ID == supplierId).FirstOrDefault();
-
-            return supplier;
+            return dpeSc.SUPPLIER.Where(x => x.ID == supplierId).FirstOrDefault();
         }
         public SAFHAPOSITION_S[] getSafhaPositionsExternal(long SEZON_ID, long SAFHA_ID, string OPTION_NAME)
         {
             var data = dpeSc.RENVAREN_GET_MOVEMENT_POS(Convert.ToInt32(SEZON_ID), Convert.ToInt32(supplierId), OPTION_NAME).ToList();
             data = data.Where(p => p.SourcePhaseId == SAFHA_ID).ToList();
-            var datanew = data.Select(p => new SAFHAPOSITION_S()
+            return data.Select(p => new SAFHAPOSITION_S()
             {
                 CLC_PRODUCT = dpeSc.MATERIAL_PRODUCT.Where(x => x.ID == p.Product_Id).FirstOrDefault(),
                 PRODUCT_ID = p.Product_Id.GetValueOrDefault(),
@@ -44,7 +41,6 @@ namespace ExternalBusiness
                 CreateDate = p.PoDate.Value,
                 UpdateDate = DateTime.Today
             }).ToArray();
-            return datanew.ToArray();
         }
         public List<MATERIAL_OPTION> getSupplierOptions(int seasonId)
         {
