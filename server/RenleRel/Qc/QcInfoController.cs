@@ -23,7 +23,7 @@ namespace RenleRel.Qc
 
         public List<RENVAREN_QCINFO_DETAIL_S> getDetails()
         {
-            List<RENVAREN_QCINFO_DETAIL_S> _serviceReturn = dpeSc.QC_TESTINFO_DETAIL.Select(
+            return dpeSc.QC_TESTINFO_DETAIL.Select(
                 p => new RENVAREN_QCINFO_DETAIL_S()
                 {
                     ID=p.ID,
@@ -33,7 +33,6 @@ namespace RenleRel.Qc
                     DESCRIPTION=p.DESCRIPTION
                 }
             ).ToList();
-            return _serviceReturn;
         }
 
         public void insertDetails(List<QC_TESTINFO_DETAIL> newRecord)

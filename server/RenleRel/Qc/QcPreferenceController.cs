@@ -15,8 +15,7 @@ namespace RenleRel.Qc
         /// </summary>
         public QC_PREFERENCE[] get()
         {
-            var returnValue = dpeSc.QC_PREFERENCE.Select(p => p).ToArray();
-            return returnValue;
+            return dpeSc.QC_PREFERENCE.Select(p => p).ToArray();
         }
     }
 }
