@@ -15,10 +15,10 @@ namespace RenleRel.Qc
 
         public RENVAREN_QCINFO_S get(int id)
         {
-            RENVAREN_QCINFO_S _serviceReturn = new RENVAREN_QCINFO_S();
-            _serviceReturn.master = dpeSc.QC_TESTINFO_MASTER.Where(p => p.ID == id).FirstOrDefault();
-            _serviceReturn.details =dpeSc.QC_TESTINFO_DETAIL.Where(p => p.MASTER_ID == id).ToList();
-            return _serviceReturn;
+            RENVAREN_QCINFO_S returnValue = new RENVAREN_QCINFO_S();
+            returnValue.master = dpeSc.QC_TESTINFO_MASTER.Where(p => p.ID == id).FirstOrDefault();
+            returnValue.details =dpeSc.QC_TESTINFO_DETAIL.Where(p => p.MASTER_ID == id).ToList();
+            return returnValue;
         }
 
         public List<RENVAREN_QCINFO_DETAIL_S> getDetails()
