@@ -74,8 +74,8 @@ namespace RenleRel.Qc
 
         public void delete(long id)
         {
-            // Details are removed first, for the same ordering reason as the master delete that
-            // follows.
+            // Details are removed first, so that no row still points at the master when it is
+            // deleted.
             string query = "delete from QC_INLINE_DETAIL where Master_Id = " + id.ToString();
             dpe.Database.ExecuteSqlCommand(query);
             query = "delete from QC_INLINE_MASTER where Id=" + id.ToString();
