@@ -271,9 +271,7 @@ namespace ExternalBusiness
 
         public USER GetUserWithAttribute(long Customer_Id)
         {
-            USER ret = dpeSc.USER.Where(x => x.ATTRIBUTE1 == Customer_Id).FirstOrDefault();
-
-            return ret;
+            return dpeSc.USER.Where(x => x.ATTRIBUTE1 == Customer_Id).FirstOrDefault();
         }
 
 
@@ -297,7 +295,7 @@ namespace ExternalBusiness
             }
             else
             {
-                var uId = dpeSc.USER.Attach(newUser);
+                var attachedUser = dpeSc.USER.Attach(newUser);
 
                 newUser.ATTRIBUTE1 = user.ATTRIBUTE1;
                 newUser.NAME = user.NAME;
@@ -306,7 +304,7 @@ namespace ExternalBusiness
 
                 dpeSc.SaveChanges();
 
-                return uId != null ? uId.ID : -1;
+                return attachedUser != null ? attachedUser.ID : -1;
             }
         }
 
