@@ -16,7 +16,7 @@ namespace CydeMex
             // memory over whole tables. A header with no revision, no matching company or no
             // matching user is dropped, and one with several revisions yields one row per
             // revision.
-            var list2 = (from b in UOW.getRepository<RENVAREN_BUTCE_BASLIK>().getAll().ToList()
+            var revizyonSatirlari = (from b in UOW.getRepository<RENVAREN_BUTCE_BASLIK>().getAll().ToList()
                          join r in UOW.getRepository<RENVAREN_BUTCE_REVIZYON>().getAll().ToList().OrderBy(x => x.REVIZYON_ID)
                          on b.ID equals r.BASLIK_ID
                          join c in UOWSc.getRepository<COMPANY>().getAll().ToList()
@@ -43,25 +43,25 @@ namespace CydeMex
             // Collapses the per-revision rows back to one row per header. Header fields are the
             // same in every row of a group, so the first row is taken; the status is the last
             // row's, which is the latest revision's since the revisions are joined in order.
-            var liss = from baslik in list2
-                       group baslik by baslik.ID into baslikId
+            var basliklar = from baslik in revizyonSatirlari
+                       group baslik by baslik.ID into baslikSatirlari
                        select
             new ButceBaslikSorugate()
             {
-                ID = baslikId.ElementAt(0).ID,
-                BAS_TAR = baslikId.ElementAt(0).BAS_TAR,
-                BIT_TAR = baslikId.ElementAt(0).BIT_TAR,
-                ADI = baslikId.ElementAt(0).ADI,
-                USER_ID = baslikId.ElementAt(0).USER_ID,
-                SIRKET_ADI = baslikId.ElementAt(0).SIRKET_ADI,
-                USER_NAME = baslikId.ElementAt(0).BIT_TAR.Year.ToString() + " - " + baslikId.ElementAt(0).USER_NAME,
-                EKLEME_TARIHI = baslikId.ElementAt(0).EKLEME_TARIHI,
-                BUTCE_DURUM = baslikId.OrderBy(x => x.ID).LastOrDefault().BUTCE_DURUM,
+                ID = baslikSatirlari.ElementAt(0).ID,
+                BAS_TAR = baslikSatirlari.ElementAt(0).BAS_TAR,
+                BIT_TAR = baslikSatirlari.ElementAt(0).BIT_TAR,
+                ADI = baslikSatirlari.ElementAt(0).ADI,
+                USER_ID = baslikSatirlari.ElementAt(0).USER_ID,
+                SIRKET_ADI = baslikSatirlari.ElementAt(0).SIRKET_ADI,
+                USER_NAME = baslikSatirlari.ElementAt(0).BIT_TAR.Year.ToString() + " - " + baslikSatirlari.ElementAt(0).USER_NAME,
+                EKLEME_TARIHI = baslikSatirlari.ElementAt(0).EKLEME_TARIHI,
+                BUTCE_DURUM = baslikSatirlari.OrderBy(x => x.ID).LastOrDefault().BUTCE_DURUM,
             };
 
             
 
-            return liss.ToArray();
+            return basliklar.ToArray();
 
 
         }
@@ -96,12 +96,12 @@ namespace CydeMex
             var transaction = dpe.Database.BeginTransaction();
             try
             {
-                foreach (ButceDetaySurrogate sra in boyutlar)
+                foreach (ButceDetaySurrogate boyut in boyutlar)
                 {
                      // Parameters are passed as {0}..{2} placeholders, which ExecuteSqlCommand
                      // sends as SQL parameters rather than splicing into the text.
                      sql = "update [bdgo].RENVAREN_BUTCE_DETAY set KUL_SIRA_ID={0} WHERE  BASLIK_ID={1} and SIRA_ID={2};";
-                     dpe.Database.ExecuteSqlCommand(sql, sra.KUL_SIRA_ID, sra.BASLIK_ID, sra.SIRA_ID);
+                     dpe.Database.ExecuteSqlCommand(sql, boyut.KUL_SIRA_ID, boyut.BASLIK_ID, boyut.SIRA_ID);
 
                 }
                 // The updates go straight to the database; SaveChanges only writes whatever the
@@ -141,10 +141,10 @@ namespace CydeMex
                 {
                     // One query per row; if an ID is not found, the next line throws and the whole
                     // batch is rolled back.
-                    var liste = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(c => c.ID == b.ID).FirstOrDefault();
-                    liste.DEGER = b.DEGER;
-                    liste.KUL_NOTU = b.KUL_NOTU;
-                    liste.RENK_ID = b.RENK_ID;  
+                    var birim = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(c => c.ID == b.ID).FirstOrDefault();
+                    birim.DEGER = b.DEGER;
+                    birim.KUL_NOTU = b.KUL_NOTU;
+                    birim.RENK_ID = b.RENK_ID;  
                     sayac++;
                     Console.WriteLine(DateTime.Now.ToString() + " :" + sayac.ToString() + "/" + count.ToString());
                 }
