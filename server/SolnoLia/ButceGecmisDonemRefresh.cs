@@ -110,7 +110,7 @@ namespace SolnoLia
                     ButceDetaySurrogate[] boyutlar = butce.butceBoyutlari.Where(p => p.ROOT_ID == rootId && p.DUZEY_ID == maxDuzeyId - 1).ToArray();
                     foreach (var boyutBirUst in boyutlar)
                     {
-                        string todyb = "";
+                        string sql = "";
                         string sqlWhere = getBoyutSqlWhere(boyutBirUst, rootId);
                         ButceDetaySurrogate boyut = butce.butceBoyutlari.Where(p => p.ROOT_ID == rootId && p.DUZEY_ID == maxDuzeyId && p.KIRILIM_ID == boyutBirUst.SIRA_ID).FirstOrDefault();
                         KirilimSurrogate boyutKirilim = getKirilimTableFieldName(boyut.KIRILIMDB_ID);
@@ -126,21 +126,21 @@ namespace SolnoLia
                                 formul = "SUM(A." + boyutDeger.FIELD_NAME + @") as X_DEGER,SUM(0.0) as  OD_DEGER_PARAM_1 ,SUM(0.0) as OD_DEGER_PARAM_2 ";
                             }
 
-                            todyb = "select " + formul + @"  , B.SIRA_ID from " + getBoyutViewName(boyutDeger.GROUP_NAME) + @" A , [bdgo].RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + boyutKirilim.FIELD_NAME + @"=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + @" and B.KIRILIM_ID= " + boyut.KIRILIM_ID + " and A.SIRKET_NO = " + butce.butceBaslik.SIRKET_NO + @" and  A.TARIH between @tar1 and  @tar2 GROUP BY B.SIRA_ID";
+                            sql = "select " + formul + @"  , B.SIRA_ID from " + getBoyutViewName(boyutDeger.GROUP_NAME) + @" A , [bdgo].RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + boyutKirilim.FIELD_NAME + @"=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + @" and B.KIRILIM_ID= " + boyut.KIRILIM_ID + " and A.SIRKET_NO = " + butce.butceBaslik.SIRKET_NO + @" and  A.TARIH between @tar1 and  @tar2 GROUP BY B.SIRA_ID";
 
                             Console.Clear();
-                            Console.WriteLine(boyutBirUst.BOYUT_ADI + ":" + boyutDeger.CAPTION + ":" + boyutBirUst.KIRILIM_ID + @" > " + todyb);
+                            Console.WriteLine(boyutBirUst.BOYUT_ADI + ":" + boyutDeger.CAPTION + ":" + boyutBirUst.KIRILIM_ID + @" > " + sql);
 
-                            var id = (gecmis) ? -1 : 0;
+                            var yilFarki = (gecmis) ? -1 : 0;
                             DataportEntities db2 = new DataportEntities();
-                            peralog.itemBasla(todyb + " , " + donem.BAS_TARIH.AddYears(id) + " , " + donem.BIT_TARIH.AddYears(id));
-                            var sqlResult = db2.Database.SqlQuery<SqlResultOncekiDonemDeger>(todyb, new SqlParameter("tar1", donem.BAS_TARIH.AddYears(id)), new SqlParameter("tar2", donem.BIT_TARIH.AddYears(id))).ToArray();
+                            peralog.itemBasla(sql + " , " + donem.BAS_TARIH.AddYears(yilFarki) + " , " + donem.BIT_TARIH.AddYears(yilFarki));
+                            var sqlResult = db2.Database.SqlQuery<SqlResultOncekiDonemDeger>(sql, new SqlParameter("tar1", donem.BAS_TARIH.AddYears(yilFarki)), new SqlParameter("tar2", donem.BIT_TARIH.AddYears(yilFarki))).ToArray();
                             db2.Database.Connection.Close();
                             db2.Dispose();
                             peralog.itemBitir();
                             double toplamDegerIc = 0.0;
-                            double toplamDegerx = 0.0;
-                            double toplamDegerx2 = 0.0;
+                            double toplamTutar = 0.0;
+                            double toplamMiktar = 0.0;
                             foreach (var item in sqlResult)
                             {
                                 Console.WriteLine("===============");
@@ -155,14 +155,14 @@ namespace SolnoLia
                                     peralog.itemBitir();
                                 }
                                 toplamDegerIc += (double)item.X_DEGER;
-                                toplamDegerx += (double)item.OD_DEGER_PARAM_1;
-                                toplamDegerx2 += (double)item.OD_DEGER_PARAM_2;
+                                toplamTutar += (double)item.OD_DEGER_PARAM_1;
+                                toplamMiktar += (double)item.OD_DEGER_PARAM_2;
                             }
                             if (toplamDegerIc != 0.0)
                             {
                                 if (boyutDeger.FORMUL_TYPE == "BIRIMFIYAT")
                                 {
-                                    updateUstKirilimlarBF(boyutBirUst, donem.BAS_TARIH, toplamDegerx, toplamDegerx2, boyutDeger.ID);
+                                    updateUstKirilimlarBF(boyutBirUst, donem.BAS_TARIH, toplamTutar, toplamMiktar, boyutDeger.ID);
                                 }
                                 else
                                 {
@@ -182,8 +182,8 @@ namespace SolnoLia
             int DETAY_DONEM_SIRA_ID = butce.butceDetayDonemleri.Where(p => p.BAS_TARIH == bastar && p.DETAY_SIRA_ID == boyut.SIRA_ID).Select(p => p.SIRA_ID).LastOrDefault();
             boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyut.ID, Donem = bastar, DegerId = degerID, miktar = ekleMiktar, tutar = ekleTutar });
             var sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
-            var sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
-            var sumBirimFiyat = (sumMikyar != 0) ? (sumTutar / sumMikyar) : 0;
+            var sumMiktar = boyutMiktarTutar.Where(p => p.BoyutId == boyut.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
+            var sumBirimFiyat = (sumMiktar != 0) ? (sumTutar / sumMiktar) : 0;
             var butceDetayBirim = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(p => p.BASLIK_ID == butceId && p.REVIZYON_ID == revizyonId && p.DETAY_DONEM_SIRA_ID == DETAY_DONEM_SIRA_ID && p.DETAY_SIRA_ID == boyut.SIRA_ID && p.DEGERLER_ID == degerID).FirstOrDefault();
             if (gecmis) butceDetayBirim.DEGER_OD = sumBirimFiyat; else butceDetayBirim.DEGER_GD = sumBirimFiyat;
             while (kirilimId != 0)
@@ -192,8 +192,8 @@ namespace SolnoLia
                 DETAY_DONEM_SIRA_ID = butce.butceDetayDonemleri.Where(p => p.BAS_TARIH == bastar && p.DETAY_SIRA_ID == boyutx.SIRA_ID).Select(p => p.SIRA_ID).LastOrDefault();
                 boyutMiktarTutar.Add(new MiktarTutar { BoyutId = boyutx.ID, Donem = bastar, DegerId = degerID, miktar = ekleMiktar, tutar = ekleTutar });
                 sumTutar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.tutar).DefaultIfEmpty(0).Sum();
-                sumMikyar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
-                sumBirimFiyat = (sumMikyar != 0) ? (sumTutar / sumMikyar) : 0;
+                sumMiktar = boyutMiktarTutar.Where(p => p.BoyutId == boyutx.ID && p.Donem == bastar && p.DegerId == degerID).Select(p => p.miktar).DefaultIfEmpty(0).Sum();
+                sumBirimFiyat = (sumMiktar != 0) ? (sumTutar / sumMiktar) : 0;
                 butceDetayBirim = dpe.RENVAREN_BUTCE_DETAY_BIRIM.Where(p => p.BASLIK_ID == butceId && p.REVIZYON_ID == revizyonId && p.DETAY_DONEM_SIRA_ID == DETAY_DONEM_SIRA_ID && p.DETAY_SIRA_ID == boyutx.SIRA_ID && p.DEGERLER_ID == degerID).FirstOrDefault();
                 if (gecmis) butceDetayBirim.DEGER_OD = sumBirimFiyat; else butceDetayBirim.DEGER_GD = sumBirimFiyat;
                 kirilimId = boyutx.KIRILIM_ID;
