@@ -32,8 +32,7 @@ namespace SolnoLia
             this.butceId = butceId;
             this.revizyonId = revizyonId;
 
-            var b = new ButceOperasyonlari(1);
-            butce = b.getButce(butceId, revizyonId, false, 0);
+            butce = new ButceOperasyonlari(1).getButce(butceId, revizyonId, false, 0);
 
             viewKontrol();
 

@@ -22,8 +22,7 @@ namespace SolnoLia
         public void addquery(string query,DataPortEntitiesSc dpe)
         {
             // SqlQuery is lazy; Count() executes it.
-            var x = dpe.Database.SqlQuery<object>(query);
-            detaySayisi += x.Count();
+            detaySayisi += dpe.Database.SqlQuery<object>(query).Count();
         }
     }
 }

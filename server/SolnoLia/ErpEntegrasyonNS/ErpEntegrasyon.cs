@@ -303,10 +303,7 @@ namespace SolnoLia.ErpEntegrasyonNS
                 return "HATA";
             var ks = getKirilim(butcem.KIRILIMDB_ID);
             var boyut = getBoyutSqlWhere(detay);
-            string degerstr = getSql(secBirim, boyut, ks, butcem.KIRILIM_ID);
-
-
-            return degerstr;
+            return getSql(secBirim, boyut, ks, butcem.KIRILIM_ID);
 
         }
         void writef(string str)
