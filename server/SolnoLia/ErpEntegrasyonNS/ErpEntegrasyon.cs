@@ -28,9 +28,9 @@ namespace SolnoLia.ErpEntegrasyonNS
         int cikaryil = 0;
         /// <summary>
         /// When islemtipi is neither update type, updateFieldName stays empty and basla would build
-        /// invalid SQL, so call with baslax true only for those two types.
+        /// invalid SQL, so call with baslat true only for those two types.
         /// </summary>
-        public ErpEntegrasyon(int butceId, int revizyonId, ErpEntegrasyonTip islemtipi, bool baslax)
+        public ErpEntegrasyon(int butceId, int revizyonId, ErpEntegrasyonTip islemtipi, bool baslat)
         {
 
             this.butceId = butceId;
@@ -51,7 +51,7 @@ namespace SolnoLia.ErpEntegrasyonNS
                 // 2020-03-01 is queried from 2019-03-01.
                 cikaryil = -1;
             }
-            if (baslax)
+            if (baslat)
                 basla();
 
 
@@ -73,10 +73,10 @@ namespace SolnoLia.ErpEntegrasyonNS
             // The leaf level is the last hierarchy entry; its children, one level deeper, carry
             // the KIRILIM_ID that getSql matches against.
             int duzey = butce.hiyerarsi.Count() - 1;
-            var butcem = getDetay(duzey);
+            var detaylar = getDetay(duzey);
             // Only plain sub-group values with no formula and with ONCEKI_DONEM set are filled
             // from the views.
-            var butceler = butce.secilenDegerlerinFormulleri.Join(butce.butceSecilenBirimler, f => f.DEGERLER_ID, d => d.ID, (f, d) => new {f,d }).Where(b=>b.f.ALT_GRUP&&b.f.FORMUL_STR==""&&b.f.ONCEKI_DONEM).Select(b =>new DegerSurrogate
+            var degerler = butce.secilenDegerlerinFormulleri.Join(butce.butceSecilenBirimler, f => f.DEGERLER_ID, d => d.ID, (f, d) => new {f,d }).Where(b=>b.f.ALT_GRUP&&b.f.FORMUL_STR==""&&b.f.ONCEKI_DONEM).Select(b =>new DegerSurrogate
             {
                 ID = b.d.ID,
                 TABLE_NAME = b.d.TABLE_NAME,
@@ -92,7 +92,7 @@ namespace SolnoLia.ErpEntegrasyonNS
             for (int donem = 0; donem < butce.butceDetayDonemleri.Count(); donem++)
             {
 
-                foreach (var d in butcem)
+                foreach (var d in detaylar)
                 {
 
                     var item = getDetayIlk(duzey + 1, d);
@@ -101,7 +101,7 @@ namespace SolnoLia.ErpEntegrasyonNS
                     var ks = getKirilim(item.KIRILIMDB_ID);
                     var boyut = getBoyutSqlWhere(d);
 
-                    foreach (var deger in butceler)
+                    foreach (var deger in degerler)
                     {
                         string str = getSql(deger, boyut, ks, item.KIRILIM_ID);
 
@@ -238,30 +238,30 @@ namespace SolnoLia.ErpEntegrasyonNS
 
         string getSql(DegerSurrogate deger,string sqlWhere,KirilimSurrogate kirilim,int KIRILIM_ID)
         {
-            string drm = "";
+            string secimSql = "";
             if (deger.FORMUL_TYPE == "BIRIMFIYAT")
             {
                 // Unit price is computed as SUM(PARAM_1)/SUM(PARAM_2), and a zero or absent
                 // denominator gives 0 instead of a divide error.
-                drm = string.Format(" CASE WHEN SUM(NULLIF({1},0))=0 THEN 0 ELSE  ISNULL(SUM({0})/SUM(NULLIF({1},0)),0) END as X_DEGER, ISNULL(SUM({2}),0) as OD_DEGER_PARAM_1,ISNULL(SUM({3}),0) as OD_DEGER_PARAM_2 ", deger.PARAM_1, deger.PARAM_2, deger.PARAM_1, deger.PARAM_2);
+                secimSql = string.Format(" CASE WHEN SUM(NULLIF({1},0))=0 THEN 0 ELSE  ISNULL(SUM({0})/SUM(NULLIF({1},0)),0) END as X_DEGER, ISNULL(SUM({2}),0) as OD_DEGER_PARAM_1,ISNULL(SUM({3}),0) as OD_DEGER_PARAM_2 ", deger.PARAM_1, deger.PARAM_2, deger.PARAM_1, deger.PARAM_2);
             }
             else
             {
-                drm = "ISNULL(SUM(A." + deger.FIELD_NAME + "),0) as X_DEGER,SUM(0.0) as  OD_DEGER_PARAM_1 ,SUM(0.0) as OD_DEGER_PARAM_2 ";
+                secimSql = "ISNULL(SUM(A." + deger.FIELD_NAME + "),0) as X_DEGER,SUM(0.0) as  OD_DEGER_PARAM_1 ,SUM(0.0) as OD_DEGER_PARAM_2 ";
 
             }
             if (butce.butceBaslik.OD_HESAPLAMA_TIPI != OD_HESAPLAMA_TIPI_ENUM.GEÇEN_YIL)
             {
                 // This basis uses the LFL_TARIH column of the TARIH table, so only the dates
                 // mapped to the period range are summed.
-                return "select " + drm + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH in  (Select LFL_TARIH from TARIH Where TARIH between @tar1 and  @tar2)  GROUP BY B.SIRA_ID";
+                return "select " + secimSql + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH in  (Select LFL_TARIH from TARIH Where TARIH between @tar1 and  @tar2)  GROUP BY B.SIRA_ID";
             }
             else
             {
                 if (butce.butceBaslik.DONEM != ButceDonem.HAFTALIK)
-                    return "select " + drm + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH between @tar1 and  @tar2 GROUP BY B.SIRA_ID";
+                    return "select " + secimSql + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH between @tar1 and  @tar2 GROUP BY B.SIRA_ID";
                 else
-                    return "select " + drm + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH in  (Select TARIH from TARIH Where year(TARIH)=@gecenyil and HAFTA=@hafta)  GROUP BY B.SIRA_ID";
+                    return "select " + secimSql + "  , B.SIRA_ID from " + getBoyutViewName(deger.GROUP_NAME) + " A , RENVAREN_BUTCE_DETAY B where " + sqlWhere + " " + kirilim.FIELD_NAME + "=B.BOYUT_ADI  and B.BASLIK_ID=" + butceId + " and B.KIRILIM_ID= " + KIRILIM_ID + " and  A.TARIH in  (Select TARIH from TARIH Where year(TARIH)=@gecenyil and HAFTA=@hafta)  GROUP BY B.SIRA_ID";
 
 
             }
@@ -298,12 +298,12 @@ namespace SolnoLia.ErpEntegrasyonNS
             DegerSurrogate secBirim = butce.butceSecilenBirimler[degerIndex];
             // Last throws when no row has this SIRA_ID.
             ButceDetaySurrogate detay = butce.butceBoyutlari.Where(p => p.SIRA_ID == detaySiraId).Last();
-            var butcem = getDetayIlk(duzey, detay);
-            if (butcem == null)
+            var altDetay = getDetayIlk(duzey, detay);
+            if (altDetay == null)
                 return "HATA";
-            var ks = getKirilim(butcem.KIRILIMDB_ID);
+            var ks = getKirilim(altDetay.KIRILIMDB_ID);
             var boyut = getBoyutSqlWhere(detay);
-            return getSql(secBirim, boyut, ks, butcem.KIRILIM_ID);
+            return getSql(secBirim, boyut, ks, altDetay.KIRILIM_ID);
 
         }
         void writef(string str)
