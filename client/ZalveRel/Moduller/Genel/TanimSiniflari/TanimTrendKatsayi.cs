@@ -129,7 +129,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
-            vGridColSettings(((FrmEditInsertForm)frm).vGridControl1);
+            vGridColSettings(frm.vGridControl1);
 
             frm.ShowDialog();
 
@@ -146,7 +146,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += new FormClosingEventHandler(frm_FormClosing);
             frm.Shown += new EventHandler(frm_Shown);
-            vGridColSettings(((FrmEditInsertForm)frm).vGridControl1);
+            vGridColSettings(frm.vGridControl1);
             frm.ShowDialog();
         }
 
@@ -196,7 +196,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         private void frm_Shown(object sender, EventArgs e)
         {
             frm = sender as FrmEditInsertForm;
-            vGridColSettings(((FrmEditInsertForm)frm).vGridControl1);
+            vGridColSettings(frm.vGridControl1);
 
         }
 
@@ -375,19 +375,19 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     objWorkbook = workbooks.Open(ofd.FileName);
                     objWorksheet = ((Excel.Worksheet)objWorkbook.Worksheets[1]);
 
-                    xlRange = (Excel.Range)objWorksheet.Range["A1"];
+                    xlRange = objWorksheet.Range["A1"];
                     // The data block is found from A1 by jumping right to the last filled header
                     // cell, then down that column. Headers in A to E with data ending on row 120
                     // give E120, so the range read is A1:E120. A gap in row 1 or in the last
                     // column cuts the block short.
-                    xlRange = (Excel.Range)xlRange.get_End(Excel.XlDirection.xlToRight);
-                    xlRange = (Excel.Range)xlRange.get_End(Excel.XlDirection.xlDown);
+                    xlRange = xlRange.get_End(Excel.XlDirection.xlToRight);
+                    xlRange = xlRange.get_End(Excel.XlDirection.xlDown);
 
                     // The address is relative, e.g. "E120" rather than "$E$120", so it can be used
                     // directly as the second corner of the Range call below.
-                    string Azero = (string)xlRange.get_Address(false, false, Excel.XlReferenceStyle.xlA1);
+                    string Azero = xlRange.get_Address(false, false, Excel.XlReferenceStyle.xlA1);
 
-                    xlRange = (Excel.Range)objWorksheet.Range["A1", Azero];
+                    xlRange = objWorksheet.Range["A1", Azero];
 
                     // Value2 returns raw cell values without currency or date formatting. For a
                     // range of more than one cell it comes back as a two-dimensional object array.
