@@ -23,7 +23,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
     {
         Islem mode;
         Kullanici kullanici = Kullanici.Instance;
-        SALES_FACTOR_S[] strArray;
+        SALES_FACTOR_S[] factorArray;
         SALES_FACTOR_S item;
         FrmImport frmI;
 
@@ -155,12 +155,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
             Mode = Islem.EDIT;
 
-            strArray = kullanici.Servisler.getDagitimClient().getSalesFactor();      
+            factorArray = kullanici.Servisler.getDagitimClient().getSalesFactor();      
 
             item = (SALES_FACTOR_S)bs.Current;
             // The matching record is picked from the freshly fetched list by its ID, whatever
             // order the service returns.
-            int curIndex = Array.FindIndex(strArray, s => s.ID == item.ID);
+            int curIndex = Array.FindIndex(factorArray, s => s.ID == item.ID);
             try
             {
                 System.Reflection.PropertyInfo[] props = item.GetType().GetProperties();
@@ -171,9 +171,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     // A property is compared only when at least one side holds a value, so
                     // properties that are null on both sides never count as changed.
                     if (item.GetType().GetProperty(propInfo.Name).GetValue(item, null) != null ||
-                        strArray[curIndex].GetType().GetProperty(propInfo.Name).GetValue(strArray[curIndex], null) != null)
+                        factorArray[curIndex].GetType().GetProperty(propInfo.Name).GetValue(factorArray[curIndex], null) != null)
                     {
-                        if (item.GetType().GetProperty(propInfo.Name).GetValue(item, null) != strArray[curIndex].GetType().GetProperty(propInfo.Name).GetValue(strArray[curIndex], null))
+                        if (item.GetType().GetProperty(propInfo.Name).GetValue(item, null) != factorArray[curIndex].GetType().GetProperty(propInfo.Name).GetValue(factorArray[curIndex], null))
                         {
                             changed = true;
 
@@ -385,9 +385,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
                     // The address is relative, e.g. "E120" rather than "$E$120", so it can be used
                     // directly as the second corner of the Range call below.
-                    string Azero = xlRange.get_Address(false, false, Excel.XlReferenceStyle.xlA1);
+                    string address = xlRange.get_Address(false, false, Excel.XlReferenceStyle.xlA1);
 
-                    xlRange = objWorksheet.Range["A1", Azero];
+                    xlRange = objWorksheet.Range["A1", address];
 
                     // Value2 returns raw cell values without currency or date formatting. For a
                     // range of more than one cell it comes back as a two-dimensional object array.
@@ -396,14 +396,14 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     Funcs f = new Funcs();
                     // The service call takes a jagged array, so the two-dimensional block is
                     // converted before it is sent.
-                    object[][] str = f.ToJaggedArray<object>(arr1);
+                    object[][] veri = f.ToJaggedArray<object>(arr1);
 
                     // Each returned string is one import error line, shown as-is in the memo of
                     // the report form.
-                    string[] hpSt = kullanici.Servisler.getDagitimClient().importSalesFactor(str);
+                    string[] hatalar = kullanici.Servisler.getDagitimClient().importSalesFactor(veri);
 
                     frmI = new FrmImport();
-                    frmI.memoHata.Lines = hpSt;
+                    frmI.memoHata.Lines = hatalar;
                     frmI.ShowDialog();
 
                     // The list is reloaded only after the error report is closed, so it shows what
