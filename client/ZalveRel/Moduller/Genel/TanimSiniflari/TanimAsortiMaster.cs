@@ -84,7 +84,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // FirstOrDefault gives 0 when no enum master has code BRAND, and the lookup is then
             // filled from whatever the service returns for ID 0.
             lookUp2.DataSource = Kullanici.Instance.Servisler.getGenelClient().getEnumDetailwithMid(
-            em.Where(x => ((ENUM_MASTER)x).CODE == "BRAND").Select(x => ((ENUM_MASTER)x).ID).FirstOrDefault());
+            em.Where(x => x.CODE == "BRAND").Select(x => x.ID).FirstOrDefault());
             lookUp2.DisplayMember = "CODE";
             lookUp2.ValueMember = "VALUE_ID";
             lookUp2.PopulateColumns();
@@ -94,7 +94,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // Same lookup as the brand one, keyed on the GENDER enum master, with the same 0
             // fallback when the code is absent.
             lookUp3.DataSource = Kullanici.Instance.Servisler.getGenelClient().getEnumDetailwithMid(
-            em.Where(x => ((ENUM_MASTER)x).CODE == "GENDER").Select(x => ((ENUM_MASTER)x).ID).FirstOrDefault());
+            em.Where(x => x.CODE == "GENDER").Select(x => x.ID).FirstOrDefault());
             lookUp3.DisplayMember = "CODE";
             lookUp3.ValueMember = "VALUE_ID";
             lookUp3.PopulateColumns();
@@ -107,7 +107,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 // Reloading replaces the whole data source, so the current row and any unsaved
                 // grid edits are dropped; callers rely on this after every insert, update, delete
                 // and import.
-                bs.DataSource = (MATERIAL_ASORTI_MASTER_S[])kullanici.Servisler.
+                bs.DataSource = kullanici.Servisler.
                                             getGenelClient().GetAsortiMaster(kullanici.getCompanyId());
                 // Lookups are rebuilt on each reload so brand and gender lists follow changes made
                 // on the server.
@@ -159,8 +159,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             item = new MATERIAL_ASORTI_MASTER_S();
             // A new record is tied to the BRAND and GENDER enum masters up front, so the value
             // lookups in the edit form draw on the matching lists.
-            item.ENUM_MASTER1_ID = em.Where(x => ((ENUM_MASTER)x).CODE == "BRAND").Select(x => ((ENUM_MASTER)x).ID).FirstOrDefault();
-            item.ENUM_MASTER2_ID = em.Where(x => ((ENUM_MASTER)x).CODE == "GENDER").Select(x => ((ENUM_MASTER)x).ID).FirstOrDefault();
+            item.ENUM_MASTER1_ID = em.Where(x => x.CODE == "BRAND").Select(x => x.ID).FirstOrDefault();
+            item.ENUM_MASTER2_ID = em.Where(x => x.CODE == "GENDER").Select(x => x.ID).FirstOrDefault();
 
             // The form binds straight to this object, so edits change it in place before it is
             // sent on closing.
