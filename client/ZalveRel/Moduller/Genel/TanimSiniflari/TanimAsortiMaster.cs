@@ -413,15 +413,15 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     sampleData = activeWorkSheet.Range["A1", EndAddress];
                     // Value2 of a multi-cell range is a 1-based object[,]; a single-cell range
                     // returns a scalar instead, so this cast needs at least two cells.
-                    var pe05TableArray = (object[,])sampleData.Value2;
+                    var tableArray = (object[,])sampleData.Value2;
                   
                     Funcs func = new Funcs();
-                    object[][] pe05TableJagged = func.ToJaggedArray(pe05TableArray);
+                    object[][] tableJagged = func.ToJaggedArray(tableArray);
 
 
                     // The server does the row checks and writes; the returned lines are the
                     // messages shown in the import result form.
-                    string[] resultArr = Kullanici.Instance.Servisler.getGenelClient().importAsorti(pe05TableJagged);
+                    string[] resultArr = Kullanici.Instance.Servisler.getGenelClient().importAsorti(tableJagged);
                     frmI = new FrmImport();
                     frmI.memoHata.Lines = resultArr;
                     frmI.ShowDialog();
