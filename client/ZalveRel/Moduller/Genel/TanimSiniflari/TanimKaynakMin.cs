@@ -417,17 +417,17 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 Microsoft.Office.Interop.Excel.Application app = new Microsoft.Office.Interop.Excel.Application();
                 Workbooks workbooks = app.Workbooks;
                 Microsoft.Office.Interop.Excel.Range rng = null;
-                Workbook ax = null;
-                Worksheet bx = null;
+                Workbook workbook = null;
+                Worksheet worksheet = null;
                 try
                 {
                     app.Visible = false;
                     app.ScreenUpdating = false;
                     app.DisplayAlerts = false;
-                    ax = workbooks.Open(ofd.FileName);
+                    workbook = workbooks.Open(ofd.FileName);
                     // Worksheet indexes in Excel interop start at 1, so this is the first sheet.
-                    bx = ax.Worksheets[1];
-                    rng = bx.Range["A1"];
+                    worksheet = workbook.Worksheets[1];
+                    rng = worksheet.Range["A1"];
                     // The range runs from A1 right to the end of the header row, then down from
                     // that last column. A gap in the header row, or in the last column, cuts the
                     // range short. For example, headers in A–F with data down to row 40 give
@@ -439,7 +439,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
                     // A multi-cell range returns a 1-based two-dimensional array from Value2. The
                     // header row is part of the data that is sent.
-                    rng = bx.Range["A1", crng];
+                    rng = worksheet.Range["A1", crng];
 
                     // If the range collapses to a single cell, Value2 is a scalar and not an
                     // array, and this cast fails.
@@ -462,14 +462,14 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     rng = null;
                     // The workbook is closed only if the file was opened; Excel is quit either
                     // way, so a failed Open does not leave it running.
-                    if (ax != null && app != null)
+                    if (workbook != null && app != null)
                     {
 
-                        ax.Close();
+                        workbook.Close();
                         // COM references are released after Close, so the workbook and sheet
                         // wrappers do not keep Excel alive.
-                        Marshal.ReleaseComObject(bx);
-                        Marshal.ReleaseComObject(ax);
+                        Marshal.ReleaseComObject(worksheet);
+                        Marshal.ReleaseComObject(workbook);
                     }
                     app.Quit();
                     app = null;
