@@ -506,9 +506,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     worksheet.Columns["F"].NumberFormat = "##0";
                     // Assumes the data source is still the array returned by getSourceMinList. A
                     // different type here would make the cast throw.
-                    SOURCE_MIN_S[] enm = (SOURCE_MIN_S[])bs.DataSource;
+                    SOURCE_MIN_S[] minArray = (SOURCE_MIN_S[])bs.DataSource;
 
-                    for (var i = 0; i < enm.Length; i++)
+                    for (var i = 0; i < minArray.Length; i++)
                     {
                         // The header is written once, before the first data row. With an empty
                         // list no header is written and the sheet stays empty.
@@ -558,26 +558,26 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                                 case 0:
                                     // Calling ToString on a null attribute throws. The exception
                                     // stops the export and lands in the catch below.
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].MATERIAL_ATTRIBUTE1.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].MATERIAL_ATTRIBUTE1.ToString();
                                     break;
 
                                 case 1:
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].MATERIAL_ATTRIBUTE2.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].MATERIAL_ATTRIBUTE2.ToString();
                                     break;
 
                                 case 2:
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].MATERIAL_ATTRIBUTE3.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].MATERIAL_ATTRIBUTE3.ToString();
                                     break;
 
                                 case 3:
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].STORE.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].STORE.ToString();
                                     break;
 
                                 case 4:
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].MAIN_SIZE.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].MAIN_SIZE.ToString();
                                     break;
                                 case 5:
-                                    worksheet.Cells[startRowIndex, startColumnIndex] = enm[i].MIN_QTY.ToString();
+                                    worksheet.Cells[startRowIndex, startColumnIndex] = minArray[i].MIN_QTY.ToString();
                                     break;
 
                             }
