@@ -686,8 +686,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 Missing.Value, Missing.Value, Missing.Value,
                 Missing.Value, Missing.Value, Missing.Value);
 
-                    object o = oBook.Worksheets[1];
-                    oSheet = o as Microsoft.Office.Interop.Excel.Worksheet;
+                    oSheet = oBook.Worksheets[1] as Microsoft.Office.Interop.Excel.Worksheet;
                     oRng = oSheet.Range["A1", Missing.Value];
                     // From A1 the range runs to the last filled cell in row 1, then down from that
                     // cell; the block therefore spans the header row's width and the depth of the
