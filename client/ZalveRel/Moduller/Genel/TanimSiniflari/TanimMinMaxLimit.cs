@@ -321,7 +321,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 // Every public property of the record takes part in the comparison; adding a
                 // property to the type widens the change test with no edit here.
                 System.Reflection.PropertyInfo[] pi = item.GetType().GetProperties();
-                bool bol = false;
+                bool changed = false;
 
                 foreach (System.Reflection.PropertyInfo pif in pi)
                 {
@@ -333,14 +333,14 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     {
                         if (item.GetType().GetProperty(pif.Name).GetValue(item, null) != mmArray[index].GetType().GetProperty(pif.Name).GetValue(mmArray[index], null))
                         {
-                            bol = true;
+                            changed = true;
                             break;
                         }
                     }
                 }
                 // The update is sent only when at least one property differs, so a grid edit that
                 // leaves all values equal makes no service call.
-                if (bol) kullanici.Servisler.getDagitimClient().updateMinMaxLimit(item);
+                if (changed) kullanici.Servisler.getDagitimClient().updateMinMaxLimit(item);
             }
             catch (Exception exc)
             {
@@ -705,11 +705,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     var values = (object[,])oRng.Value2;
 
                     Funcs fn = new Funcs();
-                    var tst = fn.ToJaggedArray<object>(values);
+                    var jagged = fn.ToJaggedArray<object>(values);
 
                     // The service returns one message line per result, shown to the user in the
                     // import window before the list is reloaded.
-                    string[] result = kullanici.Servisler.getDagitimClient().importMinMaxLimit(tst);
+                    string[] result = kullanici.Servisler.getDagitimClient().importMinMaxLimit(jagged);
                     frmI = new FrmImport();
                     frmI.memoHata.Lines = result;
                     frmI.ShowDialog();
