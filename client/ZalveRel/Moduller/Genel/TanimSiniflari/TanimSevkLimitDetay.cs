@@ -287,9 +287,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
         public void vGridColSettings(VGridControl grid)
         {
-            // Mode is 0 until insert or updateButton has set it. In that state the layout is
+            // Mode is NONE until insert or updateButton has set it. In that state the layout is
             // applied as it is for insert.
-            if (Mode == 0 || Mode == Islem.INSERT)
+            if (Mode == Islem.NONE || Mode == Islem.INSERT)
             {
                 // Before the form is shown the vertical grid may not have created its rows yet.
                 // That is why the layout is applied again in frm_Shown.
