@@ -27,7 +27,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         private BindingSource bs;
         private GridView gv;
         private RepositoryItemLookUpEdit lookUp1, lookUp2;
-        private long detayID;
+        private long masterID;
         private Islem mode;
         private Islem Mode
         {
@@ -42,9 +42,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         }
         private Kullanici kullanici = Kullanici.Instance;
 
-        public TanimSevkLimitDetay(long detayID)
+        public TanimSevkLimitDetay(long masterID)
         {
-            this.detayID = detayID;
+            this.masterID = masterID;
         }
 
         public void init(BindingSource bs, GridView gv)
@@ -85,7 +85,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             {
                 // The grid is bound to the SENDING_LIMIT_S array itself; export casts
                 // bs.DataSource back to that array type.
-                bs.DataSource = Kullanici.Instance.Servisler.getDagitimClient().getSendingLimitDetail(detayID);
+                bs.DataSource = Kullanici.Instance.Servisler.getDagitimClient().getSendingLimitDetail(masterID);
                 fillLookUps();
             }
             catch (Exception ex)
@@ -128,8 +128,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             frm = new FrmEditInsertForm(Mode, getFormCaption());
             item = new SENDING_LIMIT_S();
             // The new row is tied to the master limit record this screen was opened for. Without
-            // it the row would not appear in getSendingLimitDetail(detayID).
-            item.MASTER_ID = detayID;
+            // it the row would not appear in getSendingLimitDetail(masterID).
+            item.MASTER_ID = masterID;
             frm.bindingSource1.DataSource = item;
             frm.FormClosing += frm_FormClosing;
             frm.Shown += frm_Shown;
@@ -158,7 +158,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // The list is fetched again so the edited row can be compared with the stored copy.
             // Matching by the focused data-source row index assumes the service returns rows in
             // the same order as the list shown in the grid.
-            slDetayArray = Kullanici.Instance.Servisler.getDagitimClient().getSendingLimitDetail(detayID);
+            slDetayArray = Kullanici.Instance.Servisler.getDagitimClient().getSendingLimitDetail(masterID);
             item = (SENDING_LIMIT_S)bs.Current;
             try
             {
