@@ -21,7 +21,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
     {
         private Kullanici kullanici = Kullanici.Instance;
 
-        private PARCEL_LIMIT_S[] strArray;
+        private PARCEL_LIMIT_S[] limitArray;
         private PARCEL_LIMIT_S item;
         private FrmImport frmI;
         private RepositoryItemLookUpEdit lookUp1;
@@ -162,12 +162,12 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void updateGrid()
         {
             Mode = Islem.EDIT;
-            strArray = kullanici.Servisler.getDagitimClient().getParcelLimitList();
+            limitArray = kullanici.Servisler.getDagitimClient().getParcelLimitList();
             // bs.Current is the edited object itself, so after a grid edit it already holds the
             // new values and the fresh server list is the only copy of the old ones. The record is
             // found there by its ID, whatever the order or the rows added or removed elsewhere.
             item = (PARCEL_LIMIT_S)bs.Current;
-            int index = Array.FindIndex(strArray, s => s.ID == item.ID);
+            int index = Array.FindIndex(limitArray, s => s.ID == item.ID);
 
             try
             {
@@ -179,9 +179,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     // A property counts as changed if either side is non-null and the two values
                     // differ by Equals; the first difference is enough to send one update, so only
                     // rows that differ from the server copy are written back.
-                    if (item.GetType().GetProperty(p.Name).GetValue(item, null) != null || strArray[index].GetType().GetProperty(p.Name).GetValue(strArray[index], null) != null)
+                    if (item.GetType().GetProperty(p.Name).GetValue(item, null) != null || limitArray[index].GetType().GetProperty(p.Name).GetValue(limitArray[index], null) != null)
                     {
-                        if (!Equals(item.GetType().GetProperty(p.Name).GetValue(item, null), strArray[index].GetType().GetProperty(p.Name).GetValue(strArray[index], null)))
+                        if (!Equals(item.GetType().GetProperty(p.Name).GetValue(item, null), limitArray[index].GetType().GetProperty(p.Name).GetValue(limitArray[index], null)))
                         {
                             update = true;
                             break;
