@@ -11,7 +11,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 {
     public class TanimOrderList : ITanimIslemleri
     {
-        ORDER_SUMM_S[] strArray;
+        ORDER_SUMM_S[] orderArray;
 
         ORDER_SUMM_S item;
         ZalveRel.Moduller.Tanimlar.GenelTanimFormu.FrmImport frmI;
@@ -44,8 +44,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             try
             {
               // The list is always requested for the logged-in user's company.
-              strArray=  kullanici.Servisler.getDagitimClient().getOrderList(kullanici.companyid);
-                bs.DataSource = strArray;
+              orderArray=  kullanici.Servisler.getDagitimClient().getOrderList(kullanici.companyid);
+                bs.DataSource = orderArray;
             }
             catch (Exception ex)
             {
@@ -334,16 +334,16 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     object[,] obj = xlRange.Value2;
                     
                     Funcs func = new Funcs();
-                    object[][] workAround=  func.ToJaggedArray(obj);
+                    object[][] jagged=  func.ToJaggedArray(obj);
                  
                     // The service returns one message line per import problem or result, which is
                     // shown in the import form after the list is reloaded.
-                    string[] str= kullanici.Servisler.getDagitimClient().importOrder(workAround,kullanici.companyid);
+                    string[] mesajlar= kullanici.Servisler.getDagitimClient().importOrder(jagged,kullanici.companyid);
                     fillBinding();
                     gv.RefreshData();
 
                     frmI = new ZalveRel.Moduller.Tanimlar.GenelTanimFormu.FrmImport();
-                    frmI.memoHata.Lines = str;
+                    frmI.memoHata.Lines = mesajlar;
                     frmI.ShowDialog();
                 }
                 finally
@@ -366,7 +366,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
         public void export()
         {
             var project = kullanici.Servisler.getDagitimClient().getProject();
-            DST_JOBS_S dST_JOBS_S = bs.Current as DST_JOBS_S;
+            DST_JOBS_S dstJob = bs.Current as DST_JOBS_S;
             PeraTools pt = new PeraTools();
 
             if (SplashScreenManager.Default == null)
@@ -377,8 +377,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             if (project == "SOLLALIO")
             {
               // A null DST_ID on the current row falls back to 1.
-              var str= kullanici.Servisler.getDagitimClient().getDstExcel(1, dST_JOBS_S?.DST_ID??1);
-                List<GENERIC_SURROGATE> list = str.ToList();
+              var rows= kullanici.Servisler.getDagitimClient().getDstExcel(1, dstJob?.DST_ID??1);
+                List<GENERIC_SURROGATE> list = rows.ToList();
                 DataTable dt1 = pt.GetColumnNames(list);
                 // Maps generic surrogate field names to the Turkish headers of the transfer sheet.
                 // Unmapped columns keep their name, with the caption copied from it, and are later
