@@ -661,12 +661,11 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
             // Runs however the filter form is closed, cancel included, and reloads the grid with
             // whatever is in it.
             frmF = sender as FrmFilterForm;
-            MATERIAL_SIZE_PLN_S xx = new MATERIAL_SIZE_PLN_S();
-            xx = (MATERIAL_SIZE_PLN_S)frmF.bindingSource1.DataSource;
+            MATERIAL_SIZE_PLN_S filtre = (MATERIAL_SIZE_PLN_S)frmF.bindingSource1.DataSource;
             // These two values are the only filter kept; the other fields of the filter record are
             // not read.
-            this.season = xx.SEASON_ID;
-            this.company = xx.COMPANY_ID;
+            this.season = filtre.SEASON_ID;
+            this.company = filtre.COMPANY_ID;
             fillBinding();
             gv.RefreshData();
         }
