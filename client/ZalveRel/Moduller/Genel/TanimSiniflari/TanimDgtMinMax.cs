@@ -276,56 +276,56 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     {
                         // The service gets the whole record, not just the changed field, so every
                         // key and every quantity is copied from the current row.
-                        MATERIAL_SIZE_QTY_S xx = new MATERIAL_SIZE_QTY_S();
-                        xx.ID = (long)ds[i]["ID"];
-                        xx.CODE = (string)ds[i]["CODE"];
-                        xx.NAME = (string)ds[i]["NAME"];
-                        xx.COMPANY_ID = (long)ds[i]["COMPANY_ID"];
-                        xx.SEASON_ID = (long)ds[i]["SEASON_ID"];
-                        xx.SIZE_ID = (long)ds[i]["SIZE_ID"];
-                        xx.ENUM_MASTER1_ID = (long)ds[i]["ENUM_MASTER1_ID"];
-                        xx.ENUM_MASTER2_ID = (long)ds[i]["ENUM_MASTER2_ID"];
-                        xx.ENUM_MASTER3_ID = (long)ds[i]["ENUM_MASTER3_ID"];
-                        xx.ENUM_VALUE1_ID = (long)ds[i]["ENUM_VALUE1_ID"];
-                        xx.ENUM_VALUE2_ID = (long)ds[i]["ENUM_VALUE2_ID"];
-                        xx.ENUM_VALUE3_ID = (long)ds[i]["ENUM_VALUE3_ID"];
+                        MATERIAL_SIZE_QTY_S kayit = new MATERIAL_SIZE_QTY_S();
+                        kayit.ID = (long)ds[i]["ID"];
+                        kayit.CODE = (string)ds[i]["CODE"];
+                        kayit.NAME = (string)ds[i]["NAME"];
+                        kayit.COMPANY_ID = (long)ds[i]["COMPANY_ID"];
+                        kayit.SEASON_ID = (long)ds[i]["SEASON_ID"];
+                        kayit.SIZE_ID = (long)ds[i]["SIZE_ID"];
+                        kayit.ENUM_MASTER1_ID = (long)ds[i]["ENUM_MASTER1_ID"];
+                        kayit.ENUM_MASTER2_ID = (long)ds[i]["ENUM_MASTER2_ID"];
+                        kayit.ENUM_MASTER3_ID = (long)ds[i]["ENUM_MASTER3_ID"];
+                        kayit.ENUM_VALUE1_ID = (long)ds[i]["ENUM_VALUE1_ID"];
+                        kayit.ENUM_VALUE2_ID = (long)ds[i]["ENUM_VALUE2_ID"];
+                        kayit.ENUM_VALUE3_ID = (long)ds[i]["ENUM_VALUE3_ID"];
                         // Only the edited field takes the new value; the other quantities keep
                         // what the row already holds. The (int) cast drops any fraction the spin
                         // editor allows.
                         if (e.DataField.FieldName=="MIN_QTY")
                         {
-                            xx.MIN_QTY = (int)newValue;
+                            kayit.MIN_QTY = (int)newValue;
                         }else
                         {
-                            xx.MIN_QTY = (int)ds[i]["MIN_QTY"]; 
+                            kayit.MIN_QTY = (int)ds[i]["MIN_QTY"]; 
                         }
                         if (e.DataField.FieldName == "MAX_QTY")
                         {
-                            xx.MAX_QTY = (int)newValue;
+                            kayit.MAX_QTY = (int)newValue;
                         }
                         else
                         {
-                            xx.MAX_QTY = (int)ds[i]["MAX_QTY"];
+                            kayit.MAX_QTY = (int)ds[i]["MAX_QTY"];
                         }
                         if (e.DataField.FieldName == "OPT_QTY")
                         {
-                            xx.OPT_QTY = (int)newValue;
+                            kayit.OPT_QTY = (int)newValue;
                         }
                         else
                         {
-                            xx.OPT_QTY = (int)ds[i]["OPT_QTY"];
+                            kayit.OPT_QTY = (int)ds[i]["OPT_QTY"];
                         }
                         if (e.DataField.FieldName == "ORDER_VAL")
                         {
-                            xx.ORDER_VAL = (int)newValue;
+                            kayit.ORDER_VAL = (int)newValue;
                         }
                         else
                         {
-                            xx.ORDER_VAL = (int)ds[i]["ORDER_VAL"];
+                            kayit.ORDER_VAL = (int)ds[i]["ORDER_VAL"];
                         }
                         // A service failure shows the message and returns before the write-back
                         // below, so the grid keeps its old data for that row.
-                        kullanici.Servisler.getDagitimClient().updateDgtMinMax(xx);
+                        kullanici.Servisler.getDagitimClient().updateDgtMinMax(kayit);
                     }
                     catch (Exception ex)
                     {
