@@ -173,18 +173,18 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                 PropertyInfo[] pInfo = item.GetType().GetProperties();
                 Boolean update = false;
 
-                foreach (PropertyInfo i in pInfo)
+                foreach (PropertyInfo info in pInfo)
                 {
                     // Comparison runs over every public property of the current row and the
                     // freshly fetched row at the same data-source index; the row is sent to the
                     // service only when some property differs. If both values are null the
                     // property is skipped.
-                    if (item.GetType().GetProperty(i.Name).GetValue(item, null) != null || strArray[secilenSatirIndex].GetType().GetProperty(i.Name).GetValue(strArray[secilenSatirIndex], null) != null)
+                    if (item.GetType().GetProperty(info.Name).GetValue(item, null) != null || strArray[secilenSatirIndex].GetType().GetProperty(info.Name).GetValue(strArray[secilenSatirIndex], null) != null)
                     {
                         // The values come back as object, so == compares references; boxed value
                         // types and distinct string instances count as different even when equal,
                         // which sets update to true.
-                        if (!(item.GetType().GetProperty(i.Name).GetValue(item, null) == strArray[secilenSatirIndex].GetType().GetProperty(i.Name).GetValue(strArray[secilenSatirIndex], null)))
+                        if (!(item.GetType().GetProperty(info.Name).GetValue(item, null) == strArray[secilenSatirIndex].GetType().GetProperty(info.Name).GetValue(strArray[secilenSatirIndex], null)))
                         {
                             update = true;
                             break;
