@@ -366,8 +366,8 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                     // and no gaps in the last column; any data past a gap is not read.
                     xlRange = xlRange.get_End(XlDirection.xlToRight);
                     xlRange = xlRange.get_End(XlDirection.xlDown);
-                    string range = xlRange.get_AddressLocal(false, false, XlReferenceStyle.xlA1);
-                    xlRange = ws.Range["A1", range];
+                    string address = xlRange.get_AddressLocal(false, false, XlReferenceStyle.xlA1);
+                    xlRange = ws.Range["A1", address];
                     // Value2 of a multi-cell range is a 1-based two-dimensional array, which is
                     // turned into a jagged array for the service call; the header row is sent
                     // along with the data.
