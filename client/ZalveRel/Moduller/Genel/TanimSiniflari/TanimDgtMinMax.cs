@@ -436,9 +436,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
                     // The service returns one line per message, shown in the import form before
                     // the grid reloads.
-                    String[] array = kullanici.Servisler.getDagitimClient().importMaterialSizeQty(arr);
+                    String[] mesajlar = kullanici.Servisler.getDagitimClient().importMaterialSizeQty(arr);
                     frmI = new FrmImport();
-                    frmI.memoHata.Lines = array;
+                    frmI.memoHata.Lines = mesajlar;
                     frmI.ShowDialog();
 
                     fillBinding();
