@@ -655,10 +655,10 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                         j = 1;
                         i++;
                     }
-                    SaveFileDialog k = new SaveFileDialog();
-                    k.Filter = "Excel files (*.xlsx)|*.xlsx|All files (*.*)|*.*";
+                    SaveFileDialog saveDialog = new SaveFileDialog();
+                    saveDialog.Filter = "Excel files (*.xlsx)|*.xlsx|All files (*.*)|*.*";
                     // Index 2 preselects the "All files" filter.
-                    k.FilterIndex = 2;
+                    saveDialog.FilterIndex = 2;
 
                     // The wait form is closed before the save dialog opens so that it does not
                     // cover the dialog.
@@ -666,9 +666,9 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
                         if (SplashScreenManager.Default.IsSplashFormVisible)
                             SplashScreenManager.CloseForm();
 
-                    if (k.ShowDialog() == DialogResult.OK)
+                    if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
-                        workbook.SaveAs(k.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+                        workbook.SaveAs(saveDialog.FileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                         MessageBox.Show("Aktarım Başarılı.");
                     }
                 }
