@@ -591,7 +591,7 @@ namespace ZalveRel.Moduller.Genel.TanimSiniflari
 
         public void vGridColSettings(VGridControl grid)
         {
-            // Rows are configured only in INSERT or NULL mode. In EDIT mode the form keeps the
+            // Rows are configured only in INSERT or NONE mode. In EDIT mode the form keeps the
             // vertical grid's default rows and captions.
             if (Mode == Islem.NONE || Mode == Islem.INSERT)
             {
