@@ -88,13 +88,12 @@ namespace ZalveRel.Moduller.Giris
             try
             {
                 Uri hostAddr = new Uri("http://" + hostip);
-                string host = string.Format("{0}", hostAddr.Host);
-                string ipOrHost = host;
+                string host = hostAddr.Host;
                 Ping ping = new Ping();
                 // The second argument is the ping timeout in milliseconds, not a port. Any status
                 // other than Success, or an exception such as an unparsable address, counts as
                 // unreachable.
-                PingReply pr = ping.Send(ipOrHost, 8734);
+                PingReply pr = ping.Send(host, 8734);
                 if (pr.Status != IPStatus.Success)
                     return false;
                 return true;
@@ -176,7 +175,7 @@ namespace ZalveRel.Moduller.Giris
                 // any lists already loaded stay as they were set.
                 try
                 {
-                    this.menuYetkiler = yetkiClient.getYtkMenuList().Select(p => p).ToArray();
+                    this.menuYetkiler = yetkiClient.getYtkMenuList().ToArray();
                 }
                 catch (Exception ex)
                 {
@@ -184,7 +183,7 @@ namespace ZalveRel.Moduller.Giris
                 }
                 try
                 {
-                    this.companyYetkiler = yetkiClient.getYtkCompanyList().Select(p => p).ToArray();
+                    this.companyYetkiler = yetkiClient.getYtkCompanyList().ToArray();
                 }
                 catch (Exception ex)
                 {

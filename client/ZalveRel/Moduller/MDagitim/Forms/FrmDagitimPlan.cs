@@ -101,7 +101,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             // Picks the last season whose start is strictly before today and whose end is strictly
             // after it. Last throws when no season covers today, which stops the form from
             // opening.
-            season = sezonArray.Where(p => (DateTime?)p.STARTDATE < bugun && (DateTime?)p.ENDDATE > bugun).Select(p => p.ID).Last();
+            season = sezonArray.Where(p => p.STARTDATE < bugun && p.ENDDATE > bugun).Select(p => p.ID).Last();
 
             companyArray = kullanici.Servisler.getGenelClient().getCompanyList();
             // These are starting values only; the ribbon lists and the filter form replace company
@@ -196,7 +196,6 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             // current culture.
                             sevk = Convert.ToDateTime(cellArgs.DisplayText);
                             PivotGridField optField = cellArgs.RowField;
-                            string fieldName = optField.FieldName;
                             // opt takes the value of the row field under the cursor. With the
                             // default layout, that field is OPTION_NAME.
                             opt = cellArgs.GetFieldValue(optField).ToString();
@@ -618,10 +617,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             if (DevExpress.XtraSplashScreen.SplashScreenManager.Default == null)
                 SplashScreenManager.ShowForm(typeof(ZalveRel.Moduller.Genel.WaitForm2), true, true);
 
-            INITIAL_DST_PLN_S fltr = new INITIAL_DST_PLN_S();
             // The binding source holds the item bound in filter(), so these ids are the user's
             // lookup choices.
-            fltr = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
+            INITIAL_DST_PLN_S fltr = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
             
             season = fltr.SEASON_ID;            
 

@@ -99,7 +99,6 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             popupMenu1.ItemLinks.Add(barButtonItem1);
             popupMenu1.Name = "popupMenu1";
             barButtonItem1.ItemClick += BarButtonItem1_ItemClick;
-            DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             // The wait form is opened only when none is open yet and closed at the end only if it
             // is visible; the handlers below repeat this pattern.
             if (DevExpress.XtraSplashScreen.SplashScreenManager.Default == null)
@@ -161,7 +160,6 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             // and throws FormatException on text that is not a date.
                             sevk = Convert.ToDateTime(args2.DisplayText);
                             PivotGridField field = args2.RowField;
-                            string fName = field.FieldName;
                             opt = args2.GetFieldValue(field).ToString();
                             flag = true;
                         }
@@ -519,9 +517,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 if (DevExpress.XtraSplashScreen.SplashScreenManager.Default == null)
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(Bases.Libs.WaitForm2), true, true);
 
-                INITIAL_DST_PLN_S item = new INITIAL_DST_PLN_S();
-
-                item = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
+                INITIAL_DST_PLN_S item = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
 
                 season = item.SEASON_ID;
                 company = item.COMPANY_ID;
@@ -765,10 +761,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             // Rebuilds the plan for every loaded store except the one named "BOS", one service
             // call per store, before a single reload.
-            foreach (long i in subeArray.Where(p=>p.SUBE_ADI !="BOS").Select(p => p.ID))
+            foreach (long subeId in subeArray.Where(p=>p.SUBE_ADI !="BOS").Select(p => p.ID))
             {
-                long x = i;
-                kullanici.Servisler.getDagitimClient().StoreCpcGroup(x);
+                kullanici.Servisler.getDagitimClient().StoreCpcGroup(subeId);
             }
             fillBinding();
             gv.RefreshData();

@@ -140,9 +140,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         /// </summary>
         private void ActiveEditor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space && (object)gv.ActiveEditor is DevExpress.XtraEditors.CheckEdit)
+            if (e.KeyCode == Keys.Space && gv.ActiveEditor is DevExpress.XtraEditors.CheckEdit)
             {
-                CheckEdit c = (CheckEdit)(object)gv.ActiveEditor;
+                CheckEdit c = (CheckEdit)gv.ActiveEditor;
                 c.Toggle();                
                 gv.CloseEditor();
             }

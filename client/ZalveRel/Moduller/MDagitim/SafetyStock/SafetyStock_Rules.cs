@@ -144,8 +144,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 
         private void OnProductMaingrouplClick(object sender, EventArgs e)
         {
-            DialogResult dialogResult = DialogResult.None;
-            dialogResult = MessageBox.Show("Bu işlem Oldukça fazla product üzerinde etkili olacaktır ve otomatik olarak kaydedilecektir. Ürün ana grubuna bağlı olarak biraz zaman alabilir. Devam Etmek istiyor musunuz? ?", "Uyarı", MessageBoxButtons.YesNo);
+            DialogResult dialogResult = MessageBox.Show("Bu işlem Oldukça fazla product üzerinde etkili olacaktır ve otomatik olarak kaydedilecektir. Ürün ana grubuna bağlı olarak biraz zaman alabilir. Devam Etmek istiyor musunuz? ?", "Uyarı", MessageBoxButtons.YesNo);
             if (dialogResult != DialogResult.Yes)
             {
                 
@@ -594,8 +593,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
             if (f.secim == ClientRepository.Secim.Evet)
             {
                 // The confirmed choice is the binding source's current row.
-                PRODUCT_DETAIL_S bom = f.bs.Current as PRODUCT_DETAIL_S;
-                esProduct = bom;
+                esProduct = f.bs.Current as PRODUCT_DETAIL_S;
             }
         }
         private void btnLoad_Click(object sender, EventArgs e)
@@ -751,7 +749,6 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
         {
             string resp = "";
             selectedSeason = (long)comboBox1.SelectedValue;
-            var date1 = DateTime.Now;
             var splash = new SplashScreenManager(null, typeof(Bases.Libs.FormProgressBar), true, true, false);
             try
             {
@@ -779,7 +776,6 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 {
                     totalrows++;
                 }
-                int i2 = totalrows;
                 excelReader.Close();
                 stream.Close();
                 stream = File.Open(fileToImport, FileMode.Open, FileAccess.Read);
@@ -812,7 +808,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 // columns A to H in the export's order.
                 excelReader.Read();
 
-                splash.SendCommand(FormProgressBar.WaitFormCommand.ParamFormPosition, i2);
+                splash.SendCommand(FormProgressBar.WaitFormCommand.ParamFormPosition, totalrows);
                 splash.SetWaitFormDescription("Dosya işleniyor");
                 int i = 0;
                 List<EXCEL_MODEL> models = new List<EXCEL_MODEL>();

@@ -175,8 +175,7 @@ namespace ZalveRel.Moduller.MDagitim.Yontem {
                     limitDeger=1,
                     filtreType=FiltreType.LIMIT_DECIMAL
                 };
-                List<TableLinkFiltre> hFList = new List<TableLinkFiltre>();
-                hFList = hF.ToList();
+                List<TableLinkFiltre> hFList = hF.ToList();
                 hFList.Add(satisGuneGoreOlanlar);
                 hF = hFList.ToArray();
             }

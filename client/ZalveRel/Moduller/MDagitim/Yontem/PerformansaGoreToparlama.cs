@@ -137,7 +137,6 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
         public void kyn_DblClick(object sender, EventArgs e)
         {
             (sender as CheckedListBoxControl).UnCheckAll();
-            int i = (sender as CheckedListBoxControl).SelectedIndex;
         }
         /// <summary>
         /// A right click ticks every item in that list; a double click clears them all.
@@ -188,14 +187,10 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
             tlfPres.limitDeger = 1;
             tlfPres.filtreType = FiltreType.Formul;
 
-            List<TableLinkFiltre> filtrelerPres = new List<TableLinkFiltre>();
-
             // The SCALED_QTY >= 1 filter is appended last, after the per-link checkbox filters and
             // the constructor's formula filters. The final order is checkbox filters, then
             // formulas, then this limit.
-            filtrelerPres = filtreler.ToList();
-            filtrelerPres.Add(tlfPres);
-            filtreler = filtrelerPres.ToList();
+            filtreler.Add(tlfPres);
             if (prj == "EREN")
             {
                 try

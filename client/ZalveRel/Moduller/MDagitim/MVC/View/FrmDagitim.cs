@@ -71,8 +71,6 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
             }
 
             List<ETGVellaviaAIFCreateTransferOrderHeader> lines = new List<ETGVellaviaAIFCreateTransferOrderHeader>();
-            Int16 DAGITIM_TIPI = _controller._model1.getBaslik().DAGITIM_TIPI;
-            Int16 YONTEM = _controller._model1.getBaslik().YONTEM;
                         
             var kaynakDepolar=erpEntegrasyonVeri.Select(p=>p.K_DEPO_ID).Distinct().ToArray();
 
