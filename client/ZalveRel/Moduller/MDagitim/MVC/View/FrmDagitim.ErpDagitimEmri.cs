@@ -45,10 +45,10 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
 					long vellaviaID = erp.Select(p => p.MASTER_ID).FirstOrDefault();
 
-					GENERIC_SURROGATE[] sendersENDdestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
+					GENERIC_SURROGATE[] sendersAndDestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
 
 
-					GENERIC_SURROGATE[] endTANim1000 = sendersENDdestinations.Select(p => new GENERIC_SURROGATE { ID1 = p.ID1, ID2 = p.ID2, STRVAL3 = p.STRVAL1, STRVAL1 = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(228, p.ID1 ?? 1), STRVAL2 = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(228, p.ID2 ?? 1) }).ToArray();
+					GENERIC_SURROGATE[] depoCiftleri = sendersAndDestinations.Select(p => new GENERIC_SURROGATE { ID1 = p.ID1, ID2 = p.ID2, STRVAL3 = p.STRVAL1, STRVAL1 = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(228, p.ID1 ?? 1), STRVAL2 = PeraPivot.Temp.TableLinkTanimCaches.Instance.getTanim2(228, p.ID2 ?? 1) }).ToArray();
 
 					/*
 					Ilk Dağıtım = 1963
@@ -72,7 +72,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 						year = DateTime.Now.Year.ToString();
 						sezon = "Y";
 					}
-					foreach (GENERIC_SURROGATE item in endTANim1000)
+					foreach (GENERIC_SURROGATE item in depoCiftleri)
 					{
 						string personel = kullanici.kodu;
 						Detail[] detaylar = erp.Where(p => p.MIKTAR > 0 && p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2 && (p.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) == item.STRVAL3).Select(p => new Detail()
@@ -154,8 +154,8 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
 						long vellaviaID = erp.Select(p => p.MASTER_ID).FirstOrDefault();
 
-						GENERIC_SURROGATE[] sendersENDdestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
-						GENERIC_SURROGATE[] sendersENDdestinationsSAP = sendersENDdestinations.GroupJoin(subeler,
+						GENERIC_SURROGATE[] sendersAndDestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
+						GENERIC_SURROGATE[] sendersAndDestinationsSAP = sendersAndDestinations.GroupJoin(subeler,
 							p => p.ID1,
 							ks => ks.WH_ID,
 							(p, ksj) => new { p, ksj })
@@ -201,7 +201,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 						sot.ClientCredentials.UserName.Password = "<password>";
 						string tipi = type;
 
-						foreach (GENERIC_SURROGATE item in sendersENDdestinationsSAP)
+						foreach (GENERIC_SURROGATE item in sendersAndDestinationsSAP)
 						{
 							ZVKMM_S001 header = new ZVKMM_S001();
 							ZVKMM_S002[] del = new ZVKMM_S002[erp.Where(p => p.K_DEPO_ID == item.ID1 && p.H_DEPO_ID == item.ID2).Count()];
@@ -290,10 +290,10 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 					{
 						long vellaviaID = erp.Select(p => p.MASTER_ID).FirstOrDefault();
 
-						GENERIC_SURROGATE[] sendersENDdestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
+						GENERIC_SURROGATE[] sendersAndDestinations = erp.Where(p => p.MIKTAR > 0).GroupBy(p => new { p.K_DEPO_ID, p.H_DEPO_ID, p.DST_DATE }).Select(pg => new GENERIC_SURROGATE { ID1 = pg.Key.K_DEPO_ID, ID2 = pg.Key.H_DEPO_ID, STRVAL1 = (pg.Key.DST_DATE ?? DateTime.Now).ToString("dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture) }).ToArray();
 
 
-						GENERIC_SURROGATE[] endTANim100 = sendersENDdestinations.Select(p => new GENERIC_SURROGATE { ID1 = p.ID1, ID2 = p.ID2, STRVAL3 = p.STRVAL1, STRVAL1 = p.STRVAL1, STRVAL2 = p.STRVAL1 }).ToArray();
+						GENERIC_SURROGATE[] depoCiftleri = sendersAndDestinations.Select(p => new GENERIC_SURROGATE { ID1 = p.ID1, ID2 = p.ID2, STRVAL3 = p.STRVAL1, STRVAL1 = p.STRVAL1, STRVAL2 = p.STRVAL1 }).ToArray();
 
 						List<NbmConnect> nbmlist = new List<NbmConnect>();
 						int fisno = 1;
@@ -308,7 +308,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 							year = DateTime.Now.Year.ToString();
 							sezon = "Y";
 						}
-						foreach (GENERIC_SURROGATE item in endTANim100)
+						foreach (GENERIC_SURROGATE item in depoCiftleri)
 						{
 							string personel = kullanici.kodu;
 							nbmlist.Add(new NbmConnect()

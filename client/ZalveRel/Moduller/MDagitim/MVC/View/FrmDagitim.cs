@@ -70,7 +70,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                 return false;
             }
 
-            List<ETGVellaviaAIFCreateTransferOrderHeader> lines = new List<ETGVellaviaAIFCreateTransferOrderHeader>();
+            List<ETGVellaviaAIFCreateTransferOrderHeader> headers = new List<ETGVellaviaAIFCreateTransferOrderHeader>();
                         
             var kaynakDepolar=erpEntegrasyonVeri.Select(p=>p.K_DEPO_ID).Distinct().ToArray();
 
@@ -104,7 +104,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                         header.lines[index].qty = (decimal)iml.MIKTAR;
                         index++;
                     }
-                    lines.Add(header);
+                    headers.Add(header);
                 }
             }
             // Test mode builds the headers but only opens the log dialog. It never calls the ERP
@@ -121,7 +121,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                 {
                     CreateTransferOrderAx erp = new CreateTransferOrderAx();
 
-                    rslt = erp.createTransferOrder(lines.ToArray(), _controller._model1.getBaslik().ID);
+                    rslt = erp.createTransferOrder(headers.ToArray(), _controller._model1.getBaslik().ID);
 
 
                 }
@@ -129,12 +129,12 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                 {
                     // The inner exception message is added because service faults often carry the
                     // real cause there.
-                    var dd = er.Message;
+                    var mesaj = er.Message;
 
                     if (er.InnerException != null)
-                        dd = dd +"\n"+ er.InnerException.Message;
+                        mesaj = mesaj +"\n"+ er.InnerException.Message;
 
-                    MessageBox.Show(dd, "HATA AXAPTA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(mesaj, "HATA AXAPTA", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     return false;
                 }
@@ -285,9 +285,9 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
             
             OpenFileDialog openFileDialog = new OpenFileDialog();
 
-            DialogResult chBox = openFileDialog.ShowDialog();
+            DialogResult dosyaSecimi = openFileDialog.ShowDialog();
 
-            if (chBox == DialogResult.OK)
+            if (dosyaSecimi == DialogResult.OK)
             {
 
                 // A hidden Excel instance is started, and alerts are turned off so that opening
@@ -343,9 +343,9 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
                     string[] rslt = kullanici.Servisler.getDagitimClient().importOrder(genericDiziData, kullanici.companyid);
 
 
-                    FrmImport inportF = new FrmImport();
-                    inportF.memoHata.Lines = rslt;
-                    inportF.ShowDialog();
+                    FrmImport importF = new FrmImport();
+                    importF.memoHata.Lines = rslt;
+                    importF.ShowDialog();
 
 
 
@@ -596,8 +596,8 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
         void btnSiparis_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            ZalveRel.Moduller.MDagitim.Forms.FrmDagitimSiparis frmRapor = new ZalveRel.Moduller.MDagitim.Forms.FrmDagitimSiparis();
-            frmRapor.Show();
+            ZalveRel.Moduller.MDagitim.Forms.FrmDagitimSiparis frmSiparis = new ZalveRel.Moduller.MDagitim.Forms.FrmDagitimSiparis();
+            frmSiparis.Show();
         }
     }
 }
