@@ -69,7 +69,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         private int cIndex = 0;
         private int rIndex = 0;
-        private bool flag = false;
+        private bool sevkSecili = false;
         public ClientRepository.Secim secim = ClientRepository.Secim.HAYIR;
 
 
@@ -153,8 +153,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         private void BarButtonItem1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // Runs only when the latest right-click armed flag and set sevk and opt.
-            if (flag)
+            // Runs only when the latest right-click set sevkSecili, sevk and opt.
+            if (sevkSecili)
             {
                 kullanici.Servisler.getDagitimClient().updateSevkTarih(sevk, opt);
                 gv.DataSource = kullanici.Servisler.getDagitimClient().getInitialDstPln(season, company, mid);
@@ -167,9 +167,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         private void gv_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            // flag is cleared on every click, so the popup action only acts on the date cell
+            // sevkSecili is cleared on every click, so the popup action only acts on the date cell
             // picked by the latest right-click.
-            flag = false;
+            sevkSecili = false;
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
                 PivotCellEventArgs cellArgs;
@@ -199,7 +199,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             // opt takes the value of the row field under the cursor. With the
                             // default layout, that field is OPTION_NAME.
                             opt = cellArgs.GetFieldValue(optField).ToString();
-                            flag = true;
+                            sevkSecili = true;
                         }
                     }
                 }
@@ -910,19 +910,19 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     range = workSheet.get_Range("A1");
                     range = range.get_End(Microsoft.Office.Interop.Excel.XlDirection.xlToRight);
                     range = range.get_End(Microsoft.Office.Interop.Excel.XlDirection.xlDown);
-                    string a = range.get_Address(false, false, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing);
+                    string sonHucre = range.get_Address(false, false, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Type.Missing, Type.Missing);
 
-                    range = workSheet.get_Range("A1", a);
+                    range = workSheet.get_Range("A1", sonHucre);
                     
                     // Value2 returns raw cell values in a one-based two-dimensional array.
                     object[,] objExcelValues = range.Value2;
 
                     Funcs funcs = new Funcs();
-                    object[][] test = funcs.ToJaggedArray(objExcelValues);
-                    string[] data = kullanici.Servisler.getDagitimClient().importProductLife(test, kullanici.KullaniciID);
+                    object[][] satirlar = funcs.ToJaggedArray(objExcelValues);
+                    string[] hatalar = kullanici.Servisler.getDagitimClient().importProductLife(satirlar, kullanici.KullaniciID);
 
                     // Each returned string is counted as a row with an import error; 0 means none.
-                    MessageBox.Show("Aktarım sonrası " + data.Length.ToString() + " satırda aktarım hatası bulunmakta");
+                    MessageBox.Show("Aktarım sonrası " + hatalar.Length.ToString() + " satırda aktarım hatası bulunmakta");
 
                     fillBinding();
                     gv.RefreshData();
@@ -960,14 +960,14 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 SplashScreenManager.ShowForm(typeof(ZalveRel.Moduller.Genel.WaitForm2), true, true);
 
             // Regenerates every main group except the one named BOS, for each calendar period
-            // found in that group's sending limits. The local slm leaves the field untouched.
-            foreach (long item in mgArray.Where(p => p.NAME != "BOS").Select(p => p.ID))
+            // found in that group's sending limits. The slm field is left as it is.
+            foreach (long grupId in mgArray.Where(p => p.NAME != "BOS").Select(p => p.ID))
             {
-                SENDING_LIMIT_S[] slm = kullanici.Servisler.getDagitimClient().getSendingLimit(company, season, item);
-                foreach (long ID in slm.Select(p => p.CALENDAR_ID))
+                SENDING_LIMIT_S[] grupLimitleri = kullanici.Servisler.getDagitimClient().getSendingLimit(company, season, grupId);
+                foreach (long calendarId in grupLimitleri.Select(p => p.CALENDAR_ID))
                 {
                     // One service call per group and period, so run time grows with both.
-                    kullanici.Servisler.getDagitimClient().update_IniPlnQty(company, season, item, ID);
+                    kullanici.Servisler.getDagitimClient().update_IniPlnQty(company, season, grupId, calendarId);
                 }
             }
 

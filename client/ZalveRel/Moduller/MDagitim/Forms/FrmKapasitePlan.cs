@@ -57,7 +57,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 			get { return mode; }
 			set { mode = value; }
 		}
-        private bool flag = false;
+        private bool sevkSecili = false;
         public ClientRepository.Secim secim = ClientRepository.Secim.Reddet;
 
         private System.ComponentModel.IContainer components = null;
@@ -129,12 +129,12 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         /// <summary>
         /// Right-clicking an ILK_SEVK_TARIHI cell opens the popup menu and records the cell
-        /// position. flag is cleared on every click and set again only when STORE_GROUP is a column
+        /// position. sevkSecili is cleared on every click and set again only when STORE_GROUP is a column
         /// field; then the cell's date and row value are kept in sevk and opt.
         /// </summary>
         void gv_MouseClick(object sender, MouseEventArgs e) {
 
-            flag = false;
+            sevkSecili = false;
 
             if (e.Button == MouseButtons.Right)
             {
@@ -161,7 +161,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             sevk = Convert.ToDateTime(args2.DisplayText);
                             PivotGridField field = args2.RowField;
                             opt = args2.GetFieldValue(field).ToString();
-                            flag = true;
+                            sevkSecili = true;
                         }
                     }
                 }
@@ -863,39 +863,39 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             // Surrogate fields that the mapping above leaves empty; they are removed from both
             // tables before export.
-            List<String> color = new List<string>();
-            color.Add("ID1");
-            color.Add("ID2");
-            color.Add("ID3");
-            color.Add("ID4");
-            color.Add("ID5");
-            color.Add("DECVAL1");
-            color.Add("DECVAL2");
-            color.Add("DECVAL3");
-            color.Add("DECVAL4");
-            color.Add("DECVAL5");
-            color.Add("STRVAL11");
-            color.Add("STRVAL12");
-            color.Add("STRVAL13");
-            color.Add("STRVAL14");
-            color.Add("STRVAL15");
-            color.Add("INTVAL3");
-            color.Add("INTVAL4");
-            color.Add("INTVAL5");
-            color.Add("INTVAL6");
-            color.Add("INTVAL7");
-            color.Add("INTVAL8");
-            color.Add("INTVAL9");
-            color.Add("INTVAL10");
+            List<String> kullanilmayanAlanlar = new List<string>();
+            kullanilmayanAlanlar.Add("ID1");
+            kullanilmayanAlanlar.Add("ID2");
+            kullanilmayanAlanlar.Add("ID3");
+            kullanilmayanAlanlar.Add("ID4");
+            kullanilmayanAlanlar.Add("ID5");
+            kullanilmayanAlanlar.Add("DECVAL1");
+            kullanilmayanAlanlar.Add("DECVAL2");
+            kullanilmayanAlanlar.Add("DECVAL3");
+            kullanilmayanAlanlar.Add("DECVAL4");
+            kullanilmayanAlanlar.Add("DECVAL5");
+            kullanilmayanAlanlar.Add("STRVAL11");
+            kullanilmayanAlanlar.Add("STRVAL12");
+            kullanilmayanAlanlar.Add("STRVAL13");
+            kullanilmayanAlanlar.Add("STRVAL14");
+            kullanilmayanAlanlar.Add("STRVAL15");
+            kullanilmayanAlanlar.Add("INTVAL3");
+            kullanilmayanAlanlar.Add("INTVAL4");
+            kullanilmayanAlanlar.Add("INTVAL5");
+            kullanilmayanAlanlar.Add("INTVAL6");
+            kullanilmayanAlanlar.Add("INTVAL7");
+            kullanilmayanAlanlar.Add("INTVAL8");
+            kullanilmayanAlanlar.Add("INTVAL9");
+            kullanilmayanAlanlar.Add("INTVAL10");
 
             int c = dtF.Columns.Count;
             for (int i = 0; i < c; i++)
             {
                 if (i < dtF.Columns.Count)
                 {
-                    if (color.Contains(dtF.Columns[i].ColumnName))
+                    if (kullanilmayanAlanlar.Contains(dtF.Columns[i].ColumnName))
                         dtF.Columns.RemoveAt(i);
-                    if (color.Contains(dt.Columns[i].ColumnName))
+                    if (kullanilmayanAlanlar.Contains(dt.Columns[i].ColumnName))
                     {
                         dt.Columns.RemoveAt(i);
                         i--;

@@ -39,7 +39,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         /// handlers, sent as one array by the save button and emptied by the cancel button. The
         /// same ID can appear several times when a cell is clicked repeatedly.
         /// </summary>
-        List<EltevanServiceReferenceCL.STRMTR_COM_S> list = new List<EltevanServiceReferenceCL.STRMTR_COM_S>();
+        List<EltevanServiceReferenceCL.STRMTR_COM_S> degisiklikler = new List<EltevanServiceReferenceCL.STRMTR_COM_S>();
         RepositoryItemCheckEdit ri1 = new RepositoryItemCheckEdit();
 
         private RepositoryItemLookUpEdit lookUp1;
@@ -178,7 +178,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     mdl.WH_ID = (long)ds.GetValue(i, "WH_ID");
                     mdl.REC_DATE = (DateTime)ds.GetValue(i, "REC_DATE");
                     mdl.FORBIDDEN = val;
-                    list.Add(mdl);
+                    degisiklikler.Add(mdl);
                 }
             }
 
@@ -201,7 +201,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     mdl.WH_ID = (long)ds.GetValue(i, "WH_ID");
                     mdl.REC_DATE = (DateTime)ds.GetValue(i, "REC_DATE");
                     mdl.FORBIDDEN = val;
-                    list.Add(mdl);
+                    degisiklikler.Add(mdl);
                 }
             }
         }
@@ -263,7 +263,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 gv.RetrieveFields();
                 if (btnKaydet.Enabled) btnKaydet.Enabled = false;
                 if (btnIptal.Enabled) btnIptal.Enabled = false;
-                list.Clear();
+                degisiklikler.Clear();
 
                 // Under the "ARF" project code, store attributes sit in the row area and the
                 // product hierarchy in the column area. Other projects put the store name in the
@@ -395,7 +395,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 EltevanServiceReferenceCL.STRMTR_COM_S mdl = new EltevanServiceReferenceCL.STRMTR_COM_S();
                 mdl.ID = (long)ds.GetValue(i, "ID");
                 mdl.FORBIDDEN = (bool)e.Editor.EditValue;
-                list.Add(mdl);
+                degisiklikler.Add(mdl);
             }
         }
 
@@ -615,9 +615,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                     object[,] valueArray = (object[,])RngExcel.get_Value(Microsoft.Office.Interop.Excel.XlRangeValueDataType.xlRangeValueDefault);
 
                     Funcs funcs = new Funcs();
-                    var c = funcs.ToJaggedArray(valueArray);
+                    var satirlar = funcs.ToJaggedArray(valueArray);
 
-                    var hatalar = kullanici.Servisler.getDagitimClient().importStrMtrCom(c, kullanici.KullaniciID);
+                    var hatalar = kullanici.Servisler.getDagitimClient().importStrMtrCom(satirlar, kullanici.KullaniciID);
 
                     FrmImport f = new FrmImport();
                     f.memoHata.Lines = hatalar;
@@ -828,8 +828,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         {
             Funcs.showWaitForm("İşlem gerçekleştiriliyor...");
 
-            kullanici.Servisler.getDagitimClient().updateStrMtrCom(list.ToArray());
-            list.Clear();
+            kullanici.Servisler.getDagitimClient().updateStrMtrCom(degisiklikler.ToArray());
+            degisiklikler.Clear();
             this.gv.RefreshData();
             Funcs.closeWaitForm();
             btnKaydet.Enabled = false;
@@ -842,7 +842,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
         /// </summary>
         private void btnIptal_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            list.Clear();
+            degisiklikler.Clear();
             btnKaydet.Enabled = false;
             btnIptal.Enabled = false;
         }
