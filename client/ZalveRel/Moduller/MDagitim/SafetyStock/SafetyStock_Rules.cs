@@ -69,9 +69,9 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 e.Menu.Items.Clear();
                 // Requires at least one selected row. The menu acts on the first selected row,
                 // which need not be the row under the pointer.
-                object z = gvModel.GetRow(gvModel.GetSelectedRows()[0]);
-                DXMenuItem item = new DXMenuItem("Tüm Ürün Grubunu (" + (z as SS_MODEL_C).MAINGROUP_NAME + ") Bunun Gibi Yap", new EventHandler(OnModelClick));
-                item.Tag = z;
+                object satir = gvModel.GetRow(gvModel.GetSelectedRows()[0]);
+                DXMenuItem item = new DXMenuItem("Tüm Ürün Grubunu (" + (satir as SS_MODEL_C).MAINGROUP_NAME + ") Bunun Gibi Yap", new EventHandler(OnModelClick));
+                item.Tag = satir;
                 e.Menu.Items.Add(item);
             }
         }
@@ -80,22 +80,22 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
         {
             if (e.MenuType == GridMenuType.Row)
             {
-                object z = gvProduct.GetRow(gvProduct.GetSelectedRows()[0]);
-                DXMenuItem item = new DXMenuItem("Tüm Model-Renk (" + (z as SS_MODEL_C).OPTION_NAME + ") Bunun Gibi Yap", new EventHandler(OnProductClick));
-                item.Tag = z;
+                object satir = gvProduct.GetRow(gvProduct.GetSelectedRows()[0]);
+                DXMenuItem item = new DXMenuItem("Tüm Model-Renk (" + (satir as SS_MODEL_C).OPTION_NAME + ") Bunun Gibi Yap", new EventHandler(OnProductClick));
+                item.Tag = satir;
                 e.Menu.Items.Add(item);
 
-                DXMenuItem item2 = new DXMenuItem("Tüm Model (" + (z as SS_MODEL_C).STYLE_NAME + ") Bunun Gibi Yap", new EventHandler(OnProductModelClick));
-                item2.Tag = z;
+                DXMenuItem item2 = new DXMenuItem("Tüm Model (" + (satir as SS_MODEL_C).STYLE_NAME + ") Bunun Gibi Yap", new EventHandler(OnProductModelClick));
+                item2.Tag = satir;
                 e.Menu.Items.Add(item2);
 
-                DXMenuItem item3 = new DXMenuItem("Tüm Ürün Grubuna (" + (z as SS_MODEL_C).MAINGROUP_NAME + ") Ait Tüm Ürünleri Bunun Gibi Yap ve Kaydet", new EventHandler(OnProductMaingrouplClick));
-                item3.Tag = z;
+                DXMenuItem item3 = new DXMenuItem("Tüm Ürün Grubuna (" + (satir as SS_MODEL_C).MAINGROUP_NAME + ") Ait Tüm Ürünleri Bunun Gibi Yap ve Kaydet", new EventHandler(OnProductMaingrouplClick));
+                item3.Tag = satir;
                 e.Menu.Items.Add(item3);
 
                 e.Menu.Items.Add(new DXMenuItem("_____"));
                 DXMenuItem item4 = new DXMenuItem("Eşlenik Ürün Seç", new EventHandler(OnEsProductClick));
-                item4.Tag = z;
+                item4.Tag = satir;
                 e.Menu.Items.Add(item4);
                
             }
@@ -112,28 +112,28 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
             {
                 List<SS_MODEL_C> g = gvProduct.DataSource as List<SS_MODEL_C>;
                 g = g.Where(x => x.OPTION_ID == secim.OPTION_ID).ToList();
-                // esList has one row per size, so m holds every size of the chosen option.
-                PRODUCT_DETAIL_S[] m = esList.Where(x => x.OPTION_ID == esProduct.OPTION_ID).ToArray();
+                // esList has one row per size, so esBedenler holds every size of the chosen option.
+                PRODUCT_DETAIL_S[] esBedenler = esList.Where(x => x.OPTION_ID == esProduct.OPTION_ID).ToArray();
                 foreach (var item in g)
                 {
                     // Each row of the clicked option gets the equivalent product of the same size.
                     // When that size is missing, the first size of the chosen option is used. For
                     // example, rows S, M and L against an option with only M and L pair M with M
-                    // and L with L, and S gets the first entry of m. Changes stay in the grid
+                    // and L with L, and S gets the first entry of esBedenler. Changes stay in the grid
                     // until the product changes are saved.
-                    PRODUCT_DETAIL_S ww = m.Where(x => x.SIZE_ID == item.SIZE_ID).FirstOrDefault();
-                    if (ww != null)
+                    PRODUCT_DETAIL_S esBeden = esBedenler.Where(x => x.SIZE_ID == item.SIZE_ID).FirstOrDefault();
+                    if (esBeden != null)
                     {
-                        item.SAME_PRODUCT_ID = ww.PRODUCT_ID;
-                        item.SAME_PRODUCT_NAME = ww.PRODUCT_NAME;
+                        item.SAME_PRODUCT_ID = esBeden.PRODUCT_ID;
+                        item.SAME_PRODUCT_NAME = esBeden.PRODUCT_NAME;
                         continue;
                     }
 
-                    ww = m.FirstOrDefault();
-                    if (ww!=null)
+                    esBeden = esBedenler.FirstOrDefault();
+                    if (esBeden!=null)
                     {
-                        item.SAME_PRODUCT_ID = ww.PRODUCT_ID;
-                        item.SAME_PRODUCT_NAME = ww.PRODUCT_NAME;
+                        item.SAME_PRODUCT_ID = esBeden.PRODUCT_ID;
+                        item.SAME_PRODUCT_NAME = esBeden.PRODUCT_NAME;
                     }
                     
                 }
@@ -248,15 +248,15 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 ServiceScmClient servClient = (ServiceScmClient)ClientRepository.ClientBuilder.buildClient<IServiceScm>(MyGlobals.credential);
                 // season_id must be present in seasonList. A season without PR_SEASON_ID falls
                 // back to 12.
-                long s_id = seasonList.Where(x => x.ID == season_id).FirstOrDefault().PR_SEASON_ID ?? 12;
+                long prSeasonId = seasonList.Where(x => x.ID == season_id).FirstOrDefault().PR_SEASON_ID ?? 12;
 
 
 
                 // esList is fetched on the first load and again when the season loaded is not the
                 // one its equivalent-product candidates belong to.
-                if (esList == null || !esList.Any(x => x.SEASON_ID == s_id))
+                if (esList == null || !esList.Any(x => x.SEASON_ID == prSeasonId))
                 {
-                     esList = servClient.GetProductsDetailHavePo(s_id, u.getCompanyId()).Distinct().ToArray();
+                     esList = servClient.GetProductsDetailHavePo(prSeasonId, u.getCompanyId()).Distinct().ToArray();
                     esList = esList.GroupBy(x => new { x.MAINGROUP_ID, x.MAINGROUP_NAME, x.SIZE_ID, x.SEASON_ID, x.STYLE_ID, x.STYLE_NAME, x.PRODUCT_ID, x.PRODUCT_NAME, x.OPTION_ID, x.OPTION_NAME }).Select(p => new PRODUCT_DETAIL_S
                     {
                         SEASON_ID = p.Key.SEASON_ID,
@@ -274,8 +274,8 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                
 
                 var list = u.Servisler.getDagitimClient().getSafetyStockDatas(season_id);
-                var rsn = list.Select(x => x.PRODUCT_ID).Distinct().ToArray();
-                productList = u.Servisler.getDagitimClient().getProductsWithId(rsn);
+                var productIds = list.Select(x => x.PRODUCT_ID).Distinct().ToArray();
+                productList = u.Servisler.getDagitimClient().getProductsWithId(productIds);
 
                 // SEASON_ID is overwritten with the requested season, so the rule lookup below
                 // matches on the form's season.
@@ -383,7 +383,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
             {
                 Kullanici u = Kullanici.Instance;
 
-                var list2 = new List<SAFETYSTOCK_RULES>();
+                var kurallar = new List<SAFETYSTOCK_RULES>();
                 foreach (var item in datas)
                 {
                     // orjList holds the values last loaded or saved. Only rows whose quantity or
@@ -394,7 +394,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                     {
                         if (temp1.SALES_QTY_MIN != item.SALES_QTY_MIN || temp1.SAME_PRODUCT_ID != item.SAME_PRODUCT_ID)
                         {
-                            list2.Add(new SAFETYSTOCK_RULES
+                            kurallar.Add(new SAFETYSTOCK_RULES
                             {
                                 PRODUCT_ID = temp1.PRODUCT_ID,
                                 SEASON_ID = temp1.SEASON_ID,
@@ -407,19 +407,19 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                         }
                     }
                 }
-                if (list2.Count > 0)
+                if (kurallar.Count > 0)
                 {
                     if (SplashScreenManager.Default == null)
                         SplashScreenManager.ShowForm(typeof(Bases.Libs.WaitForm2), true, true);
-                    var a2 = u.Servisler.getDagitimClient().updateSafetyStockDatas(list2.ToArray());
+                    var kaydedildi = u.Servisler.getDagitimClient().updateSafetyStockDatas(kurallar.ToArray());
                     if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
                         SplashScreenManager.CloseForm();
                     // orjList takes the sent values once they are stored, so saving the same rows
                     // again sends nothing, and a failed save sends them again.
-                    if (!a2)
+                    if (!kaydedildi)
                         MessageBox.Show("Kayıt yapılamadı.");
                     else
-                        foreach (var item in list2)
+                        foreach (var item in kurallar)
                         {
                             var temp1 = orjList.Where(x => x.PRODUCT_ID == item.PRODUCT_ID).FirstOrDefault();
                             temp1.SALES_QTY_MIN = item.SALES_QTY_MIN;
@@ -640,18 +640,18 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
             try
             {
                 List<SS_MODEL_C> data = gvModel.DataSource as List<SS_MODEL_C>;
-                var list2 = new List<SAFETYSTOCK_RULES>();                
+                var kurallar = new List<SAFETYSTOCK_RULES>();                
                 foreach (var item in data)
                 {
                     List<SS_MODEL_C> orjProd = orjList.Where(x => x.STYLE_ID == item.STYLE_ID && x.MAINGROUP_ID == item.MAINGROUP_ID && x.ENOUGH_DAYS_MIN == orjModel[item].ENOUGH_DAYS_MIN && x.ENOUGH_DAYS_MAX == orjModel[item].ENOUGH_DAYS_MAX).ToList();
-                    foreach (var z in orjProd)
+                    foreach (var urun in orjProd)
                     {
                         // Each product that had this model row's loaded days is compared with the
                         // row. Only products whose days differ are sent, and they keep their
                         // current quantity and equivalent from orjList.
-                        if (z.ENOUGH_DAYS_MIN != item.ENOUGH_DAYS_MIN || z.ENOUGH_DAYS_MAX != item.ENOUGH_DAYS_MAX)
+                        if (urun.ENOUGH_DAYS_MIN != item.ENOUGH_DAYS_MIN || urun.ENOUGH_DAYS_MAX != item.ENOUGH_DAYS_MAX)
                         {
-                            list2.Add(new SAFETYSTOCK_RULES { PRODUCT_ID = z.PRODUCT_ID, SEASON_ID = z.SEASON_ID, COMPANY_ID = z.COMPANY_ID, SALES_QTY_MIN = z.SALES_QTY_MIN, SAME_PRODUCT_ID = z.SAME_PRODUCT_ID, ENOUGH_DAYS_MIN = item.ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX = item.ENOUGH_DAYS_MAX });
+                            kurallar.Add(new SAFETYSTOCK_RULES { PRODUCT_ID = urun.PRODUCT_ID, SEASON_ID = urun.SEASON_ID, COMPANY_ID = urun.COMPANY_ID, SALES_QTY_MIN = urun.SALES_QTY_MIN, SAME_PRODUCT_ID = urun.SAME_PRODUCT_ID, ENOUGH_DAYS_MIN = item.ENOUGH_DAYS_MIN, ENOUGH_DAYS_MAX = item.ENOUGH_DAYS_MAX });
                         }
                         
                     }
@@ -659,19 +659,19 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 
                 }
                 
-                if (list2.Count > 0)
+                if (kurallar.Count > 0)
                 {
                     if (SplashScreenManager.Default == null)
                         SplashScreenManager.ShowForm(typeof(Bases.Libs.WaitForm2), true, true);
                     Kullanici u = Kullanici.Instance;
 
-                    var a2 = u.Servisler.getDagitimClient().updateSafetyStockDatas(list2.ToArray());
+                    var kaydedildi = u.Servisler.getDagitimClient().updateSafetyStockDatas(kurallar.ToArray());
                     // orjList is not updated in this method. The reload after a successful save is
                     // what makes later comparisons and the model grid show the saved days.
-                    if (a2) getProductListFromDb(selectedSeason);
+                    if (kaydedildi) getProductListFromDb(selectedSeason);
                     if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible)
                         SplashScreenManager.CloseForm();
-                    if (!a2)
+                    if (!kaydedildi)
                         MessageBox.Show("Kayıt yapılamadı.");
                 }
 
@@ -836,7 +836,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                 var allnames = models.Select(x => x.PRODUCT_NAME).ToList().Concat(models.Select(x => x.SAME_PRODUCT_NAME).ToList()).Where(z => z != null).Distinct().ToArray();
                 Kullanici u = Kullanici.Instance;
                 productList = u.Servisler.getDagitimClient().GetProductsWithCode(allnames);
-                var list2 = new List<SAFETYSTOCK_RULES>();
+                var kurallar = new List<SAFETYSTOCK_RULES>();
                     foreach (var item in models)
                 {
                     // A row whose product is not found is skipped. A row whose equivalent is not
@@ -860,7 +860,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
                             }
                         }
                         
-                        list2.Add(new SAFETYSTOCK_RULES
+                        kurallar.Add(new SAFETYSTOCK_RULES
                         {
                             SEASON_ID =season_.ID,
                             PRODUCT_ID = item.PRODUCT_ID,
@@ -879,7 +879,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 				
                 // All resolved rows are sent in one call even when some rows failed. Season and
                 // company come from the file, not from the combo box.
-                var a2 = ZalveRel.Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().updateSafetyStockDatas(list2.ToArray());
+                var kaydedildi = ZalveRel.Moduller.Giris.Kullanici.Instance.Servisler.getDagitimClient().updateSafetyStockDatas(kurallar.ToArray());
 
                 if (bError)
                 {
@@ -889,7 +889,7 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
 				
                 excelReader.Close();
                 splash.CloseWaitForm();
-                resp = a2 ? "OK" : "Kayıt yapılamadı.";
+                resp = kaydedildi ? "OK" : "Kayıt yapılamadı.";
             }
             catch (Exception ex)
             {
@@ -912,8 +912,8 @@ namespace ZalveRel.Moduller.MDagitim.SafetyStock
             SAFETYSTOCK_RULES[] list = u.Servisler.getDagitimClient().getSafetyStockDatas(selectedSeason);
             // Products and their equivalents are fetched in one call so both names can be filled.
             // Rules whose product is not returned are exported with empty names.
-            var rsn = list.Select(x => x.PRODUCT_ID).ToList().Concat(list.Select(x => x.SAME_PRODUCT_ID).ToList()).Distinct().ToArray();
-            productList = u.Servisler.getDagitimClient().getProductsWithId(rsn);
+            var productIds = list.Select(x => x.PRODUCT_ID).ToList().Concat(list.Select(x => x.SAME_PRODUCT_ID).ToList()).Distinct().ToArray();
+            productList = u.Servisler.getDagitimClient().getProductsWithId(productIds);
 
 
             List<EXCEL_MODEL> le = new List<EXCEL_MODEL>();
