@@ -303,8 +303,8 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
 
             // The returned stores are projected into view rows carrying the IDs that dagit reads.
             // A null DEPO_DETAY_ID becomes 0.
-            RENVAREN_DGT_SUBE_S[] hedefSubelerler = getHedef(filtreler.ToArray());
-            hedefSubeler = hedefSubelerler.Select(p => new RENVAREN_DGT_SUBE_VIEW_C  { ID = p.ID, SUBE_ADI = p.SUBE_ADI, REGION = p.REGION, COMPANY = p.COMPANY, STORETYPE = p.STORETYPE, SALESCHANNEL = p.SALESCHANNEL, SALESCHANNEL_ID = p.SATIS_KANAL_ID,COMPANY_ID=p.COMPANY_ID,ULKE_KODU=p.ULKE_KODU,DEPO_DETAY_ID=p.DEPO_DETAY_ID.GetValueOrDefault() ,CODE=p.CODE,STORE_BRAND_ID=p.STOREBRAND_ID,REGION_ID=p.REGION_ID,STORETYPE_ID=p.STORETYPE_ID,SEC=false }).ToArray();
+            RENVAREN_DGT_SUBE_S[] subeler = getHedef(filtreler.ToArray());
+            hedefSubeler = subeler.Select(p => new RENVAREN_DGT_SUBE_VIEW_C  { ID = p.ID, SUBE_ADI = p.SUBE_ADI, REGION = p.REGION, COMPANY = p.COMPANY, STORETYPE = p.STORETYPE, SALESCHANNEL = p.SALESCHANNEL, SALESCHANNEL_ID = p.SATIS_KANAL_ID,COMPANY_ID=p.COMPANY_ID,ULKE_KODU=p.ULKE_KODU,DEPO_DETAY_ID=p.DEPO_DETAY_ID.GetValueOrDefault() ,CODE=p.CODE,STORE_BRAND_ID=p.STOREBRAND_ID,REGION_ID=p.REGION_ID,STORETYPE_ID=p.STORETYPE_ID,SEC=false }).ToArray();
            
             pg.DataSource = hedefSubeler;
 

@@ -84,11 +84,11 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
             // The wait form is shown only when no splash form is active, so a form that is already
             // open is reused rather than stacked.
             if (SplashScreenManager.Default == null) SplashScreenManager.ShowForm(typeof(WaitForm2));
-            int tmp = kul.Servisler.getDagitimClient().createDagitim(de);
+            int dagitimId = kul.Servisler.getDagitimClient().createDagitim(de);
             // If createDagitim throws, this line is skipped and the wait form stays open while the
             // exception propagates to the caller.
             if (SplashScreenManager.Default != null && SplashScreenManager.Default.IsSplashFormVisible) SplashScreenManager.CloseForm();
-            return tmp;
+            return dagitimId;
         }
 
         public override void hareketFiltreleriniHazirla1(GroupControl gcxKaynak1, GroupControl gcxKaynak2, GroupControl gcxHedef)
@@ -168,12 +168,12 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
 
             // An extra limit filter added after the attribute filters, restricting source stock to
             // rows whose net inventory satisfies the BUYUK comparison against 1.
-            TableLinkFiltre pp = new TableLinkFiltre();
-            pp.FIELD_NAME = MATERIAL_FIELD_NAME.NET_ENVANTER;
-            pp.limitBuyukKucuk = DagitimFormulIslem.BUYUK;
-            pp.limitDeger = 1;
-            pp.filtreType = FiltreType.LIMIT;
-            requestHF.Add(pp);
+            TableLinkFiltre netEnvanterLimiti = new TableLinkFiltre();
+            netEnvanterLimiti.FIELD_NAME = MATERIAL_FIELD_NAME.NET_ENVANTER;
+            netEnvanterLimiti.limitBuyukKucuk = DagitimFormulIslem.BUYUK;
+            netEnvanterLimiti.limitDeger = 1;
+            netEnvanterLimiti.filtreType = FiltreType.LIMIT;
+            requestHF.Add(netEnvanterLimiti);
 
             try
             {
@@ -226,11 +226,11 @@ namespace ZalveRel.Moduller.MDagitim.Yontem
                 requestHF.Add(p);
                 i++;
             }
-            RENVAREN_DGT_SUBE_S[] rst = getHedef(requestHF.ToArray());
+            RENVAREN_DGT_SUBE_S[] subeler = getHedef(requestHF.ToArray());
 
             // Target rows are rebuilt with SEC false, so each refilter clears all store ticks; a
             // null DEPO_DETAY_ID becomes 0.
-            hedefSubeler = rst.Select(p => new RENVAREN_DGT_SUBE_VIEW_C()
+            hedefSubeler = subeler.Select(p => new RENVAREN_DGT_SUBE_VIEW_C()
             {
                 ID = p.ID,
                 SUBE_ADI = p.SUBE_ADI,
