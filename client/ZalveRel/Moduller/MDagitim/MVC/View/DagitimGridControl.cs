@@ -59,7 +59,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
         }
 
         /// <summary>
-        /// Not wired to any view in this class, so it runs only if some other code attaches it.
+        /// No grid view is given this handler, so it never runs.
         /// </summary>
         private void gv_kaynak_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {

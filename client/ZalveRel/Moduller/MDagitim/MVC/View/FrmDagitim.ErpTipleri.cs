@@ -70,8 +70,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View {
         }
 
         /// <summary>
-        /// Login reply; Token is presumably sent with later calls, and Status and StatusCode
-        /// describe the outcome.
+        /// Login reply: the Token, and the outcome in Status and StatusCode.
         /// </summary>
         public class NbmConRes
         {
@@ -95,8 +94,7 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View {
         public class SSLValidator
         {
             /// <summary>
-            /// Private and static with no caller in this class, so the callback is registered only
-            /// if reflection or some other path invokes it.
+            /// Nothing calls it, so the process keeps the default certificate check.
             /// </summary>
             private static void TrustSertificate()
             {
