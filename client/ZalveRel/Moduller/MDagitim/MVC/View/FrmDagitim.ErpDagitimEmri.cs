@@ -258,9 +258,9 @@ namespace ZalveRel.Moduller.MDagitim.MVC.View
 
 							string cn;
 
-							string x1 = sot.SI_TRANSFER_EMRI_OS(header, del, out cn);
+							string sapCevabi = sot.SI_TRANSFER_EMRI_OS(header, del, out cn);
 
-							ekler.Add("VellaviaType:"+tipi+" "+ header.RESWK + "-" + header.RESLO + "->" + header.WERKS + "-" + header.LGORT + ": " + x1);
+							ekler.Add("VellaviaType:"+tipi+" "+ header.RESWK + "-" + header.RESLO + "->" + header.WERKS + "-" + header.LGORT + ": " + sapCevabi);
 							ekler.Add(cn);
 							tipi = type;
 						}
