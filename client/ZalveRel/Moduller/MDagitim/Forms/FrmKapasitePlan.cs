@@ -57,7 +57,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 			get { return mode; }
 			set { mode = value; }
 		}
-        private bool flag = false;
+        private bool sevkSecili = false;
         public ClientRepository.Secim secim = ClientRepository.Secim.Reddet;
 
         private System.ComponentModel.IContainer components = null;
@@ -99,7 +99,6 @@ namespace ZalveRel.Moduller.MDagitim.Forms
             popupMenu1.ItemLinks.Add(barButtonItem1);
             popupMenu1.Name = "popupMenu1";
             barButtonItem1.ItemClick += BarButtonItem1_ItemClick;
-            DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             // The wait form is opened only when none is open yet and closed at the end only if it
             // is visible; the handlers below repeat this pattern.
             if (DevExpress.XtraSplashScreen.SplashScreenManager.Default == null)
@@ -130,12 +129,12 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
         /// <summary>
         /// Right-clicking an ILK_SEVK_TARIHI cell opens the popup menu and records the cell
-        /// position. flag is cleared on every click and set again only when STORE_GROUP is a column
+        /// position. sevkSecili is cleared on every click and set again only when STORE_GROUP is a column
         /// field; then the cell's date and row value are kept in sevk and opt.
         /// </summary>
         void gv_MouseClick(object sender, MouseEventArgs e) {
 
-            flag = false;
+            sevkSecili = false;
 
             if (e.Button == MouseButtons.Right)
             {
@@ -161,9 +160,8 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                             // and throws FormatException on text that is not a date.
                             sevk = Convert.ToDateTime(args2.DisplayText);
                             PivotGridField field = args2.RowField;
-                            string fName = field.FieldName;
                             opt = args2.GetFieldValue(field).ToString();
-                            flag = true;
+                            sevkSecili = true;
                         }
                     }
                 }
@@ -519,9 +517,7 @@ namespace ZalveRel.Moduller.MDagitim.Forms
                 if (DevExpress.XtraSplashScreen.SplashScreenManager.Default == null)
                     DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(typeof(Bases.Libs.WaitForm2), true, true);
 
-                INITIAL_DST_PLN_S item = new INITIAL_DST_PLN_S();
-
-                item = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
+                INITIAL_DST_PLN_S item = (INITIAL_DST_PLN_S)frmF.bindingSource1.DataSource;
 
                 season = item.SEASON_ID;
                 company = item.COMPANY_ID;
@@ -765,10 +761,9 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             // Rebuilds the plan for every loaded store except the one named "BOS", one service
             // call per store, before a single reload.
-            foreach (long i in subeArray.Where(p=>p.SUBE_ADI !="BOS").Select(p => p.ID))
+            foreach (long subeId in subeArray.Where(p=>p.SUBE_ADI !="BOS").Select(p => p.ID))
             {
-                long x = i;
-                kullanici.Servisler.getDagitimClient().StoreCpcGroup(x);
+                kullanici.Servisler.getDagitimClient().StoreCpcGroup(subeId);
             }
             fillBinding();
             gv.RefreshData();
@@ -868,39 +863,39 @@ namespace ZalveRel.Moduller.MDagitim.Forms
 
             // Surrogate fields that the mapping above leaves empty; they are removed from both
             // tables before export.
-            List<String> color = new List<string>();
-            color.Add("ID1");
-            color.Add("ID2");
-            color.Add("ID3");
-            color.Add("ID4");
-            color.Add("ID5");
-            color.Add("DECVAL1");
-            color.Add("DECVAL2");
-            color.Add("DECVAL3");
-            color.Add("DECVAL4");
-            color.Add("DECVAL5");
-            color.Add("STRVAL11");
-            color.Add("STRVAL12");
-            color.Add("STRVAL13");
-            color.Add("STRVAL14");
-            color.Add("STRVAL15");
-            color.Add("INTVAL3");
-            color.Add("INTVAL4");
-            color.Add("INTVAL5");
-            color.Add("INTVAL6");
-            color.Add("INTVAL7");
-            color.Add("INTVAL8");
-            color.Add("INTVAL9");
-            color.Add("INTVAL10");
+            List<String> kullanilmayanAlanlar = new List<string>();
+            kullanilmayanAlanlar.Add("ID1");
+            kullanilmayanAlanlar.Add("ID2");
+            kullanilmayanAlanlar.Add("ID3");
+            kullanilmayanAlanlar.Add("ID4");
+            kullanilmayanAlanlar.Add("ID5");
+            kullanilmayanAlanlar.Add("DECVAL1");
+            kullanilmayanAlanlar.Add("DECVAL2");
+            kullanilmayanAlanlar.Add("DECVAL3");
+            kullanilmayanAlanlar.Add("DECVAL4");
+            kullanilmayanAlanlar.Add("DECVAL5");
+            kullanilmayanAlanlar.Add("STRVAL11");
+            kullanilmayanAlanlar.Add("STRVAL12");
+            kullanilmayanAlanlar.Add("STRVAL13");
+            kullanilmayanAlanlar.Add("STRVAL14");
+            kullanilmayanAlanlar.Add("STRVAL15");
+            kullanilmayanAlanlar.Add("INTVAL3");
+            kullanilmayanAlanlar.Add("INTVAL4");
+            kullanilmayanAlanlar.Add("INTVAL5");
+            kullanilmayanAlanlar.Add("INTVAL6");
+            kullanilmayanAlanlar.Add("INTVAL7");
+            kullanilmayanAlanlar.Add("INTVAL8");
+            kullanilmayanAlanlar.Add("INTVAL9");
+            kullanilmayanAlanlar.Add("INTVAL10");
 
             int c = dtF.Columns.Count;
             for (int i = 0; i < c; i++)
             {
                 if (i < dtF.Columns.Count)
                 {
-                    if (color.Contains(dtF.Columns[i].ColumnName))
+                    if (kullanilmayanAlanlar.Contains(dtF.Columns[i].ColumnName))
                         dtF.Columns.RemoveAt(i);
-                    if (color.Contains(dt.Columns[i].ColumnName))
+                    if (kullanilmayanAlanlar.Contains(dt.Columns[i].ColumnName))
                     {
                         dt.Columns.RemoveAt(i);
                         i--;
